@@ -272,7 +272,7 @@ namespace Ecg
             nulpunt = Onder + ((Boven - Onder) / 2);
             mm = (Boven - Onder) / 10;
 
-            Color mykleur = MainForm.GridColor;
+            Color mykleur = Functies.kleur(MainForm.GridColor);
             // The panel pen is always this fixed dark blue, and only its width comes from the
             // settings.
             Pen mypen = new Pen(System.Drawing.Color.FromArgb(0x0,0x0,0x80), MainForm.GridThickness);

@@ -34,8 +34,8 @@ namespace Ecg
             {
                 // Both components come from the same window AIP[0]..AIP[1], so a6 and a1 describe
                 // the same P wave.
-                int a1 = Functies.WaardeVoorAs(1, AIP[0], AIP[1], A1, A2);
-                int a6 = Functies.WaardeVoorAs(6, AIP[0], AIP[1], A1, A2);
+                int a1 = WaardeVoorAs(1, AIP[0], AIP[1], A1, A2);
+                int a6 = WaardeVoorAs(6, AIP[0], AIP[1], A1, A2);
                 // Atan2 returns radians, and 57 approximates degrees per radian. For example a6 =
                 // a1 gives 0.785 * 57 = 44.
                 double P_Axis = (Math.Atan2(Convert.ToDouble(a6), Convert.ToDouble(a1)) * 57);

@@ -383,11 +383,11 @@ namespace Ecg
             // the P axis text stays empty and PQ is skipped entirely.
             if (MyEcgFileIO.AIP[0] > 10)
             {
-                lapi = Ecg.MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2);
+                lapi = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2);
                 // Atan2 of the two lead values gives an angle in radians, and * 57 turns it into
                 // roughly degrees. For example, equal values on both leads give 0.785 rad * 57 =
                 // 44.7, which prints as 45°.
-                laflot = Math.Atan2(Ecg.MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2), lapi) * 57;
+                laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2), lapi) * 57;
                 MainForm.Paxis = laflot;
                 // The "###" format prints no digits for an angle that rounds to 0, and a minus
                 // sign for negative angles, such as -12°.
@@ -400,8 +400,8 @@ namespace Ecg
                 }
             }
 
-            laqrs = Ecg.MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            laflot = Math.Atan2(Ecg.MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2), laqrs) * 57;
+            laqrs = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
+            laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2), laqrs) * 57;
             MainForm.QRSaxis = laflot;
             nogwat = "  QRS " + laflot.ToString("###") + "°";
             if (laflot < -30 || laflot > 90)
@@ -409,8 +409,8 @@ namespace Ecg
                 nogwat = nogwat + " * ";
             }
 
-            lat = Ecg.MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            laflot = Math.Atan2(Ecg.MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2), lat) * 57;
+            lat = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
+            laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2), lat) * 57;
             MainForm.Taxis = laflot;
             nogmeer = "  T " + laflot.ToString("###") + "°";
             if (laflot < -30 || laflot > 90)

@@ -111,6 +111,17 @@ namespace Ecg
 		DrawView MyDrawView=new DrawView();
 		Hints MyHints=new Hints();
 		
+		int RB=1;
+		int LeadSelection;
+		int Done;
+		int GlobalCor;
+		int GlobalOne;
+		int Previous;
+		int VecDrawed;
+		int GlobalImportant;
+		int OldPositionOfRecord;
+		bool Saved;
+		
 		public ViewForm(int dist, bool TimerActivation)
 		{
 			string TitleString="";

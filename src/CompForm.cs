@@ -1,0 +1,11 @@
+namespace Ecg
+{
+	using System.Windows.Forms;
+
+	public class CompForm : Form
+	{
+		public CompForm(int mode)
+		{
+		}
+	}
+}

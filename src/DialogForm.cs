@@ -1,0 +1,11 @@
+namespace Ecg
+{
+	using System.Windows.Forms;
+
+	public class DialogForm : Form
+	{
+		public DialogForm()
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Ecg
+{
+	using System.Windows.Forms;
+
+	public class HelpForm : Form
+	{
+		public HelpForm()
+		{
+		}
+	}
+}

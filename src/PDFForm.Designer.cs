@@ -1,0 +1,9 @@
+namespace Ecg
+{
+	partial class PDFForm
+	{
+		private void InitializeComponent()
+		{
+		}
+	}
+}

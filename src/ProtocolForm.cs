@@ -1,0 +1,11 @@
+namespace Ecg
+{
+	using System.Windows.Forms;
+
+	public class ProtocolForm : Form
+	{
+		public ProtocolForm()
+		{
+		}
+	}
+}

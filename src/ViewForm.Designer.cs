@@ -1,0 +1,9 @@
+namespace Ecg
+{
+	partial class ViewForm
+	{
+		private void InitializeComponent()
+		{
+		}
+	}
+}
