@@ -1,0 +1,24 @@
+#!/bin/sh
+# Starts Ecg on this machine: builds it, gives it an X display with a window manager (unless
+# DISPLAY is already set) and the stand-ins it talks to, and runs it under Mono from ./run, which
+# stands in for drive C: (see README).
+set -e
+cd "$(dirname "$0")"
+dotnet build src -v q -nologo
+# Drive C: the real folders C:/EcgF12 and C:/Ecgbibnew, the names C:\EcgF12 and C:\Ecgbibnew beside
+# them, and the same names inside the working folder, which the program makes its current folder.
+mkdir -p run/C:/EcgF12 run/C:/Ecgbibnew
+for d in EcgF12 Ecgbibnew; do
+	[ -L "run/C:\\$d" ] || ln -s "C:/$d" "run/C:\\$d"
+	[ -L "run/C:/EcgF12/C:\\$d" ] || ln -s "../$d" "run/C:/EcgF12/C:\\$d"
+done
+[ -L "run/C:/EcgF12/C:" ] || ln -s .. "run/C:/EcgF12/C:"
+if [ -z "$DISPLAY" ]; then
+	Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 &
+	export DISPLAY=:99
+	sleep 1
+	matchbox-window-manager -use_titlebar yes >/dev/null 2>&1 &
+	sleep 1
+fi
+cd run
+MONO_IOMAP=all exec mono ../src/bin/Debug/net48/Ecg.exe "$@"
