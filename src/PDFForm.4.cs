@@ -94,9 +94,8 @@ namespace Ecg
 				}
 				// Filtering runs before the rate step so that both work on the filtered samples.
 				MyEcgFilter.CentralFilterOfAll(1, ref MyEcgFileIO.A1, ref MyEcgFileIO.A2, ref MyEcgFileIO.A3, ref MyEcgFileIO.A4, ref MyEcgFileIO.A5, ref MyEcgFileIO.A6, ref MyEcgFileIO.A7, ref MyEcgFileIO.A8, ref MyEcgFileIO.A9, ref MyEcgFileIO.A10, ref MyEcgFileIO.A11, ref MyEcgFileIO.A12);
-                // The return value is not used here. The window length below is taken from
-                // MainForm.Frequentie.
-                Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+                // The rate of this block sets the window length below.
+                int num13 = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
                 // The sums must restart at zero for every block, or beats from earlier rows would
                 // leak into this one.
                 i = 0;
@@ -168,7 +167,6 @@ namespace Ecg
                     array11[i] /= num7;
                     array12[i] /= num7;
                 }
-                int num13 = MainForm.Frequentie;
                 num5 = 2778;
                 num12 = 200;
                 // The checks run in ascending order, so the last one that holds wins. Up to 100
