@@ -351,11 +351,11 @@ namespace Ecg
                 // block, after the interval slots. Unlike the text, they are read from block loc.
                 // Any failure stores 0 for that value.
                 try { reader.BaseStream.Position = loc * 60000 + 55158; } catch { reader.BaseStream.Position = 55158; };
-                try { LOADWGRAPH[loc] = reader.ReadInt32(); } catch { LOADWGRAPH[loc] = 0; };
+                try { MainForm.LOADWGRAPH[loc] = reader.ReadInt32(); } catch { MainForm.LOADWGRAPH[loc] = 0; };
                 try { reader.BaseStream.Position = loc * 60000 + 55172; } catch { reader.BaseStream.Position = 55172; };
-                try { RRSGRAPH[loc] = reader.ReadInt32(); } catch { RRSGRAPH[loc] = 0; };
+                try { MainForm.RRSGRAPH[loc] = reader.ReadInt32(); } catch { MainForm.RRSGRAPH[loc] = 0; };
                 try { reader.BaseStream.Position = loc * 60000 + 55186; } catch { reader.BaseStream.Position = 55186; };
-                try { RRDGRAPH[loc] = reader.ReadInt32(); } catch { RRDGRAPH[loc] = 0; };
+                try { MainForm.RRDGRAPH[loc] = reader.ReadInt32(); } catch { MainForm.RRDGRAPH[loc] = 0; };
 
                 reader.Close();
             }

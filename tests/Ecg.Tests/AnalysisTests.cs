@@ -97,6 +97,70 @@ public class AnalysisTests
 		main.Close();
 	}
 
+	static int[] Wave(Func<int, double> f)
+	{
+		return Enumerable.Range(0, 3000).Select(i => (int)Math.Round(2048 + f(i))).ToArray();
+	}
+
+	static double Sine(double hz, int i)
+	{
+		return Math.Sin(2 * Math.PI * hz * i / 300);
+	}
+
+	/// <summary>
+	/// The amplitude of the hz component of a[300..2700).
+	/// </summary>
+	static double Amplitude(int[] a, double hz)
+	{
+		double re = 0, im = 0;
+		for (int i = 300; i < 2700; i++)
+			{
+				re += a[i] * Math.Cos(2 * Math.PI * hz * i / 300);
+				im += a[i] * Math.Sin(2 * Math.PI * hz * i / 300);
+			}
+		return 2 * Math.Sqrt(re * re + im * im) / 2400;
+	}
+
+	static int[] Filtered(int[] a, int filter, int drift, int mains)
+	{
+		MainForm.GlobalFilter = filter;
+		MainForm.GlobalDriftFilter = drift;
+		MainForm.Filter5060Hertz = mains;
+		int[] b = (int[])a.Clone();
+		new EcgFilter().CentralFilter(ref b, 0, 3000, MainForm.Gelijkmaker, 1);
+		return b;
+	}
+
+	[Fact]
+	public void EachFilterDoesWhatItsNameSaysAndASpikeIsRemoved()
+	{
+		string dir = Fresh();
+		int[] mixed = Wave(i => 100 * Sine(5, i) + 40 * Sine(50, i) + 40 * Sine(100, i));
+		Assert.Equal(mixed, Filtered(mixed, 0, 0, 1));
+		int[] narrow = Filtered(mixed, 2, 1, 0);
+		Assert.True(Amplitude(narrow, 100) < 2 && Amplitude(narrow, 50) > 10 && Amplitude(narrow, 5) > 95);
+		int[] notched = Filtered(mixed, 1, 0, 1);
+		Assert.True(Amplitude(notched, 50) < 2 && Amplitude(notched, 100) > 20 && Amplitude(notched, 5) > 95);
+		Assert.True(Amplitude(Filtered(Wave(i => 40 * Sine(60, i)), 1, 0, 2), 60) < 2);
+		int[] ramp = Wave(i => i / 10.0);
+		Func<int[], double> rise = a => a.Skip(2700).Average() - a.Take(300).Average();
+		Assert.True(rise(Filtered(ramp, 1, 1, 1)) < rise(Filtered(ramp, 1, 0, 1)) - 10);
+		Assert.True(rise(Filtered(ramp, 1, 0, 1)) < rise(ramp) - 1);
+
+		// A one-sample spike in lead I, written and read back by the program; the load and
+		// pressure values of the block reach the trend arrays.
+		MainForm.EcgFileName = Path.Combine(dir, "spike.F12");
+		EcgFileIO io = new EcgFileIO();
+		Synthetic.Fill(io, new Synthetic.Beat());
+		io.A1[1500] += 1000;
+		int counter = 0;
+		io.saveRecordedEcgData(MainForm.EcgFileName, 1, ref counter, 75, 130, 85);
+		io.loadEcgData(MainForm.EcgFileName, 0);
+		Assert.InRange(io.A1[1500] - (io.A1[1499] + io.A1[1501]) / 2, -5, 5);
+		Assert.InRange(io.A5[1500] - (io.A5[1499] + io.A5[1501]) / 2, -5, 5);
+		Assert.Equal(new[] { 75, 130, 85 }, new[] { MainForm.LOADWGRAPH[0], MainForm.RRSGRAPH[0], MainForm.RRDGRAPH[0] });
+	}
+
 	[Fact]
 	public void NoPWaveAndNoBeat()
 	{
