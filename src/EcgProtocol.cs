@@ -996,9 +996,9 @@ namespace Ecg
                 {
                     S1 = S1.Replace('(', ' ');
                 }
-                if (S1.Contains("("))
+                if (S1.Contains(")"))
                 {
-                    S1 = S1.Replace('(', ' ');
+                    S1 = S1.Replace(')', ' ');
                 }
 
                 // The test for + or - looks at the whole term, including the right-hand side, so a
@@ -1125,9 +1125,9 @@ namespace Ecg
             {
                 CalcS = CalcS.Replace('(', ' ');
             }
-            if (CalcS.Contains("("))
+            if (CalcS.Contains(")"))
             {
-                CalcS = CalcS.Replace('(', ' ');
+                CalcS = CalcS.Replace(')', ' ');
             }
             if (CalcS2.Contains(")"))
             {
@@ -1145,8 +1145,8 @@ namespace Ecg
             {
                 CalcS = CalcS.Replace('<', ' ');
             }
-            CalcS.Trim();
-            CalcS2.Trim();
+            CalcS = CalcS.Trim();
+            CalcS2 = CalcS2.Trim();
 
             ValL = GetNow(CalcS, A7, AIP);
             ValR = GetNow(CalcS2, A7, AIP);
@@ -2110,14 +2110,14 @@ namespace Ecg
                         {
                             if (TempS.Contains("("))
                             {
-                                TempS.Replace('(', ' ');
+                                TempS = TempS.Replace('(', ' ');
                             }
                             if (TempS.Contains(")"))
                             {
-                                TempS.Replace(')', ' ');
+                                TempS = TempS.Replace(')', ' ');
                             }
                         }
-                        this.RemoveBlanc(TempS);
+                        TempS = this.RemoveBlanc(TempS);
                         file.WriteLine("Loop " + TempS);
 
 
@@ -2138,11 +2138,11 @@ namespace Ecg
                         {
                             if (TempS.Contains("("))
                             {
-                                TempS.Replace('(', ' ');
+                                TempS = TempS.Replace('(', ' ');
                             }
                             if (TempS.Contains(")"))
                             {
-                                TempS.Replace(')', ' ');
+                                TempS = TempS.Replace(')', ' ');
 
                             }
                         }

@@ -3214,14 +3214,14 @@ namespace Ecg
 							    {
 								    if (FormuleToSave.Contains("("))
 									    {
-										    FormuleToSave.Replace('(', ' ');
+										    FormuleToSave = FormuleToSave.Replace('(', ' ');
 									    }
 								    if (FormuleToSave.Contains(")"))
 									    {
-										    FormuleToSave.Replace(')', ' ');
+										    FormuleToSave = FormuleToSave.Replace(')', ' ');
 									    }
 							    }
-						    MyEcgProtocol.RemoveBlanc(FormuleToSave);
+						    FormuleToSave = MyEcgProtocol.RemoveBlanc(FormuleToSave);
 						    // Each helper is applied eight times in a row, OR before AND, with the
 						    // output of one pass feeding the next.
 						    for (int n = 0; n < 8; n++)
@@ -3236,11 +3236,11 @@ namespace Ecg
 							    {
 								    if (FormuleToSave.Contains("("))
 									    {
-										    FormuleToSave.Replace('(', ' ');
+										    FormuleToSave = FormuleToSave.Replace('(', ' ');
 									    }
 								    if (FormuleToSave.Contains(")"))
 									    {
-										    FormuleToSave.Replace(')', ' ');
+										    FormuleToSave = FormuleToSave.Replace(')', ' ');
 									    }
 							    }
 						    }

@@ -134,7 +134,9 @@ namespace Ecg
 		}
 
 		/// <summary>
-		/// Writes MainForm.pth to dir\Ecgprotocol.xml in the form LoadEcgProtocol reads.
+		/// Writes MainForm.pth to dir\Ecgprotocol.xml in the form LoadEcgProtocol reads. Texts
+		/// never set are left out, so unused rules stay without names after loading and the
+		/// Population list does not show them.
 		/// </summary>
 		public void SaveEcgProtocol(object sender, EventArgs e, string dir)
 		{
@@ -147,7 +149,10 @@ namespace Ecg
 					foreach (FieldInfo field in typeof(MainForm.Pathology).GetFields())
 						{
 							object value = field.GetValue(p);
-							node.AppendChild(doc.CreateElement(field.Name)).InnerText = value == null ? "" : value.ToString();
+							if (value != null)
+								{
+									node.AppendChild(doc.CreateElement(field.Name)).InnerText = value.ToString();
+								}
 						}
 				}
 			doc.Save(Path.Combine(dir, ProtocolFile));

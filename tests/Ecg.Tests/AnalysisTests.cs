@@ -162,7 +162,51 @@ public class AnalysisTests
 	}
 
 	[Fact]
-	public void NoPWaveAndNoBeat()
+	public void TheShippedRulesListWhatMatchesAndThePopulationSearchFindsIt()
+	{
+		string dir = Fresh();
+		var recordings = new[] {
+			Tuple.Create("Normal", new Synthetic.Beat(), "Normal sinus rhythm"),
+			Tuple.Create("Fast", new Synthetic.Beat { Bpm = 120 }, "Sinus tachycardia"),
+			Tuple.Create("Slow", new Synthetic.Beat { Bpm = 45 }, "Sinus bradycardia"),
+			Tuple.Create("LongQT", new Synthetic.Beat { QtcMs = 500 }, "Normal sinus rhythm|Long QTc interval"),
+			Tuple.Create("Wide", new Synthetic.Beat { QrsMs = 140 }, "Normal sinus rhythm|Wide QRS complex"),
+			Tuple.Create("Block", new Synthetic.Beat { PqMs = 240 }, "First degree AV block"),
+			Tuple.Create("NoP", new Synthetic.Beat { PWave = false }, "Rhythm without P waves"),
+			Tuple.Create("Low", new Synthetic.Beat { RmV = 0.4 }, "Normal sinus rhythm|Low voltage in the limb leads") };
+		new XMLClass().LoadEcgProtocol(null, EventArgs.Empty, MainForm.InstallationDir);
+		MainForm.InstallationDir = dir;
+		foreach (var r in recordings)
+			{
+				MainForm.EcgFileName = Synthetic.Write(Path.Combine(dir, r.Item1 + ".F12"), r.Item2, 1, r.Item1);
+				EcgFileIO io = new EcgFileIO();
+				io.loadEcgData(MainForm.EcgFileName, 0);
+				ListBox found = new ListBox();
+				new EcgProtocol().BuildProtocolListBox(null, EventArgs.Empty, found, io.A7, io.AIP);
+				Assert.Equal(r.Item3, string.Join("|", found.Items.Cast<string>()));
+			}
+
+		// Extra menu, population search: the user picks "Long QTc interval".
+		MainForm main = Main(dir);
+		Timer pick = new Timer { Interval = 50 };
+		pick.Tick += (s, e) =>
+			{
+				Population population = Application.OpenForms.OfType<Population>().FirstOrDefault(f => f.Visible);
+				if (population != null)
+					{
+						pick.Stop();
+						Field<ListBox>(population, "listBox1").SelectedItem = "Long QTc interval";
+						Call(population, "QuitButton_Click");
+					}
+			};
+		pick.Start();
+		Call(main, "PopulationButton_Click");
+		Assert.Equal(new[] { "LongQT" }, Field<ListView>(main, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text));
+		main.Close();
+	}
+
+	[Fact]
+	public void NoPWaveNoBeatAndSavedRules()
 	{
 		string dir = Fresh();
 		EcgFileIO io = new EcgFileIO();
@@ -187,6 +231,28 @@ public class AnalysisTests
 		Assert.Equal(new int[6], io.AIP);
 		new EcgProtocol().LocalProtocol();
 		Assert.Equal(72, MainForm.Frequentie);
+
+		// Saved rules load back as they were, and unused slots stay without names.
+		for (int i = 0; i < 100; i++)
+			{
+				MainForm.pth[i] = new MainForm.Pathology();
+			}
+		XMLClass xml = new XMLClass();
+		xml.LoadEcgProtocol(null, EventArgs.Empty, MainForm.InstallationDir);
+		MainForm.Pathology low = MainForm.pth[7];
+		xml.SaveEcgProtocol(null, EventArgs.Empty, dir);
+		MainForm.pth[7] = new MainForm.Pathology();
+		xml.LoadEcgProtocol(null, EventArgs.Empty, dir);
+		Assert.Equal(low, MainForm.pth[7]);
+		Assert.Null(MainForm.pth[8].English);
+	}
+
+	[Fact]
+	public void ABracketedSumInARuleTermIsComputed()
+	{
+		EcgProtocol protocol = new EcgProtocol();
+		MainForm.RRRR1 = 45;
+		Assert.Equal("FALSE", protocol.Uitvoeren("(RRRR1-20)>30", 0, new int[3000], new int[6]));
+		Assert.Equal("TRUE ", protocol.Uitvoeren("(RRRR1-20)>20", 0, new int[3000], new int[6]));
 	}
 }
-
