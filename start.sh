@@ -20,5 +20,9 @@ if [ -z "$DISPLAY" ]; then
 	matchbox-window-manager -use_titlebar yes >/dev/null 2>&1 &
 	sleep 1
 fi
+# Mono names every other Mono process after its runtime binary: a copy of the runtime named Ecg
+# gives the program its own process name, as on Windows, for its single-instance check.
+mkdir -p run/bin
+[ -x run/bin/Ecg ] || cp "$(readlink -f "$(command -v mono)")" run/bin/Ecg
 cd run
-MONO_IOMAP=all exec mono ../src/bin/Debug/net48/Ecg.exe "$@"
+MONO_IOMAP=all exec bin/Ecg ../src/bin/Debug/net48/Ecg.exe "$@"

@@ -902,12 +902,12 @@ namespace Ecg
 							    }
 					    }
 
-					// The name match is case-insensitive and searches the current directory. A
-					// file that cannot be deleted is reported, and the remaining files are still
-					// tried.
+					// The name match is case-insensitive and searches InstallationDir, where the
+					// files are read. A file that cannot be deleted is reported, and the remaining
+					// files are still tried.
 					if(Interfacing == 3) // If PatientIdentification shut down, delete the careconnect xml files
 						{
-							string[] files = System.IO.Directory.GetFiles((System.IO.Directory.GetCurrentDirectory()));
+							string[] files = System.IO.Directory.GetFiles(InstallationDir);
 							foreach (string file in files)
 								{
 									if (file.ToUpper().Contains("CARECONNECT") && file.ToUpper().Contains(".XML"))
@@ -1419,7 +1419,7 @@ namespace Ecg
 											    }
 										    catch (IOException ex)
 											    {
-												    MessageBox.Show("{0}: Not possible, file is locked.", ex.GetType().Name);
+												    MessageBox.Show(ex.GetType().Name + ": Not possible, file is locked.");
 											    }
 									    }
 							    }
@@ -1443,7 +1443,7 @@ namespace Ecg
 							    }
 						    catch (IOException ex)
 							    {
-								    MessageBox.Show("{0}: Not possible, file is locked.", ex.GetType().Name);
+								    MessageBox.Show(ex.GetType().Name + ": Not possible, file is locked.");
 							    }
 					    }
 
@@ -2017,7 +2017,7 @@ namespace Ecg
 									    }
 								    catch (IOException ex)
 									    {
-										    MessageBox.Show("{0}: Not possible, the file is locked.", ex.GetType().Name);
+										    MessageBox.Show(ex.GetType().Name + ": Not possible, the file is locked.");
 									    }
 							    }
 					    }
@@ -2591,11 +2591,6 @@ namespace Ecg
 			    {
 				    int i;
 				    string timestring;
-				    string StSSS1 = "70";
-				    string StSSS2 = "160";
-				    string StSSS3 = "100";
-				    string StSSS4 = "300";
-				    string StSSS5 = "330";
 				    foreach (String fileName in Directory.GetFiles("C:\\Ecgbibnew", "*.F12"))
 					    {
 						    listBox1.Items.Add(fileName);
@@ -2794,11 +2789,6 @@ namespace Ecg
 												    sr.ReadLine();
 												    if (BibCheckBox.Checked)
 													    {
-														    if (sr.EndOfStream)
-															    {
-																    break;
-															    }
-												    
 														    // Tabs 1 to 6 require the tags infarct, hhh, bbb,
 														    // wpw, rrr and varia in the header. Tab 0 shows
 														    // every record.

@@ -33,10 +33,17 @@ namespace Ecg
 				if (current.Id != process.Id)
 				{
 					// Matching by name alone counts any same-named process, even from another
-					// folder or session.
-					if (current.ProcessName == process.ProcessName)
+					// folder or session. Mono reads a name only when asked, and a process that
+					// ended since the list was taken has none left: it is skipped.
+					try
 					{
-						return true;
+						if (current.ProcessName == process.ProcessName)
+						{
+							return true;
+						}
+					}
+					catch (InvalidOperationException)
+					{
 					}
 				}
 			}

@@ -702,8 +702,8 @@ namespace Ecg
                 this.DirComboBox.Items.Add((object)MainForm.WorkDir29);
             if (MainForm.WorkDir30.ToString().Length > 1)
                 this.DirComboBox.Items.Add((object)MainForm.WorkDir30);
-            // A WorkDirIndex with no matching case falls back to C:\EcgF12.
-            switch (MainForm.WorkDirIndex)
+            // WorkDirIndex counts from 0 (0 = WorkDir1); one with no matching case falls back to C:\EcgF12.
+            switch (MainForm.WorkDirIndex + 1)
             {
                 case 1:
                     MainForm.WorkDir = MainForm.WorkDir1;

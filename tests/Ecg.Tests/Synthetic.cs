@@ -56,7 +56,7 @@ public static class Synthetic
 		double pq = b.PqMs / 1000.0, qrs = b.QrsMs / 1000.0;
 		double qt = b.QtcMs / 1000.0 * Math.Sqrt(rr);
 		double[] v = new double[3];
-		Action<double[], double> add = (dir, mv) => { for (int k = 0; k < 3; k++) v[k] += dir[k] * mv; };
+		Action<double[], double> add = (dir, amp) => { for (int k = 0; k < 3; k++) v[k] += dir[k] * amp; };
 		if (b.PWave)
 			{
 				add(Frontal(b.PAxis, 0.2), b.PmV * Bump(s, 0.05, 0.025));
