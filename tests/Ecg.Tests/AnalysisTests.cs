@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
@@ -10,47 +9,27 @@ using Xunit;
 /// Rate, beats, reference points, filters and findings by rule, on recordings written by the
 /// program's own saveRecordedEcgData from synthetic beats.
 /// </summary>
-public class AnalysisTests
+public class AnalysisTests : IDisposable
 {
-	static string Fresh()
+	readonly string work;
+
+	public AnalysisTests()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "analysis-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Directory.SetCurrentDirectory(dir);
-		MainForm.WorkDir = dir;
-		MainForm.InstallationDir = AppDomain.CurrentDomain.BaseDirectory;
+		Ui.Clean();
+		Functies.XmlLaden();
+		work = Ui.Drive();
+		MainForm.FirstTimeSetup = 0;
+		MainForm.TAAL = 3;
 		MainForm.ShowRefPoints = 0;
 		MainForm.FREQSENS = 50;
 		MainForm.GlobalFilter = 1;
 		MainForm.GlobalDriftFilter = 0;
 		MainForm.Filter5060Hertz = 1;
-		MainForm.TAAL = 3;
-		return dir;
 	}
 
-	static T Field<T>(object o, string name)
+	public void Dispose()
 	{
-		return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-	}
-
-	static void Call(object o, string name)
-	{
-		o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-	}
-
-	/// <summary>
-	/// The main window as the program starts it, listing MainForm.WorkDir.
-	/// </summary>
-	static MainForm Main(string dir)
-	{
-		MainForm main = new MainForm();
-		Field<Timer>(main, "timer1").Enabled = false;
-		MainForm.WorkDir = dir;
-		MainForm.InstallationDir = AppDomain.CurrentDomain.BaseDirectory;
-		MainForm.TAAL = 3;
-		main.Show();
-		Application.DoEvents();
-		return main;
+		Ui.Clean();
 	}
 
 	static int Ms(int samples)
@@ -61,8 +40,7 @@ public class AnalysisTests
 	[Fact]
 	public void LoadingGivesRateBeatsAndReferencePointsAndTheListShowsThem()
 	{
-		string dir = Fresh();
-		string file = Synthetic.Write(Path.Combine(dir, "a.F12"), new Synthetic.Beat());
+		string file = Synthetic.Write(Path.Combine(work, "a.F12"), new Synthetic.Beat());
 		EcgFileIO io = new EcgFileIO();
 		io.loadEcgData(file, 0);
 
@@ -87,14 +65,13 @@ public class AnalysisTests
 		MainForm.EcgFileName = file;
 		new EcgProtocol().LocalProtocol();
 		io.saveViewEcgData(file, "", "Test", "Tina", "01/02/1960", "ID1", "F");
-		MainForm main = Main(dir);
-		ListViewItem row = Field<ListView>(main, "listView1").Items[0];
+		MainForm main = Ui.Start();
+		ListViewItem row = Ui.Get<ListView>(main, "listView1").Items[0];
 		Assert.Equal("072", row.SubItems[5].Text);
 		Assert.InRange(int.Parse(row.SubItems[6].Text), 150, 175);
 		Assert.InRange(int.Parse(row.SubItems[7].Text), 80, 110);
 		Assert.InRange(int.Parse(row.SubItems[8].Text), 350, 390);
 		Assert.InRange(int.Parse(row.SubItems[9].Text), 385, 425);
-		main.Close();
 	}
 
 	static int[] Wave(Func<int, double> f)
@@ -134,7 +111,6 @@ public class AnalysisTests
 	[Fact]
 	public void EachFilterDoesWhatItsNameSaysAndASpikeIsRemoved()
 	{
-		string dir = Fresh();
 		int[] mixed = Wave(i => 100 * Sine(5, i) + 40 * Sine(50, i) + 40 * Sine(100, i));
 		Assert.Equal(mixed, Filtered(mixed, 0, 0, 1));
 		int[] narrow = Filtered(mixed, 2, 1, 0);
@@ -149,7 +125,7 @@ public class AnalysisTests
 
 		// A one-sample spike in lead I, written and read back by the program; the load and
 		// pressure values of the block reach the trend arrays.
-		MainForm.EcgFileName = Path.Combine(dir, "spike.F12");
+		MainForm.EcgFileName = Path.Combine(work, "spike.F12");
 		EcgFileIO io = new EcgFileIO();
 		Synthetic.Fill(io, new Synthetic.Beat());
 		io.A1[1500] += 1000;
@@ -164,7 +140,6 @@ public class AnalysisTests
 	[Fact]
 	public void TheShippedRulesListWhatMatchesAndThePopulationSearchFindsIt()
 	{
-		string dir = Fresh();
 		var recordings = new[] {
 			Tuple.Create("Normal", new Synthetic.Beat(), "Normal sinus rhythm"),
 			Tuple.Create("Fast", new Synthetic.Beat { Bpm = 120 }, "Sinus tachycardia"),
@@ -174,11 +149,13 @@ public class AnalysisTests
 			Tuple.Create("Block", new Synthetic.Beat { PqMs = 240 }, "First degree AV block"),
 			Tuple.Create("NoP", new Synthetic.Beat { PWave = false }, "Rhythm without P waves"),
 			Tuple.Create("Low", new Synthetic.Beat { RmV = 0.4 }, "Normal sinus rhythm|Low voltage in the limb leads") };
-		new XMLClass().LoadEcgProtocol(null, EventArgs.Empty, MainForm.InstallationDir);
-		MainForm.InstallationDir = dir;
+		// Ecgprotocol.xml ships beside the program, here the test's own folder.
+		string shipped = AppDomain.CurrentDomain.BaseDirectory;
+		new XMLClass().LoadEcgProtocol(null, EventArgs.Empty, shipped);
+		MainForm.InstallationDir = work;
 		foreach (var r in recordings)
 			{
-				MainForm.EcgFileName = Synthetic.Write(Path.Combine(dir, r.Item1 + ".F12"), r.Item2, 1, r.Item1);
+				MainForm.EcgFileName = Synthetic.Write(Path.Combine(work, r.Item1 + ".F12"), r.Item2, 1, r.Item1);
 				EcgFileIO io = new EcgFileIO();
 				io.loadEcgData(MainForm.EcgFileName, 0);
 				ListBox found = new ListBox();
@@ -187,7 +164,9 @@ public class AnalysisTests
 			}
 
 		// Extra menu, population search: the user picks "Long QTc interval".
-		MainForm main = Main(dir);
+		MainForm main = Ui.Start();
+		MainForm.InstallationDir = shipped;
+		main.LoadEcgProtocolButton_Click(main, EventArgs.Empty);
 		Timer pick = new Timer { Interval = 50 };
 		pick.Tick += (s, e) =>
 			{
@@ -195,29 +174,27 @@ public class AnalysisTests
 				if (population != null)
 					{
 						pick.Stop();
-						Field<ListBox>(population, "listBox1").SelectedItem = "Long QTc interval";
-						Call(population, "QuitButton_Click");
+						Ui.Get<ListBox>(population, "listBox1").SelectedItem = "Long QTc interval";
+						Ui.Call(population, "QuitButton_Click", population, EventArgs.Empty);
 					}
 			};
 		pick.Start();
-		Call(main, "PopulationButton_Click");
-		Assert.Equal(new[] { "LongQT" }, Field<ListView>(main, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text));
-		main.Close();
+		Ui.Call(main, "PopulationButton_Click", main, EventArgs.Empty);
+		Assert.Equal(new[] { "LongQT" }, Ui.Get<ListView>(main, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text));
 	}
 
 	[Fact]
 	public void NoPWaveNoBeatAndSavedRules()
 	{
-		string dir = Fresh();
 		EcgFileIO io = new EcgFileIO();
-		io.loadEcgData(Synthetic.Write(Path.Combine(dir, "nop.F12"), new Synthetic.Beat { PWave = false }), 0);
+		io.loadEcgData(Synthetic.Write(Path.Combine(work, "nop.F12"), new Synthetic.Beat { PWave = false }), 0);
 		Assert.Equal(0, io.AIP[0]);
 		Assert.Equal(0, io.AIP[1]);
 		Assert.InRange(Ms(io.AIP[3] - io.AIP[2]), 80, 110);
 
 		// A flat line has no beats: rate 0, no beat points, the reference points stay, and the
 		// measurements still run with the fallback rate.
-		MainForm.EcgFileName = Path.Combine(dir, "flat.F12");
+		MainForm.EcgFileName = Path.Combine(work, "flat.F12");
 		io = new EcgFileIO();
 		for (int i = 0; i < 3000; i++)
 			{
@@ -238,11 +215,11 @@ public class AnalysisTests
 				MainForm.pth[i] = new MainForm.Pathology();
 			}
 		XMLClass xml = new XMLClass();
-		xml.LoadEcgProtocol(null, EventArgs.Empty, MainForm.InstallationDir);
+		xml.LoadEcgProtocol(null, EventArgs.Empty, AppDomain.CurrentDomain.BaseDirectory);
 		MainForm.Pathology low = MainForm.pth[7];
-		xml.SaveEcgProtocol(null, EventArgs.Empty, dir);
+		xml.SaveEcgProtocol(null, EventArgs.Empty, work);
 		MainForm.pth[7] = new MainForm.Pathology();
-		xml.LoadEcgProtocol(null, EventArgs.Empty, dir);
+		xml.LoadEcgProtocol(null, EventArgs.Empty, work);
 		Assert.Equal(low, MainForm.pth[7]);
 		Assert.Null(MainForm.pth[8].English);
 	}
