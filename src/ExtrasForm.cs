@@ -109,7 +109,7 @@ namespace Ecg
 			MainForm.ShowRefPoints = 0;
 			MainForm.ViewStatusLabel = 0;
             if (chkCabrera.Checked) { MainForm.Cabrera = 1;}
-            if (APPONCheckBox.Checked) { MainForm.BatLowMessage = 1;}
+            if (BatTensionCheckBox.Checked) { MainForm.BatLowMessage = 1;}
             if (BatTensionCheckBox.Checked) { MainForm.BatTensionMessage = 1;}
             if (APPONCheckBox.Checked) { MainForm.APPONMessage = 1;}
 			if (RefCheckBox.Checked) {MainForm.ShowRefPoints = 1;}
