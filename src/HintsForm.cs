@@ -131,7 +131,7 @@ namespace Ecg
 			this.dataGridView1.Name = "dataGridView1";
 			this.dataGridView1.RowHeadersWidth = 70;
 			this.dataGridView1.RowTemplate.Height = 26;
-			this.dataGridView1.Size = new System.Drawing.Size(480, 360);
+			this.dataGridView1.Size = new System.Drawing.Size(500, 350);
 			this.dataGridView1.TabIndex = 0;
 			// 
 			// ColumnQ
@@ -167,7 +167,7 @@ namespace Ecg
 			// OkButton
 			// 
 			this.OkButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.OkButton.Location = new System.Drawing.Point(20, 395);
+			this.OkButton.Location = new System.Drawing.Point(20, 385);
 			this.OkButton.Name = "OkButton";
 			this.OkButton.Size = new System.Drawing.Size(110, 45);
 			this.OkButton.TabIndex = 1;
@@ -178,7 +178,7 @@ namespace Ecg
 			// CancelButton
 			// 
 			this.CancelButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.CancelButton.Location = new System.Drawing.Point(140, 395);
+			this.CancelButton.Location = new System.Drawing.Point(140, 385);
 			this.CancelButton.Name = "CancelButton";
 			this.CancelButton.Size = new System.Drawing.Size(110, 45);
 			this.CancelButton.TabIndex = 2;
@@ -189,7 +189,7 @@ namespace Ecg
 			// DefaultButton
 			// 
 			this.DefaultButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.DefaultButton.Location = new System.Drawing.Point(260, 395);
+			this.DefaultButton.Location = new System.Drawing.Point(260, 385);
 			this.DefaultButton.Name = "DefaultButton";
 			this.DefaultButton.Size = new System.Drawing.Size(110, 45);
 			this.DefaultButton.TabIndex = 3;
@@ -200,7 +200,7 @@ namespace Ecg
 			// HelpButton
 			// 
 			this.HelpButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.HelpButton.Location = new System.Drawing.Point(380, 395);
+			this.HelpButton.Location = new System.Drawing.Point(380, 385);
 			this.HelpButton.Name = "HelpButton";
 			this.HelpButton.Size = new System.Drawing.Size(120, 45);
 			this.HelpButton.TabIndex = 4;
@@ -212,11 +212,11 @@ namespace Ecg
 			// 
 			this.HelpTextBox.BackColor = System.Drawing.Color.Bisque;
 			this.HelpTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.HelpTextBox.Location = new System.Drawing.Point(520, 20);
+			this.HelpTextBox.Location = new System.Drawing.Point(540, 20);
 			this.HelpTextBox.Multiline = true;
 			this.HelpTextBox.Name = "HelpTextBox";
 			this.HelpTextBox.ReadOnly = true;
-			this.HelpTextBox.Size = new System.Drawing.Size(420, 360);
+			this.HelpTextBox.Size = new System.Drawing.Size(420, 350);
 			this.HelpTextBox.TabIndex = 5;
 			this.HelpTextBox.Visible = false;
 			// 
@@ -224,7 +224,7 @@ namespace Ecg
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(960, 460);
+			this.ClientSize = new System.Drawing.Size(980, 450);
 			this.ControlBox = false;
 			this.Controls.Add(this.dataGridView1);
 			this.Controls.Add(this.OkButton);

@@ -120,6 +120,7 @@ namespace Ecg
 					dataGridView1.Rows[row].Cells[0].Value = typeof(MainForm.Pathology).GetField(MinFields[row]).GetValue(p);
 					dataGridView1.Rows[row].Cells[1].Value = MaxFields[row] == "" ? null : typeof(MainForm.Pathology).GetField(MaxFields[row]).GetValue(p);
 				}
+			Line_TextChanged(sender, e);
 		}
 
 		/// <summary>
@@ -369,21 +370,21 @@ namespace Ecg
 			this.dataGridView1.Font = font;
 			this.dataGridView1.Location = new System.Drawing.Point(435, 200);
 			this.dataGridView1.Name = "dataGridView1";
-			this.dataGridView1.RowHeadersWidth = 90;
-			this.dataGridView1.Size = new System.Drawing.Size(300, 330);
+			this.dataGridView1.RowHeadersWidth = 80;
+			this.dataGridView1.Size = new System.Drawing.Size(310, 330);
 			this.dataGridView1.TabIndex = 12;
 			// 
 			// ColumnMin
 			// 
 			this.ColumnMin.HeaderText = "min";
 			this.ColumnMin.Name = "ColumnMin";
-			this.ColumnMin.Width = 90;
+			this.ColumnMin.Width = 100;
 			// 
 			// ColumnMax
 			// 
 			this.ColumnMax.HeaderText = "max";
 			this.ColumnMax.Name = "ColumnMax";
-			this.ColumnMax.Width = 90;
+			this.ColumnMax.Width = 100;
 			// 
 			// labelFormula
 			// 

@@ -1,0 +1,216 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ecg;
+using Xunit;
+
+/// <summary>
+/// The settings windows (Users, DialogForm, HintsForm, ProtocolForm, ScreenForm, ExtrasForm,
+/// HelpForm), driven through their handlers as clicks would, and what the rest of the program
+/// makes of the statics they leave, also after a restart (SaveEcgConfig, then XmlLaden).
+/// </summary>
+public class SettingsTests
+{
+	string Dir;
+
+	public SettingsTests()
+	{
+		Dir = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Dir);
+		MainForm.InstallationDir = Dir;
+		Functies.XmlLaden();
+		MainForm.WorkDir = MainForm.WorkDir1 = Dir;
+		MainForm.WorkDirIndex = 0;
+		MainForm.TAAL = 3;
+	}
+
+	static T Get<T>(object o, string field)
+	{
+		return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Click(object o, string handler)
+	{
+		o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+	}
+
+	/// <summary>
+	/// Saves the settings as Setup OK and Quit do, and reads them back as a new start does.
+	/// </summary>
+	static void Restart()
+	{
+		new XMLClass().SaveEcgConfig(null, EventArgs.Empty, MainForm.InstallationDir);
+		Assert.Equal(1, Functies.XmlLaden());
+	}
+
+	[Fact]
+	public void UserPickedAndRenamedIsWrittenIntoRecordings()
+	{
+		var users = new Users();
+		users.Show();
+		Get<ListBox>(users, "listBox1").SelectedIndex = 1;
+		Assert.Equal("User2", Get<TextBox>(users, "textBox1").Text);
+		Get<TextBox>(users, "textBox1").Text = "Maria Peeters";
+		Click(users, "OkButton_Click");
+		Assert.False(users.Visible);
+		Restart();
+		Assert.Equal("Maria Peeters", MainForm.User2);
+		Assert.Equal("Maria Peeters", MainForm.User);
+		Assert.Equal(2, MainForm.UserIndex);
+
+		string file = Synthetic.Write(Path.Combine(Dir, "u.F12"), new Synthetic.Beat());
+		var io = new EcgFileIO();
+		io.loadEcgData(file, 0);
+		Assert.Equal("Maria Peeters", io.SG15.Trim());
+	}
+
+	[Fact]
+	public void AddedFolderIsChosenBySetup()
+	{
+		string other = Path.Combine(Dir, "Other");
+		var dialog = new DialogForm();
+		dialog.Show();
+		Get<TextBox>(dialog, "DirTextBox").Text = other;
+		Click(dialog, "OkButton_Click");
+		Assert.False(dialog.Visible);
+		Assert.Equal(other, MainForm.WorkDir2);
+		Restart();
+		new SetupForm().Dispose();
+		Assert.Equal(other, MainForm.WorkDir);
+
+		// A folder already in the list is chosen, not added a second time.
+		dialog = new DialogForm();
+		Get<TextBox>(dialog, "DirTextBox").Text = Dir.ToUpper();
+		Click(dialog, "OkButton_Click");
+		Assert.Equal(0, MainForm.WorkDirIndex);
+		Assert.Equal("", MainForm.WorkDir3);
+	}
+
+	static ListBox HintTab()
+	{
+		object hints = Activator.CreateInstance(typeof(MainForm).Assembly.GetType("Ecg.Hints"));
+		ListBox findings = new ListBox(), limits = new ListBox();
+		hints.GetType().GetMethod("FillListboxes").Invoke(hints, new object[] { null, EventArgs.Empty, findings, limits, new int[6] });
+		return limits;
+	}
+
+	[Fact]
+	public void HintThresholdChangesTheHintTab()
+	{
+		MainForm.QQQQ1 = 10;
+		MainForm.RRRR1 = 100;
+		Assert.DoesNotContain("Q I > 30 % R", HintTab().Items.Cast<string>());
+		var form = new HintsForm();
+		form.Show();
+		Get<DataGridView>(form, "dataGridView1").Rows[0].Cells[0].Value = "5";
+		Click(form, "OkButton_Click");
+		Restart();
+		Assert.Equal(5, MainForm.Q_sens1);
+		Assert.Contains("Q I > 5 % R", HintTab().Items.Cast<string>());
+
+		form = new HintsForm();
+		Click(form, "DefaultButton_Click");
+		Click(form, "OkButton_Click");
+		Assert.Equal(30, MainForm.Q_sens1);
+		Assert.Equal(25, MainForm.Q_sens7);
+		Assert.Equal(20, MainForm.ST_neg12);
+	}
+
+	[Fact]
+	public void SavedRuleIsFoundByTheConclusionTabAfterARestart()
+	{
+		for (int i = 0; i < 100; i++)
+			{
+				MainForm.pth[i] = new MainForm.Pathology();
+			}
+		var form = new ProtocolForm();
+		form.Show();
+		Get<ListBox>(form, "listBox1").SelectedIndex = 3;
+		Get<TextBox>(form, "EnglishTextBox").Text = "Test finding";
+		foreach (DataGridViewRow row in Get<DataGridView>(form, "dataGridView1").Rows)
+			{
+				row.Cells[0].Value = "-100000";
+				row.Cells[1].Value = "100000";
+			}
+		Get<TextBox>(form, "Line0TextBox").Text = "RRRR7<100000";
+		Click(form, "SaveButton_Click");
+		form.Close();
+
+		for (int i = 0; i < 100; i++)
+			{
+				MainForm.pth[i] = new MainForm.Pathology();
+			}
+		new XMLClass().LoadEcgProtocol(null, EventArgs.Empty, Dir);
+		Assert.Equal(100000, MainForm.pth[3].E10);
+		Assert.Equal(0, MainForm.pth[3].E21);
+		MainForm.EcgFileName = Synthetic.Write(Path.Combine(Dir, "p.F12"), new Synthetic.Beat());
+		var io = new EcgFileIO();
+		io.loadEcgData(MainForm.EcgFileName, 0);
+		var conc = new ListBox();
+		new EcgProtocol().BuildProtocolListBox(null, EventArgs.Empty, conc, io.A7, io.AIP);
+		Assert.Contains("Test finding", conc.Items.Cast<string>());
+	}
+
+	[Fact]
+	public void FormulaCheck()
+	{
+		var form = new ProtocolForm();
+		Label check = Get<Label>(form, "labelCheck");
+		TextBox line0 = Get<TextBox>(form, "Line0TextBox"), line1 = Get<TextBox>(form, "Line1TextBox");
+		foreach (string[] ok in new[] { new[] { "", "" }, new[] { "RRRR7<SSSS7", "" }, new[] { "(RRRR7<5 OR SSSS7>3) AND", "TTTT1>2" } })
+			{
+				line0.Text = ok[0];
+				line1.Text = ok[1];
+				Assert.Equal("OK", check.Text);
+			}
+		line1.Text = "";
+		line0.Text = "RRRR7<SSSS7 AND QRS";
+		Assert.Equal("NOT OK", check.Text);
+		line0.Text = "RRRR7<SSSS7 OR";
+		Assert.Equal("NOT OK", check.Text);
+		form.Dispose();
+	}
+
+	[Fact]
+	public void ScreenGridAndExtrasSurviveARestart()
+	{
+		MainForm.GlobalDivider = 663;
+		var screen = new ScreenForm(800);
+		Click(screen, "UpButton_Click");
+		Assert.Equal(597, MainForm.GlobalDivider);
+		Click(screen, "DownFineButton_Click");
+		Assert.Equal(599, MainForm.GlobalDivider);
+		Get<NumericUpDown>(screen, "numericGrid10").Value = 4;
+		Assert.Equal(3, MainForm.GridVijf);
+		screen.Dispose();
+
+		var extras = new ExtrasForm();
+		Get<CheckBox>(extras, "APPONCheckBox").Checked = true;
+		Get<CheckBox>(extras, "BatTensionCheckBox").Checked = false;
+		Get<CheckBox>(extras, "RefCheckBox").Checked = true;
+		Get<CheckBox>(extras, "ViewCheckBox").Checked = false;
+		Get<RadioButton>(extras, "radioButton60").Checked = true;
+		Click(extras, "QuitButton_Click");
+		Restart();
+		Assert.Equal(599, MainForm.GlobalDivider);
+		Assert.Equal(4, MainForm.GridTien);
+		Assert.Equal(1, MainForm.APPONMessage);
+		Assert.Equal(0, MainForm.BatLowMessage);
+		Assert.Equal(1, MainForm.ShowRefPoints);
+		Assert.Equal(0, MainForm.ViewStatusLabel);
+		Assert.Equal(2, MainForm.Filter5060Hertz);
+	}
+
+	[Fact]
+	public void HelpShowsItsText()
+	{
+		var help = new HelpForm();
+		help.Show();
+		Assert.Contains("Version", Get<Label>(help, "labelAbout").Text);
+		Assert.Contains(": ", Get<TextBox>(help, "InfoTextBox").Text);
+		Click(help, "QuitButton_Click");
+		Assert.False(help.Visible);
+	}
+}
