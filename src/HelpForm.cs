@@ -61,7 +61,7 @@ namespace Ecg
 			this.groupBoxAbout.Location = new System.Drawing.Point(20, 15);
 			this.groupBoxAbout.Name = "groupBoxAbout";
 			this.groupBoxAbout.Size = new System.Drawing.Size(760, 110);
-			this.groupBoxAbout.TabIndex = 0;
+			this.groupBoxAbout.TabIndex = 1;
 			this.groupBoxAbout.TabStop = false;
 			this.groupBoxAbout.Text = "About";
 			// 
@@ -80,7 +80,7 @@ namespace Ecg
 			this.groupBoxInfo.Location = new System.Drawing.Point(20, 140);
 			this.groupBoxInfo.Name = "groupBoxInfo";
 			this.groupBoxInfo.Size = new System.Drawing.Size(760, 270);
-			this.groupBoxInfo.TabIndex = 1;
+			this.groupBoxInfo.TabIndex = 2;
 			this.groupBoxInfo.TabStop = false;
 			this.groupBoxInfo.Text = "Info";
 			// 
@@ -101,7 +101,7 @@ namespace Ecg
 			this.QuitButton.Location = new System.Drawing.Point(20, 425);
 			this.QuitButton.Name = "QuitButton";
 			this.QuitButton.Size = new System.Drawing.Size(130, 45);
-			this.QuitButton.TabIndex = 2;
+			this.QuitButton.TabIndex = 0;
 			this.QuitButton.Text = "Quit";
 			this.QuitButton.UseVisualStyleBackColor = true;
 			this.QuitButton.Click += new System.EventHandler(this.QuitButton_Click);

@@ -24,9 +24,9 @@ namespace Ecg
 		private Label labelGrid1;
 		private Label labelGrid5;
 		private Label labelGrid10;
-		private NumericUpDown numericGrid1;
-		private NumericUpDown numericGrid5;
-		private NumericUpDown numericGrid10;
+		private ComboBox comboGrid1;
+		private ComboBox comboGrid5;
+		private ComboBox comboGrid10;
 		private Button FondButton;
 		private Button IconButton;
 		private Button QuitButton;
@@ -53,9 +53,9 @@ namespace Ecg
 			IconButton.Text = MyLanguage.str1920;
 			QuitButton.Text = MyLanguage.str1070;
 			// Values outside 1..4 are shown as the nearest of them.
-			numericGrid1.Value = Math.Max(1, Math.Min(4, MainForm.GridEen));
-			numericGrid5.Value = Math.Max(1, Math.Min(4, MainForm.GridVijf));
-			numericGrid10.Value = Math.Max(1, Math.Min(4, MainForm.GridTien));
+			comboGrid1.SelectedIndex = Math.Max(1, Math.Min(4, MainForm.GridEen)) - 1;
+			comboGrid5.SelectedIndex = Math.Max(1, Math.Min(4, MainForm.GridVijf)) - 1;
+			comboGrid10.SelectedIndex = Math.Max(1, Math.Min(4, MainForm.GridTien)) - 1;
 			SetColours();
 			labelDivider.Text = MainForm.GlobalDivider.ToString();
 
@@ -73,7 +73,7 @@ namespace Ecg
 				{
 					c.Left = x;
 				}
-			foreach (Control c in new Control[] { DownButton, DownFineButton, numericGrid1, numericGrid5, numericGrid10 })
+			foreach (Control c in new Control[] { DownButton, DownFineButton, comboGrid1, comboGrid5, comboGrid10 })
 				{
 					c.Left = x + 110;
 				}
@@ -129,21 +129,21 @@ namespace Ecg
 			ChangeDivider(Math.Max(1, MainForm.GlobalDivider / 200));
 		}
 
-		private void numericGrid1_ValueChanged(object sender, EventArgs e)
+		private void comboGrid1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			MainForm.GridEen = (int)numericGrid1.Value;
+			MainForm.GridEen = comboGrid1.SelectedIndex + 1;
 			GridPanel.Invalidate();
 		}
 
-		private void numericGrid5_ValueChanged(object sender, EventArgs e)
+		private void comboGrid5_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			MainForm.GridVijf = (int)numericGrid5.Value;
+			MainForm.GridVijf = comboGrid5.SelectedIndex + 1;
 			GridPanel.Invalidate();
 		}
 
-		private void numericGrid10_ValueChanged(object sender, EventArgs e)
+		private void comboGrid10_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			MainForm.GridTien = (int)numericGrid10.Value;
+			MainForm.GridTien = comboGrid10.SelectedIndex + 1;
 			GridPanel.Invalidate();
 		}
 
@@ -185,17 +185,14 @@ namespace Ecg
 			this.labelGrid1 = new System.Windows.Forms.Label();
 			this.labelGrid5 = new System.Windows.Forms.Label();
 			this.labelGrid10 = new System.Windows.Forms.Label();
-			this.numericGrid1 = new System.Windows.Forms.NumericUpDown();
-			this.numericGrid5 = new System.Windows.Forms.NumericUpDown();
-			this.numericGrid10 = new System.Windows.Forms.NumericUpDown();
+			this.comboGrid1 = new System.Windows.Forms.ComboBox();
+			this.comboGrid5 = new System.Windows.Forms.ComboBox();
+			this.comboGrid10 = new System.Windows.Forms.ComboBox();
 			this.FondButton = new System.Windows.Forms.Button();
 			this.IconButton = new System.Windows.Forms.Button();
 			this.QuitButton = new System.Windows.Forms.Button();
 			this.colorDialog1 = new System.Windows.Forms.ColorDialog();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-			((System.ComponentModel.ISupportInitialize)(this.numericGrid1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericGrid5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericGrid10)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// GridPanel
@@ -290,41 +287,38 @@ namespace Ecg
 			this.labelGrid10.Size = new System.Drawing.Size(100, 25);
 			this.labelGrid10.TabIndex = 9;
 			// 
-			// numericGrid1
+			// comboGrid1
 			// 
-			this.numericGrid1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.numericGrid1.Location = new System.Drawing.Point(1130, 278);
-			this.numericGrid1.Maximum = new decimal(new int[] { 4, 0, 0, 0 });
-			this.numericGrid1.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-			this.numericGrid1.Name = "numericGrid1";
-			this.numericGrid1.Size = new System.Drawing.Size(60, 27);
-			this.numericGrid1.TabIndex = 10;
-			this.numericGrid1.Value = new decimal(new int[] { 1, 0, 0, 0 });
-			this.numericGrid1.ValueChanged += new System.EventHandler(this.numericGrid1_ValueChanged);
+			this.comboGrid1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.comboGrid1.Location = new System.Drawing.Point(1130, 278);
+			this.comboGrid1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboGrid1.Items.AddRange(new object[] { "1", "2", "3", "4" });
+			this.comboGrid1.Name = "comboGrid1";
+			this.comboGrid1.Size = new System.Drawing.Size(60, 27);
+			this.comboGrid1.TabIndex = 10;
+			this.comboGrid1.SelectedIndexChanged += new System.EventHandler(this.comboGrid1_SelectedIndexChanged);
 			// 
-			// numericGrid5
+			// comboGrid5
 			// 
-			this.numericGrid5.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.numericGrid5.Location = new System.Drawing.Point(1130, 313);
-			this.numericGrid5.Maximum = new decimal(new int[] { 4, 0, 0, 0 });
-			this.numericGrid5.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-			this.numericGrid5.Name = "numericGrid5";
-			this.numericGrid5.Size = new System.Drawing.Size(60, 27);
-			this.numericGrid5.TabIndex = 11;
-			this.numericGrid5.Value = new decimal(new int[] { 1, 0, 0, 0 });
-			this.numericGrid5.ValueChanged += new System.EventHandler(this.numericGrid5_ValueChanged);
+			this.comboGrid5.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.comboGrid5.Location = new System.Drawing.Point(1130, 313);
+			this.comboGrid5.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboGrid5.Items.AddRange(new object[] { "1", "2", "3", "4" });
+			this.comboGrid5.Name = "comboGrid5";
+			this.comboGrid5.Size = new System.Drawing.Size(60, 27);
+			this.comboGrid5.TabIndex = 11;
+			this.comboGrid5.SelectedIndexChanged += new System.EventHandler(this.comboGrid5_SelectedIndexChanged);
 			// 
-			// numericGrid10
+			// comboGrid10
 			// 
-			this.numericGrid10.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.numericGrid10.Location = new System.Drawing.Point(1130, 348);
-			this.numericGrid10.Maximum = new decimal(new int[] { 4, 0, 0, 0 });
-			this.numericGrid10.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-			this.numericGrid10.Name = "numericGrid10";
-			this.numericGrid10.Size = new System.Drawing.Size(60, 27);
-			this.numericGrid10.TabIndex = 12;
-			this.numericGrid10.Value = new decimal(new int[] { 1, 0, 0, 0 });
-			this.numericGrid10.ValueChanged += new System.EventHandler(this.numericGrid10_ValueChanged);
+			this.comboGrid10.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.comboGrid10.Location = new System.Drawing.Point(1130, 348);
+			this.comboGrid10.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboGrid10.Items.AddRange(new object[] { "1", "2", "3", "4" });
+			this.comboGrid10.Name = "comboGrid10";
+			this.comboGrid10.Size = new System.Drawing.Size(60, 27);
+			this.comboGrid10.TabIndex = 12;
+			this.comboGrid10.SelectedIndexChanged += new System.EventHandler(this.comboGrid10_SelectedIndexChanged);
 			// 
 			// FondButton
 			// 
@@ -375,17 +369,14 @@ namespace Ecg
 			this.Controls.Add(this.labelGrid1);
 			this.Controls.Add(this.labelGrid5);
 			this.Controls.Add(this.labelGrid10);
-			this.Controls.Add(this.numericGrid1);
-			this.Controls.Add(this.numericGrid5);
-			this.Controls.Add(this.numericGrid10);
+			this.Controls.Add(this.comboGrid1);
+			this.Controls.Add(this.comboGrid5);
+			this.Controls.Add(this.comboGrid10);
 			this.Controls.Add(this.FondButton);
 			this.Controls.Add(this.IconButton);
 			this.Controls.Add(this.QuitButton);
 			this.Name = "ScreenForm";
 			this.Text = "ScreenForm";
-			((System.ComponentModel.ISupportInitialize)(this.numericGrid1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericGrid5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.numericGrid10)).EndInit();
 			this.ResumeLayout(false);
 		}
 	}

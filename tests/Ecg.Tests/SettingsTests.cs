@@ -182,7 +182,7 @@ public class SettingsTests
 		Assert.Equal(597, MainForm.GlobalDivider);
 		Click(screen, "DownFineButton_Click");
 		Assert.Equal(599, MainForm.GlobalDivider);
-		Get<NumericUpDown>(screen, "numericGrid10").Value = 4;
+		Get<ComboBox>(screen, "comboGrid10").SelectedIndex = 3;
 		Assert.Equal(3, MainForm.GridVijf);
 		screen.Dispose();
 
