@@ -371,7 +371,7 @@ namespace Ecg
 			this.dataGridView1.Location = new System.Drawing.Point(435, 200);
 			this.dataGridView1.Name = "dataGridView1";
 			this.dataGridView1.RowHeadersWidth = 80;
-			this.dataGridView1.Size = new System.Drawing.Size(310, 330);
+			this.dataGridView1.Size = new System.Drawing.Size(320, 330);
 			this.dataGridView1.TabIndex = 12;
 			// 
 			// ColumnMin
