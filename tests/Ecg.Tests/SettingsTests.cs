@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
@@ -11,29 +10,46 @@ using Xunit;
 /// HelpForm), driven through their handlers as clicks would, and what the rest of the program
 /// makes of the statics they leave, also after a restart (SaveEcgConfig, then XmlLaden).
 /// </summary>
-public class SettingsTests
+public class SettingsTests : IDisposable
 {
-	string Dir;
+	readonly string work;
 
 	public SettingsTests()
 	{
-		Dir = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(Dir);
-		MainForm.InstallationDir = Dir;
+		Ui.Clean();
 		Functies.XmlLaden();
-		MainForm.WorkDir = MainForm.WorkDir1 = Dir;
-		MainForm.WorkDirIndex = 0;
+		work = Ui.Drive();
+		MainForm.FirstTimeSetup = 0;
+		MainForm.Interfacing = 1;
 		MainForm.TAAL = 3;
 	}
 
-	static T Get<T>(object o, string field)
+	public void Dispose()
 	{
-		return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		Ui.Clean();
 	}
 
 	static void Click(object o, string handler)
 	{
-		o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+		Ui.Call(o, handler, null, EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// Runs act on the window of type T as soon as it is shown, while the program waits on it.
+	/// </summary>
+	static void WhenShown<T>(Action<T> act) where T : Form
+	{
+		Timer t = new Timer { Interval = 100 };
+		t.Tick += (s, e) =>
+			{
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+				if (f != null)
+					{
+						t.Stop();
+						act(f);
+					}
+			};
+		t.Start();
 	}
 
 	/// <summary>
@@ -46,43 +62,57 @@ public class SettingsTests
 	}
 
 	[Fact]
-	public void UserPickedAndRenamedIsWrittenIntoRecordings()
+	public void UserPickedAtStartAndRenamedIsWrittenIntoRecordings()
 	{
-		var users = new Users();
-		users.Show();
-		Get<ListBox>(users, "listBox1").SelectedIndex = 1;
-		Assert.Equal("User2", Get<TextBox>(users, "textBox1").Text);
-		Get<TextBox>(users, "textBox1").Text = "Maria Peeters";
-		Click(users, "OkButton_Click");
-		Assert.False(users.Visible);
-		Restart();
-		Assert.Equal("Maria Peeters", MainForm.User2);
+		MainForm.User2 = "Maria Peeters";
+		WhenShown<Users>(u =>
+			{
+				Ui.Get<ListBox>(u, "listBox1").SelectedIndex = 1;
+				Click(u, "OkButton_Click");
+			});
+		Ui.Start();
 		Assert.Equal("Maria Peeters", MainForm.User);
 		Assert.Equal(2, MainForm.UserIndex);
 
-		string file = Synthetic.Write(Path.Combine(Dir, "u.F12"), new Synthetic.Beat());
+		var users = new Users();
+		users.Show();
+		Assert.Equal("Maria Peeters", Ui.Get<TextBox>(users, "textBox1").Text);
+		Ui.Get<TextBox>(users, "textBox1").Text = "Maria Janssens";
+		Click(users, "OkButton_Click");
+		Assert.False(users.Visible);
+		Restart();
+		Assert.Equal("Maria Janssens", MainForm.User2);
+		Assert.Equal("Maria Janssens", MainForm.User);
+
 		var io = new EcgFileIO();
-		io.loadEcgData(file, 0);
-		Assert.Equal("Maria Peeters", io.SG15.Trim());
+		io.loadEcgData(Synthetic.Write(work + "/u.F12", new Synthetic.Beat()), 0);
+		Assert.Equal("Maria Janssens", io.SG15.Trim());
 	}
 
 	[Fact]
-	public void AddedFolderIsChosenBySetup()
+	public void FolderAddedInSetupIsChosenAndListed()
 	{
-		string other = Path.Combine(Dir, "Other");
-		var dialog = new DialogForm();
-		dialog.Show();
-		Get<TextBox>(dialog, "DirTextBox").Text = other;
-		Click(dialog, "OkButton_Click");
-		Assert.False(dialog.Visible);
+		string other = Path.Combine(Path.GetDirectoryName(work), "Ecg2");
+		Directory.CreateDirectory(other);
+		Synthetic.Write(other + "/d.F12", new Synthetic.Beat(), 1, "Dupont");
+		var setup = new SetupForm();
+		setup.Show();
+		WhenShown<DialogForm>(d =>
+			{
+				Ui.Get<TextBox>(d, "DirTextBox").Text = other;
+				Click(d, "OkButton_Click");
+			});
+		Click(setup, "PlusButton_Click");
 		Assert.Equal(other, MainForm.WorkDir2);
-		Restart();
-		new SetupForm().Dispose();
+		Assert.Equal(other, Ui.Get<ComboBox>(setup, "DirComboBox").Text);
+		Click(setup, "button1_Click");
+		MainForm main = Ui.Start();
 		Assert.Equal(other, MainForm.WorkDir);
+		Assert.Equal("Dupont", Ui.Get<ListView>(main, "listView1").Items[0].Text);
 
 		// A folder already in the list is chosen, not added a second time.
-		dialog = new DialogForm();
-		Get<TextBox>(dialog, "DirTextBox").Text = Dir.ToUpper();
+		var dialog = new DialogForm();
+		Ui.Get<TextBox>(dialog, "DirTextBox").Text = MainForm.WorkDir1.ToLower();
 		Click(dialog, "OkButton_Click");
 		Assert.Equal(0, MainForm.WorkDirIndex);
 		Assert.Equal("", MainForm.WorkDir3);
@@ -104,7 +134,7 @@ public class SettingsTests
 		Assert.DoesNotContain("Q I > 30 % R", HintTab().Items.Cast<string>());
 		var form = new HintsForm();
 		form.Show();
-		Get<DataGridView>(form, "dataGridView1").Rows[0].Cells[0].Value = "5";
+		Ui.Get<DataGridView>(form, "dataGridView1").Rows[0].Cells[0].Value = "5";
 		Click(form, "OkButton_Click");
 		Restart();
 		Assert.Equal(5, MainForm.Q_sens1);
@@ -121,20 +151,21 @@ public class SettingsTests
 	[Fact]
 	public void SavedRuleIsFoundByTheConclusionTabAfterARestart()
 	{
+		MainForm.InstallationDir = Path.GetDirectoryName(work);
 		for (int i = 0; i < 100; i++)
 			{
 				MainForm.pth[i] = new MainForm.Pathology();
 			}
 		var form = new ProtocolForm();
 		form.Show();
-		Get<ListBox>(form, "listBox1").SelectedIndex = 3;
-		Get<TextBox>(form, "EnglishTextBox").Text = "Test finding";
-		foreach (DataGridViewRow row in Get<DataGridView>(form, "dataGridView1").Rows)
+		Ui.Get<ListBox>(form, "listBox1").SelectedIndex = 3;
+		Ui.Get<TextBox>(form, "EnglishTextBox").Text = "Test finding";
+		foreach (DataGridViewRow row in Ui.Get<DataGridView>(form, "dataGridView1").Rows)
 			{
 				row.Cells[0].Value = "-100000";
 				row.Cells[1].Value = "100000";
 			}
-		Get<TextBox>(form, "Line0TextBox").Text = "RRRR7<100000";
+		Ui.Get<TextBox>(form, "Line0TextBox").Text = "RRRR7<100000";
 		Click(form, "SaveButton_Click");
 		form.Close();
 
@@ -142,10 +173,10 @@ public class SettingsTests
 			{
 				MainForm.pth[i] = new MainForm.Pathology();
 			}
-		new XMLClass().LoadEcgProtocol(null, EventArgs.Empty, Dir);
+		new XMLClass().LoadEcgProtocol(null, EventArgs.Empty, MainForm.InstallationDir);
 		Assert.Equal(100000, MainForm.pth[3].E10);
 		Assert.Equal(0, MainForm.pth[3].E21);
-		MainForm.EcgFileName = Synthetic.Write(Path.Combine(Dir, "p.F12"), new Synthetic.Beat());
+		MainForm.EcgFileName = Synthetic.Write(work + "/p.F12", new Synthetic.Beat());
 		var io = new EcgFileIO();
 		io.loadEcgData(MainForm.EcgFileName, 0);
 		var conc = new ListBox();
@@ -157,8 +188,8 @@ public class SettingsTests
 	public void FormulaCheck()
 	{
 		var form = new ProtocolForm();
-		Label check = Get<Label>(form, "labelCheck");
-		TextBox line0 = Get<TextBox>(form, "Line0TextBox"), line1 = Get<TextBox>(form, "Line1TextBox");
+		Label check = Ui.Get<Label>(form, "labelCheck");
+		TextBox line0 = Ui.Get<TextBox>(form, "Line0TextBox"), line1 = Ui.Get<TextBox>(form, "Line1TextBox");
 		foreach (string[] ok in new[] { new[] { "", "" }, new[] { "RRRR7<SSSS7", "" }, new[] { "(RRRR7<5 OR SSSS7>3) AND", "TTTT1>2" } })
 			{
 				line0.Text = ok[0];
@@ -182,16 +213,16 @@ public class SettingsTests
 		Assert.Equal(597, MainForm.GlobalDivider);
 		Click(screen, "DownFineButton_Click");
 		Assert.Equal(599, MainForm.GlobalDivider);
-		Get<ComboBox>(screen, "comboGrid10").SelectedIndex = 3;
+		Ui.Get<ComboBox>(screen, "comboGrid10").SelectedIndex = 3;
 		Assert.Equal(3, MainForm.GridVijf);
 		screen.Dispose();
 
 		var extras = new ExtrasForm();
-		Get<CheckBox>(extras, "APPONCheckBox").Checked = true;
-		Get<CheckBox>(extras, "BatTensionCheckBox").Checked = false;
-		Get<CheckBox>(extras, "RefCheckBox").Checked = true;
-		Get<CheckBox>(extras, "ViewCheckBox").Checked = false;
-		Get<RadioButton>(extras, "radioButton60").Checked = true;
+		Ui.Get<CheckBox>(extras, "APPONCheckBox").Checked = true;
+		Ui.Get<CheckBox>(extras, "BatTensionCheckBox").Checked = false;
+		Ui.Get<CheckBox>(extras, "RefCheckBox").Checked = true;
+		Ui.Get<CheckBox>(extras, "ViewCheckBox").Checked = false;
+		Ui.Get<RadioButton>(extras, "radioButton60").Checked = true;
 		Click(extras, "QuitButton_Click");
 		Restart();
 		Assert.Equal(599, MainForm.GlobalDivider);
@@ -208,8 +239,8 @@ public class SettingsTests
 	{
 		var help = new HelpForm();
 		help.Show();
-		Assert.Contains("Version", Get<Label>(help, "labelAbout").Text);
-		Assert.Contains(": ", Get<TextBox>(help, "InfoTextBox").Text);
+		Assert.Contains("Version", Ui.Get<Label>(help, "labelAbout").Text);
+		Assert.Contains(": ", Ui.Get<TextBox>(help, "InfoTextBox").Text);
 		Click(help, "QuitButton_Click");
 		Assert.False(help.Visible);
 	}
