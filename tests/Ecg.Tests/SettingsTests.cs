@@ -24,9 +24,25 @@ public class SettingsTests : IDisposable
 		MainForm.TAAL = 3;
 	}
 
+	/// <summary>
+	/// Puts back the initial values of the statics these tests change and XmlLaden leaves alone.
+	/// </summary>
 	public void Dispose()
 	{
 		Ui.Clean();
+		MainForm.ShowRefPoints = 0;
+		MainForm.ViewStatusLabel = 1;
+		MainForm.Filter5060Hertz = 1;
+		MainForm.BatLowMessage = MainForm.BatTensionMessage = MainForm.APPONMessage = 1;
+		MainForm.GlobalDivider = 663;
+		MainForm.GridTien = 4;
+		MainForm.UserIndex = 1;
+		MainForm.WorkDirIndex = 0;
+		MainForm.EcgFileName = "";
+		for (int i = 0; i < 100; i++)
+			{
+				MainForm.pth[i] = new MainForm.Pathology();
+			}
 	}
 
 	static void Click(object o, string handler)
