@@ -249,8 +249,9 @@ namespace Ecg
 			splitContainer1.SplitterDistance=dist;
 
 			// Panel2's width depends on SplitterDistance, so this line has to come after the
-			// splitter is set.
-			tabControl1.Width=splitContainer1.Panel2.Width-25;
+			// splitter is set. Size is read because Mono gives a panel's Width as 0 until the form
+			// is shown.
+			tabControl1.Width=splitContainer1.Panel2.Size.Width-25;
 
 			StatusLabel.Top=splitContainer1.Top+splitContainer1.Height-StatusLabel.Height;
 			StatusLabel.Left=35;
@@ -307,25 +308,25 @@ namespace Ecg
 			
 			// The measurement labels are spread in quarters of Panel2's width, so they depend on
 			// the splitter distance set above.
-			AxePLabel.Left=2+splitContainer1.Panel2.Width/4;
+			AxePLabel.Left=2+splitContainer1.Panel2.Size.Width/4;
 			AxePLabel.Top=FreqLabel.Top;
 			
-			AxeQRSLabel.Left=-2+splitContainer1.Panel2.Width/2;
+			AxeQRSLabel.Left=-2+splitContainer1.Panel2.Size.Width/2;
 			AxeQRSLabel.Top=FreqLabel.Top;
 			
-			AxeTLabel.Left=2+splitContainer1.Panel2.Width*3/4;
+			AxeTLabel.Left=2+splitContainer1.Panel2.Size.Width*3/4;
 			AxeTLabel.Top=FreqLabel.Top;
 			
 			PQLabel.Left=2;
 			PQLabel.Top=FreqLabel.Top+H_row;
 
-			QRSLabel.Left=-2+splitContainer1.Panel2.Width/4;
+			QRSLabel.Left=-2+splitContainer1.Panel2.Size.Width/4;
 			QRSLabel.Top=FreqLabel.Top+H_row;
 
-			QTLabel.Left=-2+splitContainer1.Panel2.Width/2;
+			QTLabel.Left=-2+splitContainer1.Panel2.Size.Width/2;
 			QTLabel.Top=FreqLabel.Top+H_row;
 
-			QTcLabel.Left=-4+splitContainer1.Panel2.Width*3/4;
+			QTcLabel.Left=-4+splitContainer1.Panel2.Size.Width*3/4;
 			QTcLabel.Top=FreqLabel.Top+H_row;
 
 			System.Drawing.Font z=new Font("Microsoft Sans Serif",8);
@@ -436,9 +437,9 @@ namespace Ecg
 			// have its final size.
 			vScrollBar2.Top=splitContainer1.Panel1.Bottom-(vScrollBar3.Height+6);
 			vScrollBar3.Top=splitContainer1.Panel1.Bottom-(vScrollBar3.Height+6);
-			vScrollBar3.Left=splitContainer1.Panel1.Width-vScrollBar3.Width;
+			vScrollBar3.Left=splitContainer1.Panel1.Size.Width-vScrollBar3.Width;
 			HeightCheckBox.Top=splitContainer1.Panel1.Bottom-(HeightCheckBox.Height+2);
-			HeightCheckBox.Left=splitContainer1.Panel1.Width-(HeightCheckBox.Width+vScrollBar3.Width);
+			HeightCheckBox.Left=splitContainer1.Panel1.Size.Width-(HeightCheckBox.Width+vScrollBar3.Width);
 			hScrollBar2.Left=splitContainer1.Panel1.Left+220;
 			hScrollBar2.Top=splitContainer1.Panel1.Top+12;
 			GlobalCor=Form.ActiveForm.Height/8;
