@@ -1455,7 +1455,9 @@ namespace Ecg
 
 		    private void listView1_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 			    {
-				    ViewButton_Click(sender, e);
+				    // Opened after the list has finished with the click: under Mono the list keeps the
+				    // mouse while the viewer runs inside this handler, and each click there reopened it.
+				    BeginInvoke(new EventHandler(ViewButton_Click), sender, e);
 			    }
 
 		    /// <summary>

@@ -163,4 +163,33 @@ public class ViewerTests
 				v.Close();
 			}
 	}
+
+	[Fact]
+	public void ScrollingShowsTheLaterBlocks()
+	{
+		string file = Record(75, 3);
+		var v = Open(file);
+		try
+			{
+				var bar = Get<HScrollBar>(v, "hScrollBar1");
+				var io = Get<EcgFileIO>(v, "MyEcgFileIO");
+				int[] first = (int[])io.A1.Clone();
+				bar.Value = 1;
+				Pump();
+				Assert.Equal(1, bar.Value);
+				bar.Value = 4;
+				Pump();
+				var later = new EcgFileIO();
+				later.loadEcgData(file, 2);
+				Assert.Equal(later.A1, io.A1);
+				Assert.NotEqual(first, io.A1);
+				Assert.Contains("10/", v.Text);
+				bar.Value = bar.Maximum;
+				Assert.Equal(bar.Maximum - 1, bar.Value);
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
 }
