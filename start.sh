@@ -20,5 +20,11 @@ if [ -z "$DISPLAY" ]; then
 	matchbox-window-manager -use_titlebar yes >/dev/null 2>&1 &
 	sleep 1
 fi
+# The recorder stand-in (stubs/recorder): /dev/ttyUSB0 sends a beat model at 80 beats a minute while
+# the program runs (choose that port in Setup); LD_PRELOAD lets Mono's SerialPort open it.
+sh stubs/recorder/build.sh
+stubs/recorder/run.sh 80 &
+recorder=$!
+trap 'kill $recorder 2>/dev/null' EXIT INT TERM
 cd run
-MONO_IOMAP=all exec mono ../src/bin/Debug/net48/Ecg.exe "$@"
+MONO_IOMAP=all LD_PRELOAD="$PWD/../stubs/recorder/bin/ttyshim.so" mono ../src/bin/Debug/net48/Ecg.exe "$@"

@@ -1308,9 +1308,8 @@ namespace Ecg
 
 				    MyEcgFileIO.AIP[2] = 3;
 				    int i;
-				    // Interfacing 1 starts from the patient data of the selected row, so a row
-				    // must be selected.
-				    if (Interfacing == 1)
+				    // Interfacing 1 starts from the patient data of the selected row, if any.
+				    if (Interfacing == 1 && listView1.SelectedIndices.Count > 0)
 					    {
 						    int index = listView1.SelectedIndices[0];
 						    EcgFileName = listView1.Items[index].SubItems[4].Text;
