@@ -3,8 +3,10 @@
  * the units of an .F12 file (2048 is 0 mV, 180 units a mV, a positive potential is a smaller
  * number). The samples come from a beat model: P, Q, R, S and T waves with per-lead amplitudes,
  * at the heart rate (beats per minute) given as the first argument (default 72).
+ * It ends when its standard input ends: socat closes it when the program closes the port.
  * Usage: recorder [rate]; socat puts it behind a pseudo-terminal (see run.sh). */
 #include <math.h>
+#include <poll.h>
 #include <signal.h>
 #include <stdlib.h>
 #include <time.h>
@@ -46,7 +48,8 @@ int main(int argc, char **argv)
 {
 	int rate = argc > 1 ? atoi(argv[1]) : 72;
 	double rr = 60.0 / (rate > 0 ? rate : 72);
-	struct timespec t0, now, pause = { 0, 10000000 };
+	struct timespec t0, now;
+	struct pollfd in = { 0, POLLIN, 0 };
 	unsigned char buf[17 * FS];
 	long sent = 0, due;
 	int l, n;
@@ -68,6 +71,7 @@ int main(int argc, char **argv)
 		}
 		if (n > 0 && write(1, buf, 17 * n) != 17 * n)
 			return 0;
-		nanosleep(&pause, 0);
+		if (poll(&in, 1, 10) > 0 && read(0, buf, sizeof buf) <= 0)
+			return 0;
 	}
 }
