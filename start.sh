@@ -20,6 +20,10 @@ if [ -z "$DISPLAY" ]; then
 	matchbox-window-manager -use_titlebar yes >/dev/null 2>&1 &
 	sleep 1
 fi
+# Mono names every other Mono process after its runtime binary: a copy of the runtime named Ecg
+# gives the program its own process name, as on Windows, for its single-instance check.
+mkdir -p run/bin
+[ -x run/bin/Ecg ] || cp "$(readlink -f "$(command -v mono)")" run/bin/Ecg
 # The recorder stand-in (stubs/recorder): /dev/ttyUSB0 sends a beat model at 80 beats a minute while
 # the program runs (choose that port in Setup); LD_PRELOAD lets Mono's SerialPort open it.
 sh stubs/recorder/build.sh
@@ -27,4 +31,4 @@ stubs/recorder/run.sh 80 &
 recorder=$!
 trap 'kill $recorder 2>/dev/null' EXIT INT TERM
 cd run
-MONO_IOMAP=all LD_PRELOAD="$PWD/../stubs/recorder/bin/ttyshim.so" mono ../src/bin/Debug/net48/Ecg.exe "$@"
+MONO_IOMAP=all LD_PRELOAD="$PWD/../stubs/recorder/bin/ttyshim.so" bin/Ecg ../src/bin/Debug/net48/Ecg.exe "$@"
