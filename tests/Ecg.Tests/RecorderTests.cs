@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Ecg;
@@ -11,35 +10,42 @@ using Xunit;
 /// <summary>
 /// Recording from the recorder stand-in (stubs/recorder, built and preloaded by the test build:
 /// see recorder.targets), cancelling, reference points and Quit, each driven through MainForm as
-/// a user would: a timer acts on the forms that the main window's wait loops open.
+/// a user would: timers act on the forms that the main window's wait loops open.
 /// </summary>
 public class RecorderTests : IDisposable
 {
 	const int Rate = 90;
-	readonly string Dir = Path.Combine(Path.GetTempPath(), "ecg-recorder-" + Guid.NewGuid().ToString("N"));
+	readonly string Dir;
 	readonly string Port;
 	Process StandIn;
 	System.Windows.Forms.Timer Driver;
 
 	public RecorderTests()
 	{
-		Directory.CreateDirectory(Dir);
-		Port = Path.Combine(Dir, "ttyUSB0");
+		Ui.Clean();
+		Functies.XmlLaden();
+		Dir = Ui.Drive();
+		Port = Path.GetFullPath(Path.Combine(Dir, "..", "..", "ttyUSB0"));
+		MainForm.FirstTimeSetup = 0;
+		MainForm.Interfacing = 1;
+		MainForm.TAAL = 3;
+		MainForm.APPONMessage = 1;
+		MainForm.CMPRT = Port;
+		MainForm.PatientName = "Peeters";
+		MainForm.PatientFirstName = "Jan";
+		MainForm.PatientBirthDate = "03/08/1960";
+		MainForm.PatientDossier = "R1";
 	}
 
 	public void Dispose()
 	{
 		Driver?.Dispose();
-		foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-			{
-				f.Close();
-			}
+		Ui.Clean();
 		if (StandIn != null)
 			{
 				Process.Start("kill", "-TERM " + StandIn.Id).WaitForExit();
 				StandIn.WaitForExit(5000);
 			}
-		Directory.Delete(Dir, true);
 	}
 
 	/// <summary>
@@ -53,27 +59,6 @@ public class RecorderTests : IDisposable
 			{
 				Thread.Sleep(100);
 			}
-	}
-
-	/// <summary>
-	/// The main window, started from settings that put the working folder in Dir and the port on
-	/// the stand-in.
-	/// </summary>
-	MainForm OpenMain()
-	{
-		MainForm.WorkDir = Dir;
-		MainForm.CMPRT = Port;
-		MainForm.Interfacing = 1;
-		MainForm.APPONMessage = 1;
-		new XMLClass().SaveEcgConfig(null, null, Application.StartupPath);
-		MainForm.PatientName = "Peeters";
-		MainForm.PatientFirstName = "Jan";
-		MainForm.PatientBirthDate = "03/08/1960";
-		MainForm.PatientDossier = "R1";
-		MainForm main = new MainForm();
-		main.Show();
-		Application.DoEvents();
-		return main;
 	}
 
 	/// <summary>
@@ -107,24 +92,14 @@ public class RecorderTests : IDisposable
 		return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
 	}
 
-	static string BoxText(Form box)
+	static void Click(Form f, string handler)
 	{
-		return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-	}
-
-	static object Get(object o, string field)
-	{
-		return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-	}
-
-	static void Call(object o, string method, params object[] args)
-	{
-		o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+		Ui.Call(f, handler, null, EventArgs.Empty);
 	}
 
 	static ListView List(MainForm main)
 	{
-		return (ListView)Get(main, "listView1");
+		return Ui.Get<ListView>(main, "listView1");
 	}
 
 	/// <summary>
@@ -133,10 +108,10 @@ public class RecorderTests : IDisposable
 	/// </summary>
 	static void ClickPoints(RefForm r, params int[] samples)
 	{
-		Panel p = (Panel)Get(r, "BeatPanel");
+		Panel p = Ui.Get<Panel>(r, "BeatPanel");
 		foreach (int d in samples)
 			{
-				Call(r, "BeatPanel_MouseDown", p, new MouseEventArgs(MouseButtons.Left, 1, (d * p.Width + 449) / 450, 100, 0));
+				Ui.Call(r, "BeatPanel_MouseDown", p, new MouseEventArgs(MouseButtons.Left, 1, (d * p.Width + 449) / 450, 100, 0));
 			}
 	}
 
@@ -144,17 +119,17 @@ public class RecorderTests : IDisposable
 	public void MissingPortIsReportedAndCancelLeavesNoFileAndOpensNothing()
 	{
 		StartRecorder();
-		MainForm main = OpenMain();
+		MainForm main = Ui.Start();
 		MainForm.CMPRT = Path.Combine(Dir, "ttyUSB9");
 		MainForm.RecordMode = 2;
 		string message = null;
 		bool viewed = false;
-		Drive((() => Open<NameForm>() != null, () => Call(Open<NameForm>(), "StartButton_Click")),
-			(() => Box() != null, () => { message = BoxText(Box()); MainForm.CMPRT = Port; Box().DialogResult = DialogResult.OK; }),
-			(() => true, () => Call(Open<NameForm>(), "StartButton_Click")),
-			(() => MainForm.RecordLoopings == 1, () => Call(Open<NameForm>(), "CancelButton_Click")),
+		Drive((() => Open<NameForm>() != null, () => Click(Open<NameForm>(), "StartButton_Click")),
+			(() => Box() != null, () => { message = Ui.Get<string>(Box(), "msgbox_text"); MainForm.CMPRT = Port; Box().DialogResult = DialogResult.OK; }),
+			(() => true, () => Click(Open<NameForm>(), "StartButton_Click")),
+			(() => MainForm.RecordLoopings == 1, () => Click(Open<NameForm>(), "CancelButton_Click")),
 			(() => Open<ViewForm>() != null, () => { viewed = true; Open<ViewForm>().Close(); }));
-		Call(main, "RecordButton_Click");
+		Click(main, "RecordButton_Click");
 
 		Assert.StartsWith(Path.Combine(Dir, "ttyUSB9"), message);
 		Assert.Equal("", MainForm.EcgFileName);
@@ -166,16 +141,15 @@ public class RecorderTests : IDisposable
 	public void ClickedReferencePointsChangePqQrsAndQtInTheList()
 	{
 		MainForm.ShowRefPoints = 1;
-		MainForm.WorkDir = Dir;
 		Synthetic.Write(Path.Combine(Dir, "beat.F12"), new Synthetic.Beat());
-		MainForm main = OpenMain();
+		MainForm main = Ui.Start();
 		List(main).Items[0].Selected = true;
 		Drive((() => Open<RefForm>() != null, () =>
 			{
 				ClickPoints(Open<RefForm>(), 30, 60, 78, 105, 150, 198);
-				Call(Open<RefForm>(), "SaveButton_Click");
+				Click(Open<RefForm>(), "SaveButton_Click");
 			}));
-		Call(main, "RefButton_Click");
+		Click(main, "RefButton_Click");
 
 		ListViewItem row = List(main).Items[0];
 		Assert.Equal(new[] { "160", "090", "400" }, new[] { row.SubItems[6].Text, row.SubItems[7].Text, row.SubItems[8].Text });
@@ -185,21 +159,18 @@ public class RecorderTests : IDisposable
 	public void WithoutPWaveFourPointsAreSavedAndFewerAreRefused()
 	{
 		MainForm.ShowRefPoints = 1;
-		MainForm.WorkDir = Dir;
 		MainForm.AutoRefDone = false;
 		string file = Synthetic.Write(Path.Combine(Dir, "beat.F12"), new Synthetic.Beat { PWave = false });
 		RefForm r = new RefForm();
 		r.Show();
-		int start = (int)Get(r, "WindowStart");
-		Call(r, "PButton_Click");
+		int start = Ui.Get<int>(r, "WindowStart");
+		Click(r, "PButton_Click");
 		ClickPoints(r, 78, 105, 150);
-		string message = null;
-		Drive((() => Box() != null, () => { message = BoxText(Box()); Box().DialogResult = DialogResult.OK; }));
-		Call(r, "SaveButton_Click");
-		Assert.Equal(Get(Get(r, "MyLanguage"), "str1719"), message);
+		string message = Ui.Answer(DialogResult.OK, () => Click(r, "SaveButton_Click"));
+		Assert.Equal(Ui.Get<string>(Ui.Get<object>(r, "MyLanguage"), "str1719"), message);
 		Assert.True(r.Visible);
 		ClickPoints(r, 198);
-		Call(r, "SaveButton_Click");
+		Click(r, "SaveButton_Click");
 
 		EcgFileIO io = new EcgFileIO();
 		io.loadEcgData(file, 0);
@@ -210,12 +181,10 @@ public class RecorderTests : IDisposable
 	public void QuitWithTheRecorderRunningAsksWhetherToQuit()
 	{
 		StartRecorder();
-		MainForm main = OpenMain();
+		MainForm main = Ui.Start();
 		MainForm.Recorded = 1;
-		string message = null;
-		Drive((() => Box() != null, () => { message = BoxText(Box()); Box().DialogResult = DialogResult.No; }));
-		Call(main, "QuitButton_Click");
+		string message = Ui.Answer(DialogResult.No, () => Click(main, "QuitButton_Click"));
 
-		Assert.Equal(Get(Get(main, "MyLanguage"), "str1884"), message);
+		Assert.Equal(Ui.Get<string>(Ui.Get<object>(main, "MyLanguage"), "str1884"), message);
 	}
 }
