@@ -1,0 +1,192 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ecg;
+using Xunit;
+
+/// <summary>
+/// Rate, beats, reference points, filters and findings by rule, on recordings written by the
+/// program's own saveRecordedEcgData from synthetic beats.
+/// </summary>
+public class AnalysisTests
+{
+	static string Fresh()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "analysis-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		Directory.SetCurrentDirectory(dir);
+		MainForm.WorkDir = dir;
+		MainForm.InstallationDir = AppDomain.CurrentDomain.BaseDirectory;
+		MainForm.ShowRefPoints = 0;
+		MainForm.FREQSENS = 50;
+		MainForm.GlobalFilter = 1;
+		MainForm.GlobalDriftFilter = 0;
+		MainForm.Filter5060Hertz = 1;
+		MainForm.TAAL = 3;
+		return dir;
+	}
+
+	static T Field<T>(object o, string name)
+	{
+		return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+	}
+
+	static void Call(object o, string name)
+	{
+		o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
+	}
+
+	/// <summary>
+	/// The main window as the program starts it, listing MainForm.WorkDir.
+	/// </summary>
+	static MainForm Main(string dir)
+	{
+		MainForm main = new MainForm();
+		Field<Timer>(main, "timer1").Enabled = false;
+		MainForm.WorkDir = dir;
+		MainForm.InstallationDir = AppDomain.CurrentDomain.BaseDirectory;
+		MainForm.TAAL = 3;
+		main.Show();
+		Application.DoEvents();
+		return main;
+	}
+
+	static int Ms(int samples)
+	{
+		return samples * 10 / 3;
+	}
+
+	[Fact]
+	public void LoadingGivesRateBeatsAndReferencePointsAndTheListShowsThem()
+	{
+		string dir = Fresh();
+		string file = Synthetic.Write(Path.Combine(dir, "a.F12"), new Synthetic.Beat());
+		EcgFileIO io = new EcgFileIO();
+		io.loadEcgData(file, 0);
+
+		Assert.Equal(72, Functies.FrequentieBepalen(io.A1, io.A2, io.A7, io.A8, io.A9, io.A10, io.A11, io.A12));
+		// The model's P waves start at 0.25 s + n * 60/72 s, its QRS 160 ms later.
+		int[] onsets = Enumerable.Range(0, 12).Select(n => (int)Math.Round((0.41 + n * 60.0 / 72) * 300)).ToArray();
+		int[] points = MainForm.GRAPHPOINT.TakeWhile(p => p != 1).ToArray();
+		Assert.Equal(onsets.Length, points.Length);
+		Assert.All(onsets.Zip(points, (o, p) => p - o), d => Assert.InRange(d, -3, 3));
+		Assert.All(MainForm.GRAPHPOINT.Skip(points.Length), p => Assert.Equal(1, p));
+
+		int[] aip = io.AIP;
+		Assert.Contains(aip[2], points.Skip(1));
+		Assert.InRange(Ms(aip[2] - aip[0]), 150, 175);
+		Assert.InRange(Ms(aip[1] - aip[0]), 90, 125);
+		Assert.InRange(Ms(aip[3] - aip[2]), 80, 110);
+		Assert.InRange(Ms(aip[5] - aip[2]), 350, 390);
+		Assert.True(aip[3] < aip[4] && aip[4] < aip[5]);
+
+		// The intervals go into the file the way the viewer's save writes them, and the main
+		// window lists them from there.
+		MainForm.EcgFileName = file;
+		new EcgProtocol().LocalProtocol();
+		io.saveViewEcgData(file, "", "Test", "Tina", "01/02/1960", "ID1", "F");
+		MainForm main = Main(dir);
+		ListViewItem row = Field<ListView>(main, "listView1").Items[0];
+		Assert.Equal("072", row.SubItems[5].Text);
+		Assert.InRange(int.Parse(row.SubItems[6].Text), 150, 175);
+		Assert.InRange(int.Parse(row.SubItems[7].Text), 80, 110);
+		Assert.InRange(int.Parse(row.SubItems[8].Text), 350, 390);
+		Assert.InRange(int.Parse(row.SubItems[9].Text), 385, 425);
+		main.Close();
+	}
+
+	static int[] Wave(Func<int, double> f)
+	{
+		return Enumerable.Range(0, 3000).Select(i => (int)Math.Round(2048 + f(i))).ToArray();
+	}
+
+	static double Sine(double hz, int i)
+	{
+		return Math.Sin(2 * Math.PI * hz * i / 300);
+	}
+
+	/// <summary>
+	/// The amplitude of the hz component of a[300..2700).
+	/// </summary>
+	static double Amplitude(int[] a, double hz)
+	{
+		double re = 0, im = 0;
+		for (int i = 300; i < 2700; i++)
+			{
+				re += a[i] * Math.Cos(2 * Math.PI * hz * i / 300);
+				im += a[i] * Math.Sin(2 * Math.PI * hz * i / 300);
+			}
+		return 2 * Math.Sqrt(re * re + im * im) / 2400;
+	}
+
+	static int[] Filtered(int[] a, int filter, int drift, int mains)
+	{
+		MainForm.GlobalFilter = filter;
+		MainForm.GlobalDriftFilter = drift;
+		MainForm.Filter5060Hertz = mains;
+		int[] b = (int[])a.Clone();
+		new EcgFilter().CentralFilter(ref b, 0, 3000, MainForm.Gelijkmaker, 1);
+		return b;
+	}
+
+	[Fact]
+	public void EachFilterDoesWhatItsNameSaysAndASpikeIsRemoved()
+	{
+		string dir = Fresh();
+		int[] mixed = Wave(i => 100 * Sine(5, i) + 40 * Sine(50, i) + 40 * Sine(100, i));
+		Assert.Equal(mixed, Filtered(mixed, 0, 0, 1));
+		int[] narrow = Filtered(mixed, 2, 1, 0);
+		Assert.True(Amplitude(narrow, 100) < 2 && Amplitude(narrow, 50) > 10 && Amplitude(narrow, 5) > 95);
+		int[] notched = Filtered(mixed, 1, 0, 1);
+		Assert.True(Amplitude(notched, 50) < 2 && Amplitude(notched, 100) > 20 && Amplitude(notched, 5) > 95);
+		Assert.True(Amplitude(Filtered(Wave(i => 40 * Sine(60, i)), 1, 0, 2), 60) < 2);
+		int[] ramp = Wave(i => i / 10.0);
+		Func<int[], double> rise = a => a.Skip(2700).Average() - a.Take(300).Average();
+		Assert.True(rise(Filtered(ramp, 1, 1, 1)) < rise(Filtered(ramp, 1, 0, 1)) - 10);
+		Assert.True(rise(Filtered(ramp, 1, 0, 1)) < rise(ramp) - 1);
+
+		// A one-sample spike in lead I, written and read back by the program; the load and
+		// pressure values of the block reach the trend arrays.
+		MainForm.EcgFileName = Path.Combine(dir, "spike.F12");
+		EcgFileIO io = new EcgFileIO();
+		Synthetic.Fill(io, new Synthetic.Beat());
+		io.A1[1500] += 1000;
+		int counter = 0;
+		io.saveRecordedEcgData(MainForm.EcgFileName, 1, ref counter, 75, 130, 85);
+		io.loadEcgData(MainForm.EcgFileName, 0);
+		Assert.InRange(io.A1[1500] - (io.A1[1499] + io.A1[1501]) / 2, -5, 5);
+		Assert.InRange(io.A5[1500] - (io.A5[1499] + io.A5[1501]) / 2, -5, 5);
+		Assert.Equal(new[] { 75, 130, 85 }, new[] { MainForm.LOADWGRAPH[0], MainForm.RRSGRAPH[0], MainForm.RRDGRAPH[0] });
+	}
+
+	[Fact]
+	public void NoPWaveAndNoBeat()
+	{
+		string dir = Fresh();
+		EcgFileIO io = new EcgFileIO();
+		io.loadEcgData(Synthetic.Write(Path.Combine(dir, "nop.F12"), new Synthetic.Beat { PWave = false }), 0);
+		Assert.Equal(0, io.AIP[0]);
+		Assert.Equal(0, io.AIP[1]);
+		Assert.InRange(Ms(io.AIP[3] - io.AIP[2]), 80, 110);
+
+		// A flat line has no beats: rate 0, no beat points, the reference points stay, and the
+		// measurements still run with the fallback rate.
+		MainForm.EcgFileName = Path.Combine(dir, "flat.F12");
+		io = new EcgFileIO();
+		for (int i = 0; i < 3000; i++)
+			{
+				io.A1[i] = io.A2[i] = io.A7[i] = io.A8[i] = io.A9[i] = io.A10[i] = io.A11[i] = io.A12[i] = 2048;
+			}
+		int counter = 0;
+		io.saveRecordedEcgData(MainForm.EcgFileName, 1, ref counter, 0, 0, 0);
+		io.loadEcgData(MainForm.EcgFileName, 0);
+		Assert.Equal(0, Functies.FrequentieBepalen(io.A1, io.A2, io.A7, io.A8, io.A9, io.A10, io.A11, io.A12));
+		Assert.All(MainForm.GRAPHPOINT, p => Assert.Equal(1, p));
+		Assert.Equal(new int[6], io.AIP);
+		new EcgProtocol().LocalProtocol();
+		Assert.Equal(72, MainForm.Frequentie);
+	}
+}
+
