@@ -91,9 +91,6 @@ namespace Ecg
 					MessageBox.Show(MainForm.CMPRT + " " + MyLanguage.str1883 + ". " + MyLanguage.str1407);
 					return;
 				}
-			FramePos = 0;
-			Teller = 0;
-			MainForm.RecordLoopings = 0;
 			StartButton.Enabled = false;
 			RecordGroupBox.Enabled = false;
 			StatusLabel.Text = MyLanguage.strWait;
