@@ -14,7 +14,7 @@ using Xunit;
 /// </summary>
 public class RecorderTests : IDisposable
 {
-	const int Rate = 90;
+	const int Rate = 100;
 	readonly string Dir;
 	readonly string Port;
 	Process StandIn;
@@ -30,6 +30,7 @@ public class RecorderTests : IDisposable
 		MainForm.Interfacing = 1;
 		MainForm.TAAL = 3;
 		MainForm.APPONMessage = 1;
+		MainForm.ShowRefPoints = 0;
 		MainForm.CMPRT = Port;
 		MainForm.PatientName = "Peeters";
 		MainForm.PatientFirstName = "Jan";
@@ -87,6 +88,15 @@ public class RecorderTests : IDisposable
 		return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
 	}
 
+	/// <summary>
+	/// The viewer once its timer has drawn the recording (and so measured it).
+	/// </summary>
+	static ViewForm Drawn()
+	{
+		ViewForm v = Open<ViewForm>();
+		return v != null && !Ui.Get<System.Windows.Forms.Timer>(v, "timer1").Enabled ? v : null;
+	}
+
 	static Form Box()
 	{
 		return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
@@ -113,6 +123,54 @@ public class RecorderTests : IDisposable
 			{
 				Ui.Call(r, "BeatPanel_MouseDown", p, new MouseEventArgs(MouseButtons.Left, 1, (d * p.Width + 449) / 450, 100, 0));
 			}
+	}
+
+	[Fact]
+	public void Record10SecondsListsTheFileAtTheRateAndOpensTheViewer()
+	{
+		StartRecorder();
+		MainForm main = Ui.Start();
+		MainForm.RecordMode = 1;
+		bool viewed = false;
+		Drive((() => Open<NameForm>() != null, () => Click(Open<NameForm>(), "StartButton_Click")),
+			(() => Drawn() != null, () => { viewed = true; Drawn().Close(); }));
+		Click(main, "RecordButton_Click");
+
+		Assert.True(viewed);
+		Assert.Matches(@"[0-9]{4}(_[0-9]{2}){5}\.F12$", MainForm.EcgFileName);
+		Assert.Equal(60001, new FileInfo(MainForm.EcgFileName).Length);
+		ListViewItem row = List(main).Items.Cast<ListViewItem>().Single(i => i.SubItems[4].Text == MainForm.EcgFileName);
+		Assert.Equal("Peeters", row.Text);
+		Assert.InRange(int.Parse(row.SubItems[5].Text), Rate - 3, Rate + 3);
+	}
+
+	[Fact]
+	public void ContinuousRecordingOfThreeBlocksScrollsInTheViewer()
+	{
+		StartRecorder();
+		MainForm main = Ui.Start();
+		MainForm.RecordMode = 2;
+		var shown = new System.Collections.Generic.List<int[]>();
+		Drive((() => Open<NameForm>() != null, () => Click(Open<NameForm>(), "StartButton_Click")),
+			(() => MainForm.RecordLoopings == 3, () => Click(Open<NameForm>(), "StartButton_Click")),
+			(() => Drawn() != null, () =>
+				{
+					ViewForm v = Drawn();
+					foreach (int value in new[] { 0, 4, 8 })
+						{
+							Ui.Get<HScrollBar>(v, "hScrollBar1").Value = value;
+							shown.Add((int[])Ui.Get<EcgFileIO>(v, "MyEcgFileIO").A2.Clone());
+						}
+					v.Close();
+				}));
+		Click(main, "RecordButton_Click");
+
+		// Scroll values 0, 4 and 8 show blocks 0, 2 and 3 of the file: three different 10-s
+		// stretches, each with its beats.
+		Assert.Equal(3, shown.Count);
+		Assert.All(shown, a => Assert.True(a.Max() - a.Min() > 150));
+		Assert.NotEqual(shown[0], shown[1]);
+		Assert.NotEqual(shown[1], shown[2]);
 	}
 
 	[Fact]
