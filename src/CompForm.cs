@@ -10,17 +10,18 @@ namespace Ecg
 	/// MainForm.GlobalFileStrings, for rate, PQ, QRS, QT and QTc as stored in each file (the values
 	/// of the main window's list). Per value a normal curve from their mean and spread, the
 	/// reference on it with the percent of the curve below it, and the self defined Comp ranges as
-	/// normal limits. Mode 1, compare: the user ticks up to 10 recordings of the working folder; OK
-	/// hands them back in MainForm.GlobalStrings[0..] and MainForm.CompFileCounter.
+	/// normal limits (GlobalMode 0, the only mode its callers set). Mode 1, compare: the user ticks
+	/// up to 10 recordings of the working folder; OK hands them back in MainForm.GlobalStrings[0..]
+	/// and MainForm.CompFileCounter.
 	/// </summary>
 	public class CompForm : Form
 	{
 		private int Mode;
-		private string[] Names = new string[5];
+		private string[] Names;
 		private int[] Count = new int[5];
 		private double[] Mean = new double[5];
 		private double[] Spread = new double[5];
-		private int[] Ref = new int[5];
+		private int[] Ref;
 		private int[] Min = { MainForm.CompFREQmin, MainForm.compPQmin, MainForm.compQRSmin, MainForm.compQTmin, MainForm.compQTcmin };
 		private int[] Max = { MainForm.CompFREQmax, MainForm.compPQmax, MainForm.compQRSmax, MainForm.compQTmax, MainForm.compQTcmax };
 		Language MyLanguage = new Language();
