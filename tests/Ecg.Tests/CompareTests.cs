@@ -1,28 +1,24 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
 
-public class CompareTests
+public class CompareTests : IDisposable
 {
-	static void Fresh()
+	public CompareTests()
 	{
+		Ui.Clean();
 		MainForm.WorkDir = Path.Combine(Path.GetTempPath(), "compare-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(MainForm.WorkDir);
 		MainForm.InstallationDir = MainForm.WorkDir;
 		MainForm.TAAL = 3;
+		MainForm.compQRSmax = 120;
 	}
 
-	static object Get(object o, string name)
+	public void Dispose()
 	{
-		return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-	}
-
-	static void Click(object o, string name)
-	{
-		o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+		Ui.Clean();
 	}
 
 	/// <summary>
@@ -57,7 +53,7 @@ public class CompareTests
 		var f = new CompForm(0);
 		f.Show();
 		Application.DoEvents();
-		var items = ((ListBox)Get(f, "listBox1")).Items;
+		var items = Ui.Get<ListBox>(f, "listBox1").Items;
 		string[] lines = new string[items.Count];
 		items.CopyTo(lines, 0);
 		f.Close();
@@ -67,7 +63,6 @@ public class CompareTests
 	[Fact]
 	public void GaussianComparisonAgainstSimilarRecordings()
 	{
-		Fresh();
 		string[] lines = GaussianLines();
 		// QRS 90, 100, 110: mean 100, spread 8.2; the reference 110 lies above 89 % of the curve.
 		// The reference itself and the never viewed recording are not counted.
@@ -80,17 +75,16 @@ public class CompareTests
 	[Fact]
 	public void CompareWithTwoChosenRecordings()
 	{
-		Fresh();
 		for (int i = 0; i < 3; i++)
 			{
 				Synthetic.Write(Path.Combine(MainForm.WorkDir, i + ".F12"), new Synthetic.Beat());
 			}
 		var f = new CompForm(1);
 		f.Show();
-		var list = (CheckedListBox)Get(f, "checkedListBox1");
+		var list = Ui.Get<CheckedListBox>(f, "checkedListBox1");
 		list.SetItemChecked(0, true);
 		list.SetItemChecked(2, true);
-		Click(f, "QuitButton_Click");
+		Ui.Call(f, "QuitButton_Click", null, EventArgs.Empty);
 		Assert.False(f.Visible);
 		Assert.Equal(2, MainForm.CompFileCounter);
 		Assert.Equal("0.F12", Path.GetFileName(MainForm.GlobalStrings[0]));
@@ -100,38 +94,35 @@ public class CompareTests
 	[Fact]
 	public void AtMostTenRecordingsCanBeChosen()
 	{
-		Fresh();
 		for (int i = 0; i < 11; i++)
 			{
 				Synthetic.Write(Path.Combine(MainForm.WorkDir, i.ToString("00") + ".F12"), new Synthetic.Beat());
 			}
 		var f = new CompForm(1);
 		f.Show();
-		var list = (CheckedListBox)Get(f, "checkedListBox1");
+		var list = Ui.Get<CheckedListBox>(f, "checkedListBox1");
 		for (int i = 0; i < 11; i++)
 			{
 				list.SetItemChecked(i, true);
 			}
-		Click(f, "QuitButton_Click");
+		Ui.Call(f, "QuitButton_Click", null, EventArgs.Empty);
 		Assert.Equal(10, MainForm.CompFileCounter);
 	}
 
 	[Fact]
 	public void ChangedRangeIsUsedAndKeptAfterRestart()
 	{
-		Fresh();
 		var s = new SetupComp();
 		s.Show();
-		var grid = (DataGridView)Get(s, "dataGridView1");
+		var grid = Ui.Get<DataGridView>(s, "dataGridView1");
 		Assert.Equal("QRS", grid.Rows[3].Cells[0].Value);
 		grid.Rows[3].Cells[2].Value = "130";
-		Click(s, "buttonOk_Click");
+		Ui.Call(s, "buttonOk_Click", null, EventArgs.Empty);
 		Assert.Equal(130, MainForm.compQRSmax);
 		new XMLClass().SaveEcgConfig(null, null, MainForm.InstallationDir);
 		MainForm.compQRSmax = 120;
 		Functies.XmlLaden();
 		Assert.Equal(130, MainForm.compQRSmax);
 		Assert.EndsWith("60 - 130", GaussianLines()[2]);
-		MainForm.compQRSmax = 120;
 	}
 }
