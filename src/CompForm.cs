@@ -18,7 +18,7 @@ namespace Ecg
 	{
 		private int Mode;
 		private string[] Names;
-		private int[] Count = new int[5];
+		private int Count;
 		private double[] Mean = new double[5];
 		private double[] Spread = new double[5];
 		private int[] Ref;
@@ -50,8 +50,7 @@ namespace Ecg
 		}
 
 		/// <summary>
-		/// The stored rate, PQ, QRS, QT and QTc (MainForm.StSSS1..5, set by loadEcgData); a value
-		/// not stored yet, or 0 (PQ without a P wave), reads as 0.
+		/// The stored rate, PQ, QRS, QT and QTc (MainForm.StSSS1..5, set by loadEcgData).
 		/// </summary>
 		private static int[] Values()
 		{
@@ -77,14 +76,11 @@ namespace Ecg
 				}
 				MyEcgFileIO.loadEcgData(f, 0);
 				int[] v = Values();
+				Count++;
 				for (int m = 0; m < 5; m++)
 				{
-					if (v[m] > 0)
-					{
-						Count[m]++;
-						sum[m] += v[m];
-						sum2[m] += (double)v[m] * v[m];
-					}
+					sum[m] += v[m];
+					sum2[m] += (double)v[m] * v[m];
 				}
 			}
 			// The reference is loaded last, so the MainForm statics that loadEcgData sets hold
@@ -94,14 +90,14 @@ namespace Ecg
 			Names = new string[] { MyLanguage.str1411, "PQ", "QRS", "QT", "QTc" };
 			for (int m = 0; m < 5; m++)
 			{
-				if (Count[m] == 0)
+				if (Count == 0)
 				{
 					listBox1.Items.Add(Names[m] + ": n = 0");
 					continue;
 				}
-				Mean[m] = sum[m] / Count[m];
+				Mean[m] = sum[m] / Count;
 				// At least 1 ms spread, so equal values still give a curve.
-				Spread[m] = Math.Sqrt(Math.Max(1, sum2[m] / Count[m] - Mean[m] * Mean[m]));
+				Spread[m] = Math.Sqrt(Math.Max(1, sum2[m] / Count - Mean[m] * Mean[m]));
 				// The part of the normal curve below the reference, from erf (Abramowitz and Stegun
 				// 7.1.26, within 1.5e-7).
 				double z = Math.Abs(Ref[m] - Mean[m]) / Spread[m] / Math.Sqrt(2);
@@ -109,7 +105,7 @@ namespace Ecg
 				double erf = 1 - t * (0.254829592 + t * (-0.284496736 + t * (1.421413741 + t * (-1.453152027 + t * 1.061405429)))) * Math.Exp(-z * z);
 				double percent = 50 + Math.Sign(Ref[m] - Mean[m]) * 50 * erf;
 				listBox1.Items.Add(string.Format("{0}: n = {1},  {2:0} ± {3:0.0},  {4} = {5:0} {6},  {7} - {8}",
-					Names[m], Count[m], Mean[m], Spread[m], Ref[m], percent, MyLanguage.str1720, Min[m], Max[m]));
+					Names[m], Count, Mean[m], Spread[m], Ref[m], percent, MyLanguage.str1720, Min[m], Max[m]));
 			}
 		}
 
@@ -124,7 +120,7 @@ namespace Ecg
 			int h = GraphPanel.Height / 5;
 			for (int m = 0; m < 5; m++)
 			{
-				if (Count[m] == 0)
+				if (Count == 0)
 				{
 					continue;
 				}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
@@ -9,9 +10,10 @@ public class CompareTests : IDisposable
 	public CompareTests()
 	{
 		Ui.Clean();
-		MainForm.WorkDir = Path.Combine(Path.GetTempPath(), "compare-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(MainForm.WorkDir);
-		MainForm.InstallationDir = MainForm.WorkDir;
+		Functies.XmlLaden();
+		Ui.Drive();
+		MainForm.FirstTimeSetup = 0;
+		MainForm.Interfacing = 1;
 		MainForm.TAAL = 3;
 		MainForm.compQRSmax = 120;
 	}
@@ -24,38 +26,36 @@ public class CompareTests : IDisposable
 	/// <summary>
 	/// A recording whose QRS and QT the viewer has stored, as its Save does.
 	/// </summary>
-	static string Viewed(string name, int qrs, int qt)
+	static string Viewed(string file, string name, int qrs, int qt)
 	{
-		string path = Synthetic.Write(Path.Combine(MainForm.WorkDir, name), new Synthetic.Beat());
+		string path = Synthetic.Write(Path.Combine(MainForm.WorkDir, file), new Synthetic.Beat(), 1, name);
 		var io = new EcgFileIO();
 		io.loadEcgData(path, 0);
 		MainForm.QRStime = qrs;
 		MainForm.QTtime = qt;
 		MainForm.QTcTime = qt;
-		io.saveViewEcgData(path, "", "Test", "Tina", "01/02/1960", "ID1", "F");
+		io.saveViewEcgData(path, "", name, "Tina", "01/02/1960", "ID1", "F");
 		return path;
 	}
 
 	/// <summary>
-	/// The main window's pre-selection: the reference, three similar recordings and one that was
-	/// never viewed (no stored values), the rest "".
+	/// The main window's Gaussian comparison of Peeters against the recordings close to it in rate,
+	/// PQ and QRS (not Willems); the lines of the form it opens.
 	/// </summary>
 	static string[] GaussianLines()
 	{
-		string reference = Viewed("r.F12", 110, 400);
-		string[] list = { reference, Viewed("a.F12", 90, 380), Viewed("b.F12", 100, 390), Viewed("c.F12", 110, 410),
-			Synthetic.Write(Path.Combine(MainForm.WorkDir, "u.F12"), new Synthetic.Beat()) };
-		for (int i = 0; i < MainForm.GlobalFileStrings.Length; i++)
-			{
-				MainForm.GlobalFileStrings[i] = i < list.Length ? list[i] : "";
-			}
-		MainForm.EcgFileName = reference;
-		var f = new CompForm(0);
-		f.Show();
+		Viewed("a.F12", "Aerts", 95, 380);
+		Viewed("b.F12", "Bosmans", 105, 390);
+		Viewed("c.F12", "Claes", 115, 410);
+		Viewed("p.F12", "Peeters", 110, 400);
+		Viewed("w.F12", "Willems", 140, 300);
+		MainForm main = Ui.Start();
+		Ui.Get<ListView>(main, "listView1").Items.Cast<ListViewItem>().Single(i => i.Text == "Peeters").Selected = true;
+		Ui.Call(main, "buttonComparator_Click", null, EventArgs.Empty);
+		CompForm f = Application.OpenForms.OfType<CompForm>().Single();
 		Application.DoEvents();
-		var items = Ui.Get<ListBox>(f, "listBox1").Items;
-		string[] lines = new string[items.Count];
-		items.CopyTo(lines, 0);
+		string[] lines = Ui.Get<ListBox>(f, "listBox1").Items.Cast<string>().ToArray();
+		main.Close();
 		f.Close();
 		return lines;
 	}
@@ -64,10 +64,11 @@ public class CompareTests : IDisposable
 	public void GaussianComparisonAgainstSimilarRecordings()
 	{
 		string[] lines = GaussianLines();
-		// QRS 90, 100, 110: mean 100, spread 8.2; the reference 110 lies above 89 % of the curve.
-		// The reference itself and the never viewed recording are not counted.
-		Assert.Equal("QRS: n = 3,  100 ± 8.2,  110 = 89 Percent,  60 - 120", lines[2]);
+		// QRS 95, 105, 115: mean 105, spread 8.2; the reference 110 lies above 73 % of the curve.
+		// The reference itself is not counted.
+		Assert.Equal("QRS: n = 3,  105 ± 8.2,  110 = 73 Percent,  60 - 120", lines[2]);
 		Assert.StartsWith("QT: n = 3,  393 ± 12.5,  400 = 70 Percent", lines[3]);
+		Assert.StartsWith("Frequency: n = 3,", lines[0]);
 		// The statics loadEcgData sets hold the reference's values again.
 		Assert.Equal("110", MainForm.StSSS3);
 	}
@@ -119,6 +120,7 @@ public class CompareTests : IDisposable
 		grid.Rows[3].Cells[2].Value = "130";
 		Ui.Call(s, "buttonOk_Click", null, EventArgs.Empty);
 		Assert.Equal(130, MainForm.compQRSmax);
+		MainForm.InstallationDir = MainForm.WorkDir;
 		new XMLClass().SaveEcgConfig(null, null, MainForm.InstallationDir);
 		MainForm.compQRSmax = 120;
 		Functies.XmlLaden();
