@@ -297,9 +297,9 @@ namespace Ecg
   				SelectObject(hdc, hPen1);
   				for (nn=0;nn<60;nn++){
   					if (MainForm.GRAPHPOINT[nn]!=1){
-  						MoveToEx(hdc,MainForm.GRAPHPOINT[nn]*a/1500, tijd[MainForm.GRAPHPOINT[nn]*a/1500] *
+  						MoveToEx(hdc,MainForm.GRAPHPOINT[nn]*a/1500, tijd[MainForm.GRAPHPOINT[nn]] *
  							langte/Divider + 12 + GlobalX , IntPtr.Zero);
- 				       LineTo(hdc, MainForm.GRAPHPOINT[nn]*a/1500, tijd[MainForm.GRAPHPOINT[nn]*a/1500] *
+ 				       LineTo(hdc, MainForm.GRAPHPOINT[nn]*a/1500, tijd[MainForm.GRAPHPOINT[nn]] *
  								langte/Divider + 24 + GlobalX);
   					}
   				}

@@ -68,7 +68,7 @@ public class ViewerTests
 						Pump(20);
 					}
 			}
-		var v = new ViewForm(1200, true);
+		var v = new ViewForm(1000, true);
 		v.Show();
 		Pump(1500);
 		return v;
@@ -189,6 +189,53 @@ public class ViewerTests
 			}
 		finally
 			{
+				v.Close();
+			}
+	}
+
+	static bool Blue(Color c) => c.B > 200 && c.R < 80 && c.G < 80;
+
+	[Fact]
+	public void LeadLayoutsAndBeatTicks()
+	{
+		var v = Open(Record());
+		try
+			{
+				var panel1 = Get<SplitContainer>(v, "splitContainer1").Panel1;
+				// Sample 402 lies on the ST segment; pixel 402 * 500 / 1500 = 134 is where an R top
+				// lies, the sample the tick was once taken from.
+				for (int i = 0; i < 60; i++)
+					{
+						MainForm.GRAPHPOINT[i] = i == 0 ? 402 : 1;
+					}
+				Call(v, "InvisibleButton2_Click", null, EventArgs.Empty);
+				Assert.Equal(2, Get<int>(v, "RB"));
+				Assert.True(Until(() => Count(Shot(panel1), Blue) > 30));
+				var b = Shot(panel1);
+				int x = 402 * panel1.Width / 2 / 1500, runs = 0;
+				for (int y = 1; y < b.Height; y++)
+					{
+						if (Blue(b.GetPixel(x, y)) && !Blue(b.GetPixel(x, y - 1)))
+							{
+								runs++;
+								Assert.Contains(Enumerable.Range(y - 16, 9), t => Dark(b.GetPixel(x - 1, t)) || Dark(b.GetPixel(x, t)) || Dark(b.GetPixel(x + 1, t)));
+							}
+					}
+				Assert.Equal(6, runs);
+				Call(v, "InvisibleButton3_Click", null, EventArgs.Empty);
+				Assert.Equal(3, Get<int>(v, "RB"));
+				Call(v, "InvisibleButton4_Click", null, EventArgs.Empty);
+				Assert.Equal(14, Get<int>(v, "LeadSelection"));
+				Call(v, "InvisibleButton5_Click", null, EventArgs.Empty);
+				Call(v, "InvisibleButton6_Click", null, EventArgs.Empty);
+				Assert.Equal(6, Get<int>(v, "RB"));
+				Call(v, "Cabrera_Click", null, EventArgs.Empty);
+				Assert.Equal(1, MainForm.Cabrera);
+				Assert.True(Until(() => Count(Shot(panel1), Dark) > 5000));
+			}
+		finally
+			{
+				MainForm.Cabrera = 0;
 				v.Close();
 			}
 	}
