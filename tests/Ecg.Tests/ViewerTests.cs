@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
@@ -13,8 +12,6 @@ using Xunit;
 /// </summary>
 public class ViewerTests
 {
-	const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
 	/// <summary>
 	/// A fresh working folder, the settings the viewer draws with, and a recording of the given
 	/// rate with its reference points on the fifth beat: P onset, P end, QRS onset, QRS end, T
@@ -97,22 +94,6 @@ public class ViewerTests
 		return false;
 	}
 
-	static T Get<T>(object o, string name)
-	{
-		var f = o.GetType().GetField(name, All);
-		return (T)(f != null ? f.GetValue(o) : o.GetType().GetProperty(name, All).GetValue(o));
-	}
-
-	static void Set(object o, string name, object value)
-	{
-		o.GetType().GetField(name, All).SetValue(o, value);
-	}
-
-	static object Call(object o, string name, params object[] args)
-	{
-		return o.GetType().GetMethod(name, All).Invoke(o, args);
-	}
-
 	/// <summary>
 	/// What the screen shows of a control.
 	/// </summary>
@@ -145,18 +126,18 @@ public class ViewerTests
 		var v = Open(Record());
 		try
 			{
-				var panel1 = Get<SplitContainer>(v, "splitContainer1").Panel1;
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
 				Assert.True(Until(() => Count(Shot(panel1), Dark) > 5000));
-				Assert.Equal("Test", Get<TextBox>(v, "NameBox").Text);
-				Assert.Equal("ID1", Get<TextBox>(v, "IdBox").Text);
-				Assert.Equal("PQ160", Get<Label>(v, "PQLabel").Text);
-				Assert.Equal("QRS90", Get<Label>(v, "QRSLabel").Text);
-				Assert.StartsWith("QT3", Get<Label>(v, "QTLabel").Text);
-				Assert.StartsWith("QTc", Get<Label>(v, "QTcLabel").Text);
-				Assert.StartsWith("FR ", Get<Label>(v, "FreqLabel").Text);
-				int qrsAxis = int.Parse(Get<Label>(v, "AxeQRSLabel").Text.Trim('Q', 'R', 'S', '°'));
+				Assert.Equal("Test", Ui.Get<TextBox>(v, "NameBox").Text);
+				Assert.Equal("ID1", Ui.Get<TextBox>(v, "IdBox").Text);
+				Assert.Equal("PQ160", Ui.Get<Label>(v, "PQLabel").Text);
+				Assert.Equal("QRS90", Ui.Get<Label>(v, "QRSLabel").Text);
+				Assert.StartsWith("QT3", Ui.Get<Label>(v, "QTLabel").Text);
+				Assert.StartsWith("QTc", Ui.Get<Label>(v, "QTcLabel").Text);
+				Assert.InRange(int.Parse(Ui.Get<Label>(v, "FreqLabel").Text.Substring(3)), 72, 78);
+				int qrsAxis = int.Parse(Ui.Get<Label>(v, "AxeQRSLabel").Text.Trim('Q', 'R', 'S', '°'));
 				Assert.InRange(qrsAxis, 40, 80);
-				Assert.True(Get<ListBox>(v, "listBox1").Items.Count > 0);
+				Assert.True(Ui.Get<ListBox>(v, "listBox1").Items.Count > 0);
 			}
 		finally
 			{
@@ -171,8 +152,8 @@ public class ViewerTests
 		var v = Open(file);
 		try
 			{
-				var bar = Get<HScrollBar>(v, "hScrollBar1");
-				var io = Get<EcgFileIO>(v, "MyEcgFileIO");
+				var bar = Ui.Get<HScrollBar>(v, "hScrollBar1");
+				var io = Ui.Get<EcgFileIO>(v, "MyEcgFileIO");
 				int[] first = (int[])io.A1.Clone();
 				bar.Value = 1;
 				Pump();
@@ -201,15 +182,15 @@ public class ViewerTests
 		var v = Open(Record());
 		try
 			{
-				var panel1 = Get<SplitContainer>(v, "splitContainer1").Panel1;
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
 				// Sample 402 lies on the ST segment; pixel 402 * 500 / 1500 = 134 is where an R top
 				// lies, the sample the tick was once taken from.
 				for (int i = 0; i < 60; i++)
 					{
 						MainForm.GRAPHPOINT[i] = i == 0 ? 402 : 1;
 					}
-				Call(v, "InvisibleButton2_Click", null, EventArgs.Empty);
-				Assert.Equal(2, Get<int>(v, "RB"));
+				Ui.Call(v, "InvisibleButton2_Click", null, EventArgs.Empty);
+				Assert.Equal(2, Ui.Get<int>(v, "RB"));
 				Assert.True(Until(() => Count(Shot(panel1), Blue) > 30));
 				var b = Shot(panel1);
 				int x = 402 * panel1.Width / 2 / 1500, runs = 0;
@@ -222,20 +203,41 @@ public class ViewerTests
 							}
 					}
 				Assert.Equal(6, runs);
-				Call(v, "InvisibleButton3_Click", null, EventArgs.Empty);
-				Assert.Equal(3, Get<int>(v, "RB"));
-				Call(v, "InvisibleButton4_Click", null, EventArgs.Empty);
-				Assert.Equal(14, Get<int>(v, "LeadSelection"));
-				Call(v, "InvisibleButton5_Click", null, EventArgs.Empty);
-				Call(v, "InvisibleButton6_Click", null, EventArgs.Empty);
-				Assert.Equal(6, Get<int>(v, "RB"));
-				Call(v, "Cabrera_Click", null, EventArgs.Empty);
+				Ui.Call(v, "InvisibleButton3_Click", null, EventArgs.Empty);
+				Assert.Equal(3, Ui.Get<int>(v, "RB"));
+				Ui.Call(v, "InvisibleButton4_Click", null, EventArgs.Empty);
+				Assert.Equal(14, Ui.Get<int>(v, "LeadSelection"));
+				Ui.Call(v, "InvisibleButton5_Click", null, EventArgs.Empty);
+				Ui.Call(v, "InvisibleButton6_Click", null, EventArgs.Empty);
+				Assert.Equal(6, Ui.Get<int>(v, "RB"));
+				Ui.Call(v, "Cabrera_Click", null, EventArgs.Empty);
 				Assert.Equal(1, MainForm.Cabrera);
 				Assert.True(Until(() => Count(Shot(panel1), Dark) > 5000));
 			}
 		finally
 			{
 				MainForm.Cabrera = 0;
+				v.Close();
+			}
+	}
+
+	[Fact]
+	public void ClickingALeadShowsItAloneAndRightClickGoesBack()
+	{
+		var v = Open(Record());
+		try
+			{
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Left, 1, panel1.Width * 3 / 4, panel1.Height * 3 / 12, 0));
+				Assert.Equal(8, Ui.Get<int>(v, "LeadSelection"));
+				Assert.Equal(1, Ui.Get<int>(v, "GlobalOne"));
+				Assert.True(Until(() => Count(Shot(panel1), Dark) > 3000));
+				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
+				Assert.Equal(0, Ui.Get<int>(v, "GlobalOne"));
+				Assert.Equal(1, Ui.Get<int>(v, "RB"));
+			}
+		finally
+			{
 				v.Close();
 			}
 	}
