@@ -241,4 +241,28 @@ public class ViewerTests
 				v.Close();
 			}
 	}
+
+	[Fact]
+	public void FiltersMenuSetsTheFilterAndTheStatusLabel()
+	{
+		var v = Open(Record());
+		try
+			{
+				var status = Ui.Get<Label>(v, "StatusLabel");
+				Ui.Call(v, "F4Button_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { 2, 1 }, new[] { MainForm.GlobalFilter, MainForm.GlobalDriftFilter });
+				Assert.StartsWith("Filter 0.016..40 Hertz", status.Text);
+				Ui.Call(v, "F3Button_Click", null, EventArgs.Empty);
+				Assert.StartsWith("Filter 0.016..105 Hertz", status.Text);
+				Ui.Call(v, "F2Button_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { 1, 0 }, new[] { MainForm.GlobalFilter, MainForm.GlobalDriftFilter });
+				Ui.Call(v, "F1Button_Click", null, EventArgs.Empty);
+				Assert.Equal(new[] { 0, 0 }, new[] { MainForm.GlobalFilter, MainForm.GlobalDriftFilter });
+				Assert.StartsWith("Filter off", status.Text);
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
 }
