@@ -265,4 +265,33 @@ public class ViewerTests
 				v.Close();
 			}
 	}
+
+	[Fact]
+	public void PreviousRecordingOverlayHalfHeightAndShift()
+	{
+		var prev = new EcgFileIO();
+		prev.loadEcgData(Record(60), 0);
+		int[][] a = { prev.A1, prev.A2, prev.A3, prev.A4, prev.A5, prev.A6, prev.A7, prev.A8, prev.A9, prev.A10, prev.A11, prev.A12 };
+		for (int l = 0; l < 12; l++)
+			{
+				Array.Copy(a[l], (int[])typeof(MainForm).GetField("B" + (l + 1)).GetValue(null), 3000);
+			}
+		var v = Open(Record());
+		try
+			{
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				Ui.Call(v, "ButtonPrevious_Click", null, EventArgs.Empty);
+				Assert.Equal(1, Ui.Get<int>(v, "Previous"));
+				Assert.True(Until(() => Count(Shot(panel1), Blue) > 3000));
+				var half = Ui.Get<CheckBox>(v, "HeightCheckBox");
+				half.Checked = true;
+				Assert.Equal(Color.Red, half.ForeColor);
+				Ui.Get<VScrollBar>(v, "vScrollBar3").Value = 6;
+				Assert.Equal(160, Ui.Get<int>(v, "GlobalCor"));
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
 }
