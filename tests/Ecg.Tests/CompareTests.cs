@@ -73,23 +73,60 @@ public class CompareTests : IDisposable
 		Assert.Equal("110", MainForm.StSSS3);
 	}
 
-	[Fact]
-	public void CompareWithTwoChosenRecordings()
+	static void Pump(int ms)
 	{
-		for (int i = 0; i < 3; i++)
+		for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(10))
 			{
-				Synthetic.Write(Path.Combine(MainForm.WorkDir, i + ".F12"), new Synthetic.Beat());
+				Application.DoEvents();
 			}
-		var f = new CompForm(1);
-		f.Show();
-		var list = Ui.Get<CheckedListBox>(f, "checkedListBox1");
-		list.SetItemChecked(0, true);
-		list.SetItemChecked(2, true);
-		Ui.Call(f, "QuitButton_Click", null, EventArgs.Empty);
-		Assert.False(f.Visible);
+	}
+
+	[Fact]
+	public void CompareWithTwoChosenRecordingsInTheViewer()
+	{
+		string[] files = new string[3];
+		foreach (int i in new[] { 0, 1, 2 })
+			{
+				files[i] = Synthetic.Write(Path.Combine(MainForm.WorkDir, i + ".F12"), new Synthetic.Beat { Bpm = 60 + 10 * i }, 1, "P" + i);
+				var io = new EcgFileIO();
+				io.loadEcgData(files[i], 0);
+				io.EG9 = "Conclusion " + i;
+				io.saveViewEcgData(files[i], "", "", "", "01/02/1960", "", "M");
+			}
+		MainForm.EcgFileName = files[0];
+		var main = new Form();
+		main.Show();
+		Pump(300);
+		var v = new ViewForm(1000, true);
+		v.Show();
+		Pump(1000);
+		// In the compare window the user ticks the second and third recordings and clicks OK.
+		var t = new Timer { Interval = 100 };
+		t.Tick += (o, e) =>
+			{
+				CompForm f = Application.OpenForms.OfType<CompForm>().FirstOrDefault();
+				if (f == null) return;
+				t.Stop();
+				var list = Ui.Get<CheckedListBox>(f, "checkedListBox1");
+				list.SetItemChecked(1, true);
+				list.SetItemChecked(2, true);
+				Ui.Call(f, "QuitButton_Click", null, EventArgs.Empty);
+			};
+		t.Start();
+		Ui.Call(v, "CmpButton_Click", null, EventArgs.Empty);
 		Assert.Equal(2, MainForm.CompFileCounter);
-		Assert.Equal("0.F12", Path.GetFileName(MainForm.GlobalStrings[0]));
-		Assert.Equal("2.F12", Path.GetFileName(MainForm.GlobalStrings[1]));
+		var tabs = Ui.Get<TabControl>(v, "tabControl1");
+		Assert.Equal(new[] { "Conc", "Hint", "Pers", "1", "2" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+		tabs.SelectedIndex = 4;
+		Pump(300);
+		Assert.Equal("Conclusion 2", Ui.Get<ListBox>(v, "listBox1").Items[0]);
+		// The overlay: the chosen recording in the B arrays, drawn as the previous one.
+		var chosen = new EcgFileIO();
+		chosen.loadEcgData(files[2], 0);
+		Assert.Equal(chosen.A2, MainForm.B2);
+		Assert.Equal(1, Ui.Get<int>(v, "Previous"));
+		v.Close();
+		main.Close();
 	}
 
 	[Fact]
