@@ -118,12 +118,8 @@ namespace Ecg
 			Graphics g = e.Graphics;
 			int w = GraphPanel.Width;
 			int h = GraphPanel.Height / 5;
-			for (int m = 0; m < 5; m++)
+			for (int m = 0; m < 5 && Count > 0; m++)
 			{
-				if (Count == 0)
-				{
-					continue;
-				}
 				double from = Math.Min(Math.Min(Mean[m] - 4 * Spread[m], Min[m]), Ref[m]) - 10;
 				double to = Math.Max(Math.Max(Mean[m] + 4 * Spread[m], Max[m]), Ref[m]) + 10;
 				int bottom = m * h + h - 18;
