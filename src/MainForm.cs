@@ -1709,7 +1709,7 @@ namespace Ecg
 				    int Freq2;
 				    int PQmax3;
 				    int QRSmax3;
-				    for (index = 0; index < listView1.Items.Count - 1; index++)
+				    for (index = 0; index < listView1.Items.Count; index++)
 					    {
 						    int.TryParse(listView1.Items[index].SubItems[5].Text, out Freq2);
 						    int.TryParse(listView1.Items[index].SubItems[6].Text, out PQmax3);

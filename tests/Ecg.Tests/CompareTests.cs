@@ -40,13 +40,13 @@ public class CompareTests : IDisposable
 
 	/// <summary>
 	/// The main window's Gaussian comparison of Peeters against the recordings close to it in rate,
-	/// PQ and QRS (not Willems); the lines of the form it opens.
+	/// PQ and QRS (not Willems), the last row of the list too; the lines of the form it opens.
 	/// </summary>
 	static string[] GaussianLines()
 	{
 		Viewed("a.F12", "Aerts", 95, 380);
 		Viewed("b.F12", "Bosmans", 105, 390);
-		Viewed("c.F12", "Claes", 115, 410);
+		Viewed("c.F12", "Zegers", 115, 410);
 		Viewed("p.F12", "Peeters", 110, 400);
 		Viewed("w.F12", "Willems", 140, 300);
 		MainForm main = Ui.Start();
