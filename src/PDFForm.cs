@@ -177,7 +177,7 @@ namespace Ecg
                 MyFilestream.Flush();
                 MyFilestream.Close();
             }
-            System.Diagnostics.Process.Start(ResultPDFName);
+            try { System.Diagnostics.Process.Start(ResultPDFName); } catch (System.ComponentModel.Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + ResultPDFName + "\""); }
 
             Cursor = Cursors.Default;
             this.Paint(sender, e);
