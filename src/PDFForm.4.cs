@@ -465,9 +465,9 @@ namespace Ecg
                         while (i < 3000 * (l + 1))
                         {
                              // num3 stays 0, so x depends only on the position across all six
-                             // slots, at width/12000 per sample.
-                             num14 = (float)num3 + ((float)i - 1) * num / 12000f;
-                             num15 = (float)num3 + (float)i * num / 12000f;
+                             // slots, at width/18000 per sample (six blocks per row).
+                             num14 = (float)num3 + ((float)i - 1) * num / 18000f;
+                             num15 = (float)num3 + (float)i * num / 18000f;
                             // Amplitude scales by height/7200, a smaller factor than the average
                             // page so that fifteen rows fit.
                             graphics.DrawLine(num14, num4 + (float)array[i - (1 + l * 3000)] * num2 / (float)num5, num15, num4 + (float)array[i - l * 3000] * num2 / (float)num5, SignalThickness, LineStyle.None, signalColor);
