@@ -154,7 +154,7 @@ namespace dbAutoTrack.PDFWriter.Graphics
 		}
 
 		/// <summary>
-		/// Closes the drawing done so far; later drawing goes on the same page.
+		/// Layers are not kept apart: what is drawn after it goes on the same page as before.
 		/// </summary>
 		public void EndLayer() { }
 	}
