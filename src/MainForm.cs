@@ -1455,7 +1455,9 @@ namespace Ecg
 
 		    private void listView1_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
 			    {
-				    ViewButton_Click(sender, e);
+				    // Opened after the list has finished with the click: under Mono the list keeps the
+				    // mouse while the viewer runs inside this handler, and each click there reopened it.
+				    BeginInvoke(new EventHandler(ViewButton_Click), sender, e);
 			    }
 
 		    /// <summary>
@@ -3204,14 +3206,14 @@ namespace Ecg
 							    {
 								    if (FormuleToSave.Contains("("))
 									    {
-										    FormuleToSave.Replace('(', ' ');
+										    FormuleToSave = FormuleToSave.Replace('(', ' ');
 									    }
 								    if (FormuleToSave.Contains(")"))
 									    {
-										    FormuleToSave.Replace(')', ' ');
+										    FormuleToSave = FormuleToSave.Replace(')', ' ');
 									    }
 							    }
-						    MyEcgProtocol.RemoveBlanc(FormuleToSave);
+						    FormuleToSave = MyEcgProtocol.RemoveBlanc(FormuleToSave);
 						    // Each helper is applied eight times in a row, OR before AND, with the
 						    // output of one pass feeding the next.
 						    for (int n = 0; n < 8; n++)
@@ -3226,11 +3228,11 @@ namespace Ecg
 							    {
 								    if (FormuleToSave.Contains("("))
 									    {
-										    FormuleToSave.Replace('(', ' ');
+										    FormuleToSave = FormuleToSave.Replace('(', ' ');
 									    }
 								    if (FormuleToSave.Contains(")"))
 									    {
-										    FormuleToSave.Replace(')', ' ');
+										    FormuleToSave = FormuleToSave.Replace(')', ' ');
 									    }
 							    }
 						    }
