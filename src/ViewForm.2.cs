@@ -733,12 +733,12 @@ namespace Ecg
  					SelectObject(hdcx, hPen1);
  					// The arrow is a 50 px vertical shaft below the trace, with two 20 px barbs
  					// going down and out from its top.
- 					MoveToEx(hdcx,Middel * breedte / 750, LX1[Middel] * langte / Divider + GlobalCor + Middelpunt, IntPtr.Zero);
- 					LineTo(hdcx,Middel * breedte / 750, LX1[Middel] * langte / Divider + GlobalCor + Middelpunt + 50);
- 					MoveToEx(hdcx,Middel * breedte / 750, LX1[Middel] * langte / Divider + GlobalCor + Middelpunt, IntPtr.Zero);
- 					LineTo(hdcx,Middel * breedte / 750 + 20, LX1[Middel] * langte / Divider + GlobalCor + Middelpunt + 25);
- 					MoveToEx(hdcx,Middel * breedte / 750, LX1[Middel] * langte / Divider + GlobalCor + Middelpunt, IntPtr.Zero);
- 					LineTo(hdcx,Middel * breedte / 750 - 20, LX1[Middel] * langte / Divider + GlobalCor + Middelpunt + 25);
+ 					MoveToEx(hdcx,Middel * breedte / 750, LX1[Middel + Beginsignaal] * langte / Divider + GlobalCor + Middelpunt, IntPtr.Zero);
+ 					LineTo(hdcx,Middel * breedte / 750, LX1[Middel + Beginsignaal] * langte / Divider + GlobalCor + Middelpunt + 50);
+ 					MoveToEx(hdcx,Middel * breedte / 750, LX1[Middel + Beginsignaal] * langte / Divider + GlobalCor + Middelpunt, IntPtr.Zero);
+ 					LineTo(hdcx,Middel * breedte / 750 + 20, LX1[Middel + Beginsignaal] * langte / Divider + GlobalCor + Middelpunt + 25);
+ 					MoveToEx(hdcx,Middel * breedte / 750, LX1[Middel + Beginsignaal] * langte / Divider + GlobalCor + Middelpunt, IntPtr.Zero);
+ 					LineTo(hdcx,Middel * breedte / 750 - 20, LX1[Middel + Beginsignaal] * langte / Divider + GlobalCor + Middelpunt + 25);
  					DeleteObject(hPen1);
  					hPen1 = CreatePen(PenStyles.PS_SOLID,MainForm.SignalThickness + 1,
  						Functies.intkleur(MainForm.SignalColor));

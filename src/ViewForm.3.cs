@@ -319,7 +319,7 @@ namespace Ecg
 
  			// Here the same file is loaded a second time, which replaces the filtered A arrays
  			// with fresh data before DrawAllLeads runs.
- 			if(tabControl1.TabIndex > 2)
+ 			if(tabControl1.SelectedIndex > 2)
  			{
   				MyEcgFileIO.loadEcgData(MainForm.GlobalStrings[tabControl1.SelectedIndex-3], 0);
  				Previous = 1;

@@ -176,6 +176,8 @@ public class ViewerTests
 
 	static bool Blue(Color c) => c.B > 200 && c.R < 80 && c.G < 80;
 
+	static bool Red(Color c) => c.R > 200 && c.G < 80 && c.B < 80;
+
 	[Fact]
 	public void LeadLayoutsAndBeatTicks()
 	{
@@ -288,6 +290,55 @@ public class ViewerTests
 				Assert.Equal(Color.Red, half.ForeColor);
 				Ui.Get<VScrollBar>(v, "vScrollBar3").Value = 6;
 				Assert.Equal(160, Ui.Get<int>(v, "GlobalCor"));
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
+
+	[Fact]
+	public void TabsFindingsHintsPersonalTextAndComparison()
+	{
+		string other = Record(60), file = Record(50);
+		new XMLClass().LoadEcgProtocol(null, null, Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+		File.WriteAllText(Path.Combine(MainForm.WorkDir, "Personal.txt"), "Line one\nLine two\n");
+		var v = Open(file);
+		try
+			{
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				var list = Ui.Get<ListBox>(v, "listBox1");
+				var tabs = Ui.Get<TabControl>(v, "tabControl1");
+				Assert.Contains("Sinus bradycardia", list.Items.Cast<object>().Select(o => o.ToString()));
+				tabs.SelectedIndex = 1;
+				Pump();
+				Assert.NotEmpty(list.Items);
+				// A Q finding in II on the fourth beat (QRS 1203..1230), drawn in red in the window
+				// from sample 752: the arrow stands 75 px below the trace at 5/16 of the QRS, sample
+				// 1211 on the R upstroke (not sample 459, on a P wave).
+				MainForm.AfleidingGetal[0] = 2;
+				MainForm.XA[0] = 1203;
+				MainForm.YA[0] = 1230;
+				MainForm.ZA[0] = 1;
+				list.SelectedIndex = 0;
+				Ui.Call(v, "listBox1_Click", null, EventArgs.Empty);
+				Assert.Equal(2, Ui.Get<int>(v, "LeadSelection"));
+				int x = (1211 - 752) * panel1.Width / 750;
+				Assert.True(Until(() => Count(Shot(panel1), Blue) > 100));
+				var b = Shot(panel1);
+				int top = Enumerable.Range(0, b.Height).First(y => Blue(b.GetPixel(x, y)));
+				Assert.Contains(Enumerable.Range(top - 85, 20), y => Red(b.GetPixel(x - 1, y)) || Red(b.GetPixel(x, y)) || Red(b.GetPixel(x + 1, y)));
+				tabs.SelectedIndex = 2;
+				Pump();
+				Assert.Equal(new object[] { "Line one", "Line two" }, list.Items.Cast<object>());
+				MainForm.GlobalStrings[0] = other;
+				tabs.TabPages.Add("1");
+				tabs.SelectedIndex = 3;
+				Pump();
+				Assert.Equal(1, Ui.Get<int>(v, "Previous"));
+				var io = new EcgFileIO();
+				io.loadEcgData(other, 0);
+				Assert.Equal(io.A2, MainForm.B2);
 			}
 		finally
 			{
