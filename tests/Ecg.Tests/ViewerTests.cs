@@ -345,4 +345,49 @@ public class ViewerTests
 				v.Close();
 			}
 	}
+
+	[Fact]
+	public void ConclusionLinesAreCopiedStampedSavedOrCancelled()
+	{
+		string file = Record();
+		var v = Open(file);
+		try
+			{
+				var line1 = Ui.Get<TextBox>(v, "TtextBox1");
+				var list = Ui.Get<ListBox>(v, "listBox1");
+				string finding = list.Items[0].ToString();
+				Ui.Call(v, "ArrowLabel_Click", null, EventArgs.Empty);
+				Assert.Equal(finding, line1.Text);
+				Ui.Call(v, "TtextBox1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+				Assert.Contains(DateTime.Now.ToString().Substring(0, 8), line1.Text);
+				Ui.Get<TextBox>(v, "TtextBox2").Text = "Seen by Dr. Test";
+				Ui.Call(v, "ConclusionLabel_Click", null, EventArgs.Empty);
+				Assert.Contains("Seen by Dr. Test", Clipboard.GetText());
+				v.Activate();
+				Pump();
+				Ui.Call(v, "QuitButton_Click", null, EventArgs.Empty);
+				Pump();
+				Assert.False(v.Visible);
+				var io = new EcgFileIO();
+				io.loadEcgData(file, 0);
+				Assert.Equal(line1.Text, io.EG9);
+				Assert.Equal("Seen by Dr. Test", io.EG10);
+				Assert.Contains("Seen by Dr. Test", File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
+				Assert.Contains("<LINE2>Seen by Dr. Test</LINE2>", File.ReadAllText(Path.Combine(MainForm.WorkDir, "Protocol.xml")));
+			}
+		finally
+			{
+				v.Close();
+			}
+		v = Open(file);
+		Ui.Get<TextBox>(v, "TtextBox2").Text = "Not kept";
+		v.Activate();
+		Pump();
+		Ui.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+		Pump();
+		Assert.False(v.Visible);
+		var again = new EcgFileIO();
+		again.loadEcgData(file, 0);
+		Assert.Equal("Seen by Dr. Test", again.EG10);
+	}
 }
