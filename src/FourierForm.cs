@@ -78,14 +78,16 @@ namespace Ecg
                     }
                 }
             }
+            // For 0..25 Hertz the bins are a quarter as wide, so the same pixels span a quarter of
+            // the frequencies.
             if (radioButton2.Checked == true)
             {
                 for (y = 0; y < 512; y++)
                 {
                     for (x = 1; x < 1024; x++)
                     {
-                        Buffer1[y, x] = Cos(6.28318 * y * x / 1024);
-                        Buffer2[y, x] = Sin(6.28318 * y * x / 1024);
+                        Buffer1[y, x] = Cos(6.28318 * y * x / 4096);
+                        Buffer2[y, x] = Sin(6.28318 * y * x / 4096);
                     }
                 }
             }
@@ -167,8 +169,7 @@ namespace Ecg
         }
         private void FourierForm_Shown(object sender, EventArgs e)
         {
-            // Order matters here. Buffer1 and Buffer2 must be filled before any Fourier call, and
-            // leads 1 and 2 must be drawn before 3 to 6, which read Lead1 and Lead2.
+            // Order matters here. Buffer1 and Buffer2 must be filled before any Fourier call.
             PrepareFourier();
             Fourier(1, 512);
             DrawFourier(sender, e, panel1, 1);
@@ -261,12 +262,11 @@ namespace Ecg
                 // The grid step uses integer arithmetic. A panel 300 pixels wide gives 300 * 50 /
                 // 512 = 29 pixels between lines, and most of the 512 lines fall outside the panel.
                 g.DrawLine(p, (i * (pl.Width * 50 / 512) - 5), 0, (i * (pl.Width * 50 / 512) - 5), pl.Height - 20);
-                g.DrawString((i * 10).ToString(), font, System.Drawing.Brushes.Black, 
+                g.DrawString((radioButton2.Checked ? i * 2.5 : i * 10).ToString(), font, System.Drawing.Brushes.Black, 
                     (i * (pl.Width * 50 / 512) - 12), pl.Height - 14);
             }
             Pen p2 = new Pen(System.Drawing.Color.Red, 1);
-            // draw lead
-            if (lead != 3 && lead != 4 && lead != 5 && lead != 6)
+            // draw lead: each from its own spectrum, so the panel III shows that of II - I
             {
                 // Bin 0 is never drawn. Each bin takes one pixel column, so a panel narrower than
                 // 512 pixels clips the higher bins.
@@ -280,52 +280,9 @@ namespace Ecg
                     y += 20;
                     g.DrawLine(p2, i - 1, pl.Height - (float)y2, i, pl.Height - (float)y);
                     // Leads 1 and 2 keep their scaled heights, without the 20 pixel offset, in the
-                    // static Lead1 and Lead2 arrays. The panels for leads 3 to 6 are drawn from
-                    // these arrays rather than from their own spectrum, so leads 1 and 2 must be
-                    // drawn first.
+                    // static Lead1 and Lead2 arrays.
                     if (lead == 1) Lead1[i] = (int)y - 20;
                     if (lead == 2) Lead2[i] = (int)y - 20;
-                    y2 = y;
-                }
-            }
-            if (lead == 3)
-            {
-                for (i = 1; i < 512; i++)
-                {
-                    y = Lead2[i] + Lead1[i];
-                    y += 20;
-                    g.DrawLine(p2, i - 1, pl.Height - (float)y2, i, pl.Height - (float)y);
-                    y2 = y;
-                }
-            }
-            if (lead == 4)
-            {
-                for (i = 1; i < 512; i++)
-                {
-                    // This is integer division, so 3 + 4 gives 3.
-                    y = (Lead2[i] + Lead1[i]) / 2;
-                    y += 20;
-                    g.DrawLine(p2, i - 1, pl.Height - (float)y2, i, pl.Height - (float)y);
-                    y2 = y;
-                }
-            }
-            if (lead == 5)
-            {
-                for (i = 1; i < 512; i++)
-                {
-                    y = 2 * Lead1[i] - Lead2[i];
-                    y += 20;
-                    g.DrawLine(p2, i - 1, pl.Height - (float)y2, i, pl.Height - (float)y);
-                    y2 = y;
-                }
-            }
-            if (lead == 6)
-            {
-                for (i = 1; i < 512; i++)
-                {
-                    y = 2 * Lead2[i] - Lead1[i];
-                    y += 20;
-                    g.DrawLine(p2, i - 1, pl.Height - (float)y2, i, pl.Height - (float)y);
                     y2 = y;
                 }
             }

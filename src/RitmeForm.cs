@@ -453,9 +453,8 @@ namespace Ecg
 
         #region Quit_Button
         /// <summary>
-        /// Saves the six boxes as six lines, so the next form can reload them. Setting RitmeAnalyse
-        /// to 1 is done only on this path. Cancel closes without saving and leaves the flag as it
-        /// was.
+        /// Saves the six boxes as six lines, so the next form can reload them, and sets RitmeAnalyse
+        /// to 1 for the viewer waiting on it. Cancel closes without saving and sets it too.
         /// </summary>
         private void QuitButton_Click(object sender, EventArgs e)
         {
@@ -700,6 +699,7 @@ namespace Ecg
 
         private void CancelButton_Click(object sender, EventArgs e)
         {
+            MainForm.RitmeAnalyse = 1;
             Form.ActiveForm.Close();
         }
         #endregion

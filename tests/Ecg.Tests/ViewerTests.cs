@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 /// <summary>
 /// The viewer (ViewForm) as the main window opens it, drawn through the gdi32 stand-in and checked
@@ -389,5 +390,102 @@ public class ViewerTests
 		var again = new EcgFileIO();
 		again.loadEcgData(file, 0);
 		Assert.Equal("Seen by Dr. Test", again.EG10);
+	}
+
+	/// <summary>
+	/// Runs action, which waits for a window of type T, and lets look see the window and close it.
+	/// </summary>
+	static void With<T>(Action action, Action<T> look) where T : Form
+	{
+		var t = new Timer { Interval = 200 };
+		t.Tick += (s, e) =>
+			{
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+				if (f == null) return;
+				if (Form.ActiveForm != f)
+					{
+						f.Activate();
+						return;
+					}
+				t.Stop();
+				look(f);
+			};
+		t.Start();
+		action();
+		t.Stop();
+	}
+
+	[Fact]
+	public void MoreMenuLineWidthExtractAndAnalysisWindows()
+	{
+		new XMLClass().LoadEcgProtocol(null, null, Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+		var v = Open(Record(50, 3));
+		try
+			{
+				Ui.Call(v, "ButtonLWplus_Click", null, EventArgs.Empty);
+				Assert.Equal(2, MainForm.SignalThickness);
+				Ui.Call(v, "ButtonLWmin_Click", null, EventArgs.Empty);
+				Assert.Equal(1, MainForm.SignalThickness);
+				Ui.Get<HScrollBar>(v, "hScrollBar1").Value = 5;
+				Ui.Call(v, "ExtractButton_Click", null, EventArgs.Empty);
+				Assert.Equal(1, MainForm.ExtractionDone);
+				Assert.Equal(2, Directory.GetFiles(MainForm.WorkDir, "*.F12").Length);
+				Ui.Call(v, "Values_Click_1", null, EventArgs.Empty);
+				var val = Application.OpenForms.OfType<ValForm>().Single();
+				var rows = Ui.Get<ListView>(val, "listView1").Items;
+				Assert.Equal(new[] { "II", MainForm.RRRR2.ToString() }, new[] { rows[1].Text, rows[1].SubItems[5].Text });
+				val.Close();
+				var list = Ui.Get<ListBox>(v, "listBox1");
+				list.SelectedItem = "Sinus bradycardia";
+				string why = null;
+				With<MotivationForm>(() => Ui.Call(v, "MotivationButton_Click", null, EventArgs.Empty), f => { why = Ui.Get<TextBox>(f, "textBox1").Text; f.Close(); });
+				Assert.StartsWith("Sinus bradycardia", why);
+				Assert.Contains("Freq " + MainForm.Frequentie + " > 20  <  60", why);
+				int waiting = 0;
+				With<RitmeForm>(() => Ui.Call(v, "RitmeButton_Click", null, EventArgs.Empty), f =>
+					{
+						Ui.Call(f, "CancelButton_Click", null, EventArgs.Empty);
+						waiting = 1 - MainForm.RitmeAnalyse;
+						MainForm.RitmeAnalyse = 1;
+					});
+				Assert.Equal(0, waiting);
+				Assert.DoesNotContain(Application.OpenForms.OfType<RitmeForm>(), f => f.Visible);
+				Ui.Call(v, "VectorButton_Click", null, EventArgs.Empty);
+				var vecto = Application.OpenForms.OfType<VectoForm>().Single();
+				Assert.True(vecto.Visible);
+				vecto.Close();
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
+
+	[Fact]
+	public void FourierShowsTheDerivedLeadsAndTheLowFrequencies()
+	{
+		Record();
+		// All waves at 30 degrees make I and II equal, so III = II - I is flat.
+		MainForm.EcgFileName = Synthetic.Write(Path.Combine(MainForm.WorkDir, "b.F12"), new Synthetic.Beat { PAxis = 30, QrsAxis = 30, TAxis = 30 });
+		var f = new FourierForm();
+		f.Show();
+		Pump(3000);
+		try
+			{
+				var panel3 = Ui.Get<Panel>(f, "panel3");
+				var b = Shot(panel3);
+				b = b.Clone(new Rectangle(0, 0, b.Width, b.Height - 30), b.PixelFormat);
+				Assert.True(Count(b, Red) < 20);
+				Ui.Call(f, "Fourier", 2, 512);
+				int peak = Enumerable.Range(1, 511).OrderBy(i => -(f.dx[i] * f.dx[i] + f.dy[i] * f.dy[i])).First();
+				Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+				Ui.Call(f, "Fourier", 2, 512);
+				int low = Enumerable.Range(1, 511).OrderBy(i => -(f.dx[i] * f.dx[i] + f.dy[i] * f.dy[i])).First();
+				Assert.InRange(low, peak * 4 - 8, peak * 4 + 8);
+			}
+		finally
+			{
+				f.Close();
+			}
 	}
 }
