@@ -50,6 +50,7 @@ namespace Ecg
             panel12.Left = left * 4 + width * 3; panel12.Top = top + height * 2 + left * 2; panel12.Width = width; panel12.Height = height;
 
             QuitButton.Focus();
+            PrepareFourier();
         }
 
         private void QuitButton_Click(object sender, System.EventArgs e)
@@ -104,6 +105,8 @@ namespace Ecg
             // padding.
             for (j = 0; j < 512; j++) dx[j] = 0;
             for (j = 0; j < 512; j++) dy[j] = 0;
+            // III, AVR, AVL and AVF are taken from I and II: the stored A3..A6 carry offsets
+            // (8096 in A3) whose step at the window's edges would fill their spectra.
             switch (lead)
             {
                 case 1:
@@ -113,16 +116,16 @@ namespace Ecg
                     for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A2[j];
                     break;
                 case 3:
-                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A3[j];
+                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A2[j] - MyEcgFileIO.A1[j];
                     break;
                 case 4:
-                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A4[j];
+                    for (j = left; j < right; j++) dx[j - left] = -(MyEcgFileIO.A1[j] + MyEcgFileIO.A2[j]) / 2.0;
                     break;
                 case 5:
-                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A5[j];
+                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A1[j] - MyEcgFileIO.A2[j] / 2.0;
                     break;
                 case 6:
-                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A6[j];
+                    for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A2[j] - MyEcgFileIO.A1[j] / 2.0;
                     break;
                 case 7:
                     for (j = left; j < right; j++) dx[j - left] = MyEcgFileIO.A7[j];
@@ -167,6 +170,17 @@ namespace Ecg
                 dy[i] = dy2[i];
             }
         }
+        /// <summary>
+        /// A panel shown or uncovered draws its lead again: the number in the panel's name.
+        /// </summary>
+        private void panel_Paint(object sender, PaintEventArgs e)
+        {
+            Panel pl = (Panel)sender;
+            int lead = Int32.Parse(pl.Name.Substring(5));
+            Fourier(lead, 512);
+            DrawFourier(sender, e, pl, lead);
+        }
+
         private void FourierForm_Shown(object sender, EventArgs e)
         {
             // Order matters here. Buffer1 and Buffer2 must be filled before any Fourier call.
@@ -343,6 +357,7 @@ namespace Ecg
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(156, 84);
             this.panel1.TabIndex = 0;
+            this.panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // QuitButton
             // 
@@ -367,6 +382,7 @@ namespace Ecg
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(156, 84);
             this.panel2.TabIndex = 4;
+            this.panel2.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel3
             // 
@@ -375,6 +391,7 @@ namespace Ecg
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(156, 84);
             this.panel3.TabIndex = 5;
+            this.panel3.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel4
             // 
@@ -383,6 +400,7 @@ namespace Ecg
             this.panel4.Name = "panel4";
             this.panel4.Size = new System.Drawing.Size(156, 84);
             this.panel4.TabIndex = 6;
+            this.panel4.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel5
             // 
@@ -391,6 +409,7 @@ namespace Ecg
             this.panel5.Name = "panel5";
             this.panel5.Size = new System.Drawing.Size(156, 84);
             this.panel5.TabIndex = 10;
+            this.panel5.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel6
             // 
@@ -399,6 +418,7 @@ namespace Ecg
             this.panel6.Name = "panel6";
             this.panel6.Size = new System.Drawing.Size(156, 84);
             this.panel6.TabIndex = 9;
+            this.panel6.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel7
             // 
@@ -407,6 +427,7 @@ namespace Ecg
             this.panel7.Name = "panel7";
             this.panel7.Size = new System.Drawing.Size(156, 84);
             this.panel7.TabIndex = 8;
+            this.panel7.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel8
             // 
@@ -415,6 +436,7 @@ namespace Ecg
             this.panel8.Name = "panel8";
             this.panel8.Size = new System.Drawing.Size(156, 84);
             this.panel8.TabIndex = 7;
+            this.panel8.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel9
             // 
@@ -423,6 +445,7 @@ namespace Ecg
             this.panel9.Name = "panel9";
             this.panel9.Size = new System.Drawing.Size(156, 84);
             this.panel9.TabIndex = 14;
+            this.panel9.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel10
             // 
@@ -431,6 +454,7 @@ namespace Ecg
             this.panel10.Name = "panel10";
             this.panel10.Size = new System.Drawing.Size(156, 84);
             this.panel10.TabIndex = 13;
+            this.panel10.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // panel11
             // 
@@ -440,6 +464,7 @@ namespace Ecg
             this.panel11.Name = "panel11";
             this.panel11.Size = new System.Drawing.Size(156, 84);
             this.panel11.TabIndex = 12;
+            this.panel11.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // textBox1
             // 
@@ -458,6 +483,7 @@ namespace Ecg
             this.panel12.Name = "panel12";
             this.panel12.Size = new System.Drawing.Size(156, 84);
             this.panel12.TabIndex = 11;
+            this.panel12.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_Paint);
             // 
             // comboBoxHeight
             // 

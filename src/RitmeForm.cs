@@ -480,10 +480,20 @@ namespace Ecg
 
         #region Ritme
         /// <summary>
-        /// The traces are drawn only once, when the form is first shown. After that, the list is
-        /// filled for the default P-wave choice.
+        /// When the form is first shown, the list is filled for the default P-wave choice.
         /// </summary>
         void RitmeForm_Shown(object sender, EventArgs e)
+        {
+            // PProp is static and keeps the last form's combo choice. It is reset here so the
+            // first list, built below, matches the combo's default "any P wave" text.
+            PProp = 0;
+            FillListbox(sender, e);
+        } // shown
+
+        /// <summary>
+        /// The traces are drawn whenever panel1 is shown or uncovered.
+        /// </summary>
+        void panel1_Paint(object sender, PaintEventArgs e)
         {
             System.Drawing.Graphics r = panel1.CreateGraphics();
 
@@ -547,12 +557,7 @@ namespace Ecg
             r.DrawString("V1", myFont, Brushes.Black, 8, panel1.Height * 6 / 8);
 
             r.Dispose();
-
-            // PProp is static and keeps the last form's combo choice. It is reset here so the
-            // first list, built below, matches the combo's default "any P wave" text.
-            PProp = 0;
-            FillListbox(sender, e);
-        } // shown
+        }
 
         void panel1_MouseDown(object sender, MouseEventArgs e)
         {

@@ -796,6 +796,7 @@ namespace Ecg
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(268, 264);
             this.panel1.TabIndex = 1;
+            this.panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawVectors);
             // 
             // panel2
             // 
@@ -806,6 +807,7 @@ namespace Ecg
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(312, 273);
             this.panel2.TabIndex = 2;
+            this.panel2.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawVectors);
             // 
             // panel3
             // 
@@ -816,6 +818,7 @@ namespace Ecg
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(250, 270);
             this.panel3.TabIndex = 3;
+            this.panel3.Paint += new System.Windows.Forms.PaintEventHandler(this.DrawVectors);
 
             // 
             // buttonPlusP

@@ -469,11 +469,10 @@ public class ViewerTests
 		MainForm.EcgFileName = Synthetic.Write(Path.Combine(MainForm.WorkDir, "b.F12"), new Synthetic.Beat { PAxis = 30, QrsAxis = 30, TAxis = 30 });
 		var f = new FourierForm();
 		f.Show();
-		Pump(3000);
 		try
 			{
-				var panel3 = Ui.Get<Panel>(f, "panel3");
-				var b = Shot(panel3);
+				Assert.True(Until(() => Count(Shot(Ui.Get<Panel>(f, "panel1")), Red) > 300));
+				var b = Shot(Ui.Get<Panel>(f, "panel3"));
 				b = b.Clone(new Rectangle(0, 0, b.Width, b.Height - 30), b.PixelFormat);
 				Assert.True(Count(b, Red) < 20);
 				Ui.Call(f, "Fourier", 2, 512);
