@@ -453,9 +453,8 @@ namespace Ecg
 
         #region Quit_Button
         /// <summary>
-        /// Saves the six boxes as six lines, so the next form can reload them. Setting RitmeAnalyse
-        /// to 1 is done only on this path. Cancel closes without saving and leaves the flag as it
-        /// was.
+        /// Saves the six boxes as six lines, so the next form can reload them, and sets RitmeAnalyse
+        /// to 1 for the viewer waiting on it. Cancel closes without saving and sets it too.
         /// </summary>
         private void QuitButton_Click(object sender, EventArgs e)
         {
@@ -481,10 +480,20 @@ namespace Ecg
 
         #region Ritme
         /// <summary>
-        /// The traces are drawn only once, when the form is first shown. After that, the list is
-        /// filled for the default P-wave choice.
+        /// When the form is first shown, the list is filled for the default P-wave choice.
         /// </summary>
         void RitmeForm_Shown(object sender, EventArgs e)
+        {
+            // PProp is static and keeps the last form's combo choice. It is reset here so the
+            // first list, built below, matches the combo's default "any P wave" text.
+            PProp = 0;
+            FillListbox(sender, e);
+        } // shown
+
+        /// <summary>
+        /// The traces are drawn whenever panel1 is shown or uncovered.
+        /// </summary>
+        void panel1_Paint(object sender, PaintEventArgs e)
         {
             System.Drawing.Graphics r = panel1.CreateGraphics();
 
@@ -548,12 +557,7 @@ namespace Ecg
             r.DrawString("V1", myFont, Brushes.Black, 8, panel1.Height * 6 / 8);
 
             r.Dispose();
-
-            // PProp is static and keeps the last form's combo choice. It is reset here so the
-            // first list, built below, matches the combo's default "any P wave" text.
-            PProp = 0;
-            FillListbox(sender, e);
-        } // shown
+        }
 
         void panel1_MouseDown(object sender, MouseEventArgs e)
         {
@@ -700,6 +704,7 @@ namespace Ecg
 
         private void CancelButton_Click(object sender, EventArgs e)
         {
+            MainForm.RitmeAnalyse = 1;
             Form.ActiveForm.Close();
         }
         #endregion

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 /// <summary>
 /// The viewer (ViewForm) as the main window opens it, drawn through the gdi32 stand-in and checked
@@ -176,6 +177,8 @@ public class ViewerTests
 
 	static bool Blue(Color c) => c.B > 200 && c.R < 80 && c.G < 80;
 
+	static bool Red(Color c) => c.R > 200 && c.G < 80 && c.B < 80;
+
 	[Fact]
 	public void LeadLayoutsAndBeatTicks()
 	{
@@ -292,6 +295,196 @@ public class ViewerTests
 		finally
 			{
 				v.Close();
+			}
+	}
+
+	[Fact]
+	public void TabsFindingsHintsPersonalTextAndComparison()
+	{
+		string other = Record(60), file = Record(50);
+		new XMLClass().LoadEcgProtocol(null, null, Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+		File.WriteAllText(Path.Combine(MainForm.WorkDir, "Personal.txt"), "Line one\nLine two\n");
+		var v = Open(file);
+		try
+			{
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				var list = Ui.Get<ListBox>(v, "listBox1");
+				var tabs = Ui.Get<TabControl>(v, "tabControl1");
+				Assert.Contains("Sinus bradycardia", list.Items.Cast<object>().Select(o => o.ToString()));
+				tabs.SelectedIndex = 1;
+				Pump();
+				Assert.NotEmpty(list.Items);
+				// A Q finding in II on the fourth beat (QRS 1203..1230), drawn in red in the window
+				// from sample 752: the arrow stands 75 px below the trace at 5/16 of the QRS, sample
+				// 1211 on the R upstroke (not sample 459, on a P wave).
+				MainForm.AfleidingGetal[0] = 2;
+				MainForm.XA[0] = 1203;
+				MainForm.YA[0] = 1230;
+				MainForm.ZA[0] = 1;
+				list.SelectedIndex = 0;
+				Ui.Call(v, "listBox1_Click", null, EventArgs.Empty);
+				Assert.Equal(2, Ui.Get<int>(v, "LeadSelection"));
+				int x = (1211 - 752) * panel1.Width / 750;
+				Assert.True(Until(() => Count(Shot(panel1), Blue) > 100));
+				var b = Shot(panel1);
+				int top = Enumerable.Range(0, b.Height).First(y => Blue(b.GetPixel(x, y)));
+				Assert.Contains(Enumerable.Range(top - 85, 20), y => Red(b.GetPixel(x - 1, y)) || Red(b.GetPixel(x, y)) || Red(b.GetPixel(x + 1, y)));
+				tabs.SelectedIndex = 2;
+				Pump();
+				Assert.Equal(new object[] { "Line one", "Line two" }, list.Items.Cast<object>());
+				MainForm.GlobalStrings[0] = other;
+				tabs.TabPages.Add("1");
+				tabs.SelectedIndex = 3;
+				Pump();
+				Assert.Equal(1, Ui.Get<int>(v, "Previous"));
+				var io = new EcgFileIO();
+				io.loadEcgData(other, 0);
+				Assert.Equal(io.A2, MainForm.B2);
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
+
+	[Fact]
+	public void ConclusionLinesAreCopiedStampedSavedOrCancelled()
+	{
+		string file = Record();
+		var v = Open(file);
+		try
+			{
+				var line1 = Ui.Get<TextBox>(v, "TtextBox1");
+				var list = Ui.Get<ListBox>(v, "listBox1");
+				string finding = list.Items[0].ToString();
+				Ui.Call(v, "ArrowLabel_Click", null, EventArgs.Empty);
+				Assert.Equal(finding, line1.Text);
+				Ui.Call(v, "TtextBox1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+				Assert.Contains(DateTime.Now.ToString().Substring(0, 8), line1.Text);
+				Ui.Get<TextBox>(v, "TtextBox2").Text = "Seen by Dr. Test";
+				Ui.Call(v, "ConclusionLabel_Click", null, EventArgs.Empty);
+				Assert.Contains("Seen by Dr. Test", Clipboard.GetText());
+				v.Activate();
+				Pump();
+				Ui.Call(v, "QuitButton_Click", null, EventArgs.Empty);
+				Pump();
+				Assert.False(v.Visible);
+				var io = new EcgFileIO();
+				io.loadEcgData(file, 0);
+				Assert.Equal(line1.Text, io.EG9);
+				Assert.Equal("Seen by Dr. Test", io.EG10);
+				Assert.Contains("Seen by Dr. Test", File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
+				Assert.Contains("<LINE2>Seen by Dr. Test</LINE2>", File.ReadAllText(Path.Combine(MainForm.WorkDir, "Protocol.xml")));
+			}
+		finally
+			{
+				v.Close();
+			}
+		v = Open(file);
+		Ui.Get<TextBox>(v, "TtextBox2").Text = "Not kept";
+		v.Activate();
+		Pump();
+		Ui.Call(v, "CancelButton_Click", null, EventArgs.Empty);
+		Pump();
+		Assert.False(v.Visible);
+		var again = new EcgFileIO();
+		again.loadEcgData(file, 0);
+		Assert.Equal("Seen by Dr. Test", again.EG10);
+	}
+
+	/// <summary>
+	/// Runs action, which waits for a window of type T, and lets look see the window and close it.
+	/// </summary>
+	static void With<T>(Action action, Action<T> look) where T : Form
+	{
+		var t = new Timer { Interval = 200 };
+		t.Tick += (s, e) =>
+			{
+				T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+				if (f == null) return;
+				if (Form.ActiveForm != f)
+					{
+						f.Activate();
+						return;
+					}
+				t.Stop();
+				look(f);
+			};
+		t.Start();
+		action();
+		t.Stop();
+	}
+
+	[Fact]
+	public void MoreMenuLineWidthExtractAndAnalysisWindows()
+	{
+		new XMLClass().LoadEcgProtocol(null, null, Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+		var v = Open(Record(50, 3));
+		try
+			{
+				Ui.Call(v, "ButtonLWplus_Click", null, EventArgs.Empty);
+				Assert.Equal(2, MainForm.SignalThickness);
+				Ui.Call(v, "ButtonLWmin_Click", null, EventArgs.Empty);
+				Assert.Equal(1, MainForm.SignalThickness);
+				Ui.Get<HScrollBar>(v, "hScrollBar1").Value = 5;
+				Ui.Call(v, "ExtractButton_Click", null, EventArgs.Empty);
+				Assert.Equal(1, MainForm.ExtractionDone);
+				Assert.Equal(2, Directory.GetFiles(MainForm.WorkDir, "*.F12").Length);
+				Ui.Call(v, "Values_Click_1", null, EventArgs.Empty);
+				var val = Application.OpenForms.OfType<ValForm>().Single();
+				var rows = Ui.Get<ListView>(val, "listView1").Items;
+				Assert.Equal(new[] { "II", MainForm.RRRR2.ToString() }, new[] { rows[1].Text, rows[1].SubItems[5].Text });
+				val.Close();
+				var list = Ui.Get<ListBox>(v, "listBox1");
+				list.SelectedItem = "Sinus bradycardia";
+				string why = null;
+				With<MotivationForm>(() => Ui.Call(v, "MotivationButton_Click", null, EventArgs.Empty), f => { why = Ui.Get<TextBox>(f, "textBox1").Text; f.Close(); });
+				Assert.StartsWith("Sinus bradycardia", why);
+				Assert.Contains("Freq " + MainForm.Frequentie + " > 20  <  60", why);
+				int waiting = 0;
+				With<RitmeForm>(() => Ui.Call(v, "RitmeButton_Click", null, EventArgs.Empty), f =>
+					{
+						Ui.Call(f, "CancelButton_Click", null, EventArgs.Empty);
+						waiting = 1 - MainForm.RitmeAnalyse;
+						MainForm.RitmeAnalyse = 1;
+					});
+				Assert.Equal(0, waiting);
+				Assert.DoesNotContain(Application.OpenForms.OfType<RitmeForm>(), f => f.Visible);
+				Ui.Call(v, "VectorButton_Click", null, EventArgs.Empty);
+				var vecto = Application.OpenForms.OfType<VectoForm>().Single();
+				Assert.True(vecto.Visible);
+				vecto.Close();
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
+
+	[Fact]
+	public void FourierShowsTheDerivedLeadsAndTheLowFrequencies()
+	{
+		Record();
+		// All waves at 30 degrees make I and II equal, so III = II - I is flat.
+		MainForm.EcgFileName = Synthetic.Write(Path.Combine(MainForm.WorkDir, "b.F12"), new Synthetic.Beat { PAxis = 30, QrsAxis = 30, TAxis = 30 });
+		var f = new FourierForm();
+		f.Show();
+		try
+			{
+				Assert.True(Until(() => Count(Shot(Ui.Get<Panel>(f, "panel1")), Red) > 300));
+				var b = Shot(Ui.Get<Panel>(f, "panel3"));
+				b = b.Clone(new Rectangle(0, 0, b.Width, b.Height - 30), b.PixelFormat);
+				Assert.True(Count(b, Red) < 20);
+				Ui.Call(f, "Fourier", 2, 512);
+				int peak = Enumerable.Range(1, 511).OrderBy(i => -(f.dx[i] * f.dx[i] + f.dy[i] * f.dy[i])).First();
+				Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
+				Ui.Call(f, "Fourier", 2, 512);
+				int low = Enumerable.Range(1, 511).OrderBy(i => -(f.dx[i] * f.dx[i] + f.dy[i] * f.dy[i])).First();
+				Assert.InRange(low, peak * 4 - 8, peak * 4 + 8);
+			}
+		finally
+			{
+				f.Close();
 			}
 	}
 }
