@@ -65,13 +65,14 @@ namespace Ecg
 
                 try
                 {
-                    // If the chosen block has fewer than 60000 bytes left, reading falls back to
-                    // block 0. A trailing partial block is never read as samples.
+                    // If the chosen block has fewer than its 54000 bytes of samples left, reading
+                    // falls back to block 0. The last block that saveRecordedEcgData appends ends
+                    // after its reference points, short of 60000 bytes, and is read.
                     if ((loc - 1) * 60000 < fi.Length)
                     {
                         reader.BaseStream.Position = loc * 60000;
                     }
-                    if (fi.Length - reader.BaseStream.Position < 60000)
+                    if (fi.Length - reader.BaseStream.Position < 54000)
                     {
                         reader.BaseStream.Position = 0;
                     }
@@ -378,6 +379,13 @@ namespace Ecg
             // A6 = (4096 + 2*A2 - A1) / 2, with the same positive-only rule. For example, 2000 and
             // 2100 give 3148.
             for (x = 0; x < 3000; x++) { if (A1[x] < 4096 + 2 * A2[x]) { A6[x] = (4096 + 2 * A2[x] - A1[x]) / 2; } }
+
+            // The derived leads are levelled as the stored ones are after reading, so that all
+            // twelve lie at the same low level for the pages that draw them unshifted.
+            Functies.AdjustToMinimum(ref A3, 80, 2900);
+            Functies.AdjustToMinimum(ref A4, 80, 2900);
+            Functies.AdjustToMinimum(ref A5, 80, 2900);
+            Functies.AdjustToMinimum(ref A6, 80, 2900);
 
             // A14 is replaced by a generated pattern, whatever was loaded. The pattern alternates
             // 75-sample runs. One run rises slowly from 60, for example x=75 gives 60 + 75/15 =
