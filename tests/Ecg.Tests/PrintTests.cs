@@ -13,12 +13,20 @@ using Xunit;
 
 public class PrintTests
 {
-	static string Recording()
+	static string Recording(string id = "ID1")
 	{
 		MainForm.WorkDir = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(MainForm.WorkDir);
 		MainForm.Cabrera = 0;
-		return Synthetic.Write(Path.Combine(MainForm.WorkDir, "rec.F12"), new Synthetic.Beat());
+		return Synthetic.Write(Path.Combine(MainForm.WorkDir, "rec.F12"), new Synthetic.Beat(), id: id);
+	}
+
+	static string Run(string tool, string arguments)
+	{
+		var p = Process.Start(new ProcessStartInfo(tool, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+		string output = p.StandardOutput.ReadToEnd();
+		p.WaitForExit();
+		return output;
 	}
 
 	static object Member(Form f, string name, bool click = false)
@@ -49,7 +57,8 @@ public class PrintTests
 	[Fact]
 	public void PrintsThePageOnThePdfQueue()
 	{
-		MainForm.EcgFileName = Recording();
+		string id = Guid.NewGuid().ToString("N").Substring(0, 12);
+		MainForm.EcgFileName = Recording(id);
 		MainForm.PrintSignalColor = 0x0000FF;
 		MainForm.PrinterKeuze = PrinterSettings.InstalledPrinters.Cast<string>().ToList().IndexOf("PDF");
 		// cups-pdf writes into PDF/ in the home folder of the user who prints.
@@ -63,11 +72,14 @@ public class PrintTests
 		for (int i = 0; i < 300 && !File.Exists(png + ".png"); i++)
 		{
 			Thread.Sleep(100);
+			// Ours is the new printout whose text (once complete) holds the recording's id.
 			foreach (string pdf in Directory.Exists(folder) ? Directory.GetFiles(folder).Except(before) : new string[0])
 			{
-				var p = Process.Start(new ProcessStartInfo("pdftoppm", "-r 50 -png -singlefile \"" + pdf + "\" " + png) { UseShellExecute = false, RedirectStandardError = true });
-				p.WaitForExit();
-				if (p.ExitCode == 0) { File.Delete(pdf); break; }
+				if (Run("pdftotext", "\"" + pdf + "\" -").Replace(" ", "").Contains(id))
+				{
+					Run("pdftoppm", "-r 50 -png -singlefile \"" + pdf + "\" " + png);
+					File.Delete(pdf);
+				}
 			}
 		}
 		using (var page = new Bitmap(png + ".png"))
