@@ -5,20 +5,58 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Ecg;
 using Xunit;
 
-public class PrintTests
+/// <summary>
+/// Print and Image of the main window: the A4 page of the 12 leads on the CUPS PDF queue, and saved
+/// as a picture in each offered format.
+/// </summary>
+public class PrintTests : IDisposable
 {
-	static string Recording(string id = "ID1")
+	public PrintTests()
 	{
-		MainForm.WorkDir = Path.Combine(Path.GetTempPath(), "print-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(MainForm.WorkDir);
+		Ui.Clean();
+		Functies.XmlLaden();
+		MainForm.FirstTimeSetup = 0;
+		MainForm.Interfacing = 1;
+		MainForm.TAAL = 3;
 		MainForm.Cabrera = 0;
-		return Synthetic.Write(Path.Combine(MainForm.WorkDir, "rec.F12"), new Synthetic.Beat(), id: id);
+	}
+
+	public void Dispose()
+	{
+		Ui.Clean();
+	}
+
+	/// <summary>
+	/// Starts the main window on one recording (patient id `id`), selects it and clicks `button`;
+	/// `act` runs on the form F that the button opens, which is closed then.
+	/// </summary>
+	static void Open<F>(string id, string button, Action<F> act) where F : Form
+	{
+		Synthetic.Write(Path.Combine(Ui.Drive(), "rec.F12"), new Synthetic.Beat(), id: id);
+		MainForm main = Ui.Start();
+		Ui.Get<ListView>(main, "listView1").Items[0].Selected = true;
+		var t = new System.Windows.Forms.Timer { Interval = 100 };
+		t.Tick += (s, e) =>
+			{
+				F f = Application.OpenForms.OfType<F>().FirstOrDefault();
+				if (f == null) return;
+				t.Stop();
+				try
+					{
+						act(f);
+					}
+				finally
+					{
+						f.Close();
+					}
+			};
+		t.Start();
+		Ui.Call(main, button, null, EventArgs.Empty);
 	}
 
 	static string Run(string tool, string arguments)
@@ -27,13 +65,6 @@ public class PrintTests
 		string output = p.StandardOutput.ReadToEnd();
 		p.WaitForExit();
 		return output;
-	}
-
-	static object Member(Form f, string name, bool click = false)
-	{
-		const BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
-		if (click) { return f.GetType().GetMethod(name, any).Invoke(f, new object[] { f, EventArgs.Empty }); }
-		return f.GetType().GetField(name, any).GetValue(f);
 	}
 
 	/// <summary>
@@ -55,19 +86,15 @@ public class PrintTests
 	}
 
 	[Fact]
-	public void PrintsThePageOnThePdfQueue()
+	public void PrintLandsOnThePdfQueue()
 	{
 		string id = Guid.NewGuid().ToString("N").Substring(0, 12);
-		MainForm.EcgFileName = Recording(id);
 		MainForm.PrintSignalColor = 0x0000FF;
 		MainForm.PrinterKeuze = PrinterSettings.InstalledPrinters.Cast<string>().ToList().IndexOf("PDF");
 		// cups-pdf writes into PDF/ in the home folder of the user who prints.
 		string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 		string[] before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-		var f = new PrintForm();
-		f.Show();
-		Member(f, "PrintButton_Click", true);
-		f.Close();
+		Open<PrintForm>(id, "PrintButton_Click", f => Ui.Call(f, "PrintButton_Click", f, EventArgs.Empty));
 		string png = Path.Combine(MainForm.WorkDir, "page");
 		for (int i = 0; i < 300 && !File.Exists(png + ".png"); i++)
 		{
@@ -90,26 +117,30 @@ public class PrintTests
 	}
 
 	[Fact]
-	public void SavesThePictureInEachFormat()
+	public void ImageSavesEachFormat()
 	{
-		MainForm.EcgFileName = Recording();
 		MainForm.ImgSignalColor = 0x0000FF;
-		MainForm.ImgSignalThickness = 2;
-		var f = new ImageForm();
-		f.Show();
-		var type = (ComboBox)Member(f, "comboBox1");
+		string[] types = null;
+		Open<ImageForm>("ID1", "ImageButton_Click", f =>
+			{
+				ComboBox type = Ui.Get<ComboBox>(f, "comboBox1");
+				types = type.Items.Cast<string>().ToArray();
+				for (int t = 0; t < types.Length; t++)
+					{
+						type.SelectedIndex = t;
+						Ui.Call(f, "SaveButton_Click", f, EventArgs.Empty);
+					}
+			});
 		ImageFormat[] formats = { ImageFormat.Bmp, ImageFormat.Gif, ImageFormat.Jpeg, ImageFormat.Png };
+		Assert.Equal(new[] { "bmp", "gif", "jpg", "png" }, types);
 		for (int t = 0; t < 4; t++)
 		{
-			type.SelectedIndex = t;
-			Member(f, "SaveButton_Click", true);
-			using (var picture = new Bitmap(Path.Combine(MainForm.WorkDir, "rec." + type.Text)))
+			using (var picture = new Bitmap(Path.Combine(MainForm.WorkDir, "rec." + types[t])))
 			{
 				Assert.Equal(formats[t].Guid, picture.RawFormat.Guid);
 				Assert.True(Traces(picture, 5) > 0.95);
 			}
 		}
 		Assert.Equal(3, MainForm.ImgType);
-		f.Close();
 	}
 }
