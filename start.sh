@@ -13,21 +13,15 @@ for d in EcgF12 Ecgbibnew; do
 	[ -L "run/C:/EcgF12/C:\\$d" ] || ln -s "../$d" "run/C:/EcgF12/C:\\$d"
 done
 [ -L "run/C:/EcgF12/C:" ] || ln -s .. "run/C:/EcgF12/C:"
-# The printer: CUPS with the cups-pdf queue PDF, the default (printouts land as PDF files in PDF/ in
-# the home folder of the user who prints).
-if ! lpstat -r 2>/dev/null | grep -q "scheduler is running"; then
-	cupsd
-	for i in $(seq 1 20); do lpstat -r 2>/dev/null | grep -q "scheduler is running" && break; sleep 0.5; done
-fi
-if ! lpstat -p PDF >/dev/null 2>&1; then
-	lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
-	lpadmin -d PDF
-fi
+# The printer stand-in: CUPS with the cups-pdf queue PDF.
+sh stubs/printer/start.sh
 if [ -z "$DISPLAY" ]; then
 	Xvfb :99 -screen 0 1600x1000x24 >/dev/null 2>&1 &
 	export DISPLAY=:99
 	sleep 1
 	matchbox-window-manager -use_titlebar yes >/dev/null 2>&1 &
+	# A compositing manager keeps what a closed menu covered, which the viewer does not redraw.
+	xcompmgr -a >/dev/null 2>&1 &
 	sleep 1
 fi
 # Mono names every other Mono process after its runtime binary: a copy of the runtime named Ecg
