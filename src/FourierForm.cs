@@ -105,8 +105,8 @@ namespace Ecg
             // padding.
             for (j = 0; j < 512; j++) dx[j] = 0;
             for (j = 0; j < 512; j++) dy[j] = 0;
-            // III, AVR, AVL and AVF are taken from I and II: the stored A3..A6 carry offsets
-            // (8096 in A3) whose step at the window's edges would fill their spectra.
+            // III, AVR, AVL and AVF are computed from I and II as they are defined (III = II - I),
+            // without the levels that loadEcgData gives A3..A6.
             switch (lead)
             {
                 case 1:
