@@ -149,7 +149,8 @@ public class ViewerTests
 	[Fact]
 	public void ScrollingShowsTheLaterBlocks()
 	{
-		string file = Record(75, 3);
+		// At 70 a minute no block starts at the phase of another.
+		string file = Record(70, 3);
 		var v = Open(file);
 		try
 			{
@@ -166,6 +167,15 @@ public class ViewerTests
 				Assert.Equal(later.A1, io.A1);
 				Assert.NotEqual(first, io.A1);
 				Assert.Contains("10/", v.Text);
+				// A lead's detail shows the block on the screen; the last, appended block is read.
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Left, 1, panel1.Width / 4, panel1.Height / 12, 0));
+				Assert.Equal(later.A1, io.A1);
+				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
+				bar.Value = 8;
+				Pump();
+				Assert.NotEqual(first, io.A1);
+				Assert.NotEqual(later.A1, io.A1);
 				bar.Value = bar.Maximum;
 				Assert.Equal(bar.Maximum - 1, bar.Value);
 			}
