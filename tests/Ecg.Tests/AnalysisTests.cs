@@ -15,11 +15,8 @@ public class AnalysisTests : IDisposable
 
 	public AnalysisTests()
 	{
-		Ui.Clean();
-		Functies.XmlLaden();
+		Ui.Reset();
 		work = Ui.Drive();
-		MainForm.FirstTimeSetup = 0;
-		MainForm.TAAL = 3;
 		MainForm.ShowRefPoints = 0;
 		MainForm.FREQSENS = 50;
 		MainForm.GlobalFilter = 1;

@@ -9,12 +9,8 @@ public class CompareTests : IDisposable
 {
 	public CompareTests()
 	{
-		Ui.Clean();
-		Functies.XmlLaden();
+		Ui.Reset();
 		Ui.Drive();
-		MainForm.FirstTimeSetup = 0;
-		MainForm.Interfacing = 1;
-		MainForm.TAAL = 3;
 		MainForm.compQRSmax = 120;
 	}
 

@@ -17,12 +17,8 @@ public class MainWindowTests : IDisposable
 
 	public MainWindowTests()
 	{
-		Ui.Clean();
-		Functies.XmlLaden();
+		Ui.Reset();
 		work = Ui.Drive();
-		MainForm.FirstTimeSetup = 0;
-		MainForm.Interfacing = 1;
-		MainForm.TAAL = 3;
 		MainForm.Ascend = 1;
 	}
 

@@ -18,11 +18,7 @@ public class PrintTests : IDisposable
 {
 	public PrintTests()
 	{
-		Ui.Clean();
-		Functies.XmlLaden();
-		MainForm.FirstTimeSetup = 0;
-		MainForm.Interfacing = 1;
-		MainForm.TAAL = 3;
+		Ui.Reset();
 		MainForm.Cabrera = 0;
 	}
 

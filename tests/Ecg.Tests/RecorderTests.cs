@@ -22,13 +22,9 @@ public class RecorderTests : IDisposable
 
 	public RecorderTests()
 	{
-		Ui.Clean();
-		Functies.XmlLaden();
+		Ui.Reset();
 		Dir = Ui.Drive();
 		Port = Path.GetFullPath(Path.Combine(Dir, "..", "..", "ttyUSB0"));
-		MainForm.FirstTimeSetup = 0;
-		MainForm.Interfacing = 1;
-		MainForm.TAAL = 3;
 		MainForm.APPONMessage = 1;
 		MainForm.ShowRefPoints = 0;
 		MainForm.CMPRT = Port;

@@ -16,12 +16,8 @@ public class SettingsTests : IDisposable
 
 	public SettingsTests()
 	{
-		Ui.Clean();
-		Functies.XmlLaden();
+		Ui.Reset();
 		work = Ui.Drive();
-		MainForm.FirstTimeSetup = 0;
-		MainForm.Interfacing = 1;
-		MainForm.TAAL = 3;
 	}
 
 	/// <summary>

@@ -109,6 +109,19 @@ public static class Ui
 	}
 
 	/// <summary>
+	/// Starts a test from what a first start gives: no settings file, the defaults, English, no
+	/// patient interface, and Setup not opening by itself.
+	/// </summary>
+	public static void Reset()
+	{
+		Clean();
+		Functies.XmlLaden();
+		MainForm.FirstTimeSetup = 0;
+		MainForm.Interfacing = 1;
+		MainForm.TAAL = 3;
+	}
+
+	/// <summary>
 	/// Closes the open windows and removes the settings file that tests write into the
 	/// installation folder.
 	/// </summary>
