@@ -2509,7 +2509,7 @@ namespace Ecg
 								    // later match replaces that selection, so row 0 stays selected
 								    // when nothing matches.
 								    listView1.Items[0].Selected = true;
-								    if (listView1.Items[i].ToString().ToUpper().Contains(MyEcgFileIO.PatientName.ToUpper()) && listView1.Items[i].SubItems[1].ToString().ToUpper().Contains(MyEcgFileIO.PatientFirstName.ToUpper()))
+								    if (listView1.Items[i].ToString().ToUpper().Contains(MyEcgFileIO.PatientName.ToUpper()) && listView1.Items[i].SubItems[1].Text.ToUpper().Contains(MyEcgFileIO.PatientFirstName.ToUpper()))
 									    {
 										    listView1.Items[i].Selected = true;
 										    break;

@@ -112,7 +112,7 @@ namespace Ecg
             g.DrawString(10, my * 31 / 34, tekst, headerFont, 36);
 
             // als formule van Bazzet: QTc = QT / SQRT (RR) , QT en RR in seconden!  
-            double RR = 60.0 / MainForm.Frequentie;
+            double RR = 60.0 / ID2;
             // Bazett correction with QT in ms and RR in seconds. Example: QT 400 at 90/min gives
             // RR 0.667, sqrt 0.816, QTc 490. At 60/min QTc equals QT.
             double QTc = PQdur / Math.Sqrt(RR);

@@ -454,9 +454,9 @@ namespace Ecg
             pg.DrawString(10, hmm * 25 / 34, str1, tf0, 36F);
 
             // Bazett-style correction: QT divided by the square root of the RR interval in
-            // seconds. At a Frequentie of 75, RR = 0.8 s, so a QT of 400 gives 400 / 0.894 = 447
+            // seconds. At a rate of 75, RR = 0.8 s, so a QT of 400 gives 400 / 0.894 = 447
             // msec.
-            double laflot2 = 60.0 / MainForm.Frequentie;
+            double laflot2 = 60.0 / lajsus;
             // laplus still holds the QT value from the lines above, so this step must stay after
             // the QT computation.
             double laflot3 = laplus / Math.Sqrt(laflot2);

@@ -32,7 +32,7 @@ namespace Ecg
 					ListViewItem item = new ListViewItem(Leads[n - 1]);
 					foreach (string m in Measures)
 						{
-							string name = m.StartsWith("ST") ? m + n.ToString("00") : (n < 10 ? m + n : m.Substring(0, 3) + n);
+							string name = m.StartsWith("ST") ? m + n.ToString("00") : (n < 10 ? m + n : m.Remove(2, 1) + n);
 							item.SubItems.Add(typeof(MainForm).GetField(name).GetValue(null).ToString());
 						}
 					listView1.Items.Add(item);

@@ -916,6 +916,7 @@ namespace Ecg
 			FirstNameBox.Text = MyEcgFileIO.PatientFirstName;
 			BirthBox.Text = MyEcgFileIO.PatientBirthDate;
 			IdBox.Text = MyEcgFileIO.PatientDossier;
+			SexBox.Text = MyEcgFileIO.PatientSex;
 			textBox3.Text = MainForm.GlobalAttribuutString;
 			textBox1.Clear();
 			FillTextBoxConclusion(sender, e);

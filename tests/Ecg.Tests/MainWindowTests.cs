@@ -145,19 +145,20 @@ public class MainWindowTests : IDisposable
 		Recording(work + "/a.F12", "Peeters", "Piet", "12/11/1971", "D200");
 		Recording(work + "/b.F12", "Maes", "Marie", "1980/07/21", "D300");
 		Recording(work + "/c.F12", "Martens", "Mia", "01/01/1990", "D400");
+		Recording(work + "/d.F12", "Peeters", "Karel", "02/02/1992", "D500");
 		string data = Path.Combine(Ui.InstallationDir, "Data.txt");
 		string xml = Path.Combine(Ui.InstallationDir, "careconnect_test.xml");
 		try
 			{
-				File.WriteAllText(data, "Martens\nMia\n01/01/1990\nD400\n");
+				File.WriteAllText(data, "Peeters\nKarel\n02/02/1992\nD500\n");
 				MainForm.Interfacing = 4;
 				MainForm main = Ui.Start();
-				Assert.Equal("Martens", List(main).SelectedItems[0].Text);
+				Assert.Equal("Karel", List(main).SelectedItems[0].SubItems[1].Text);
 
 				File.WriteAllText(xml, "<Patient>\n<LastName>Peeters</LastName>\n<FirstName>Piet</FirstName>\n<Sex>M</Sex>\n</Patient>\n");
 				MainForm.Interfacing = 3;
 				Ui.Call(main, "BibCheckBox_CheckedChanged", null, EventArgs.Empty);
-				Assert.Equal("Peeters", List(main).SelectedItems[0].Text);
+				Assert.Equal("Piet", List(main).SelectedItems[0].SubItems[1].Text);
 			}
 		finally
 			{

@@ -360,6 +360,7 @@ public class ViewerTests
 	[Fact]
 	public void ConclusionLinesAreCopiedStampedSavedOrCancelled()
 	{
+		MainForm.PatientSex = "F";
 		string file = Record();
 		var v = Open(file);
 		try
@@ -383,6 +384,7 @@ public class ViewerTests
 				io.loadEcgData(file, 0);
 				Assert.Equal(line1.Text, io.EG9);
 				Assert.Equal("Seen by Dr. Test", io.EG10);
+				Assert.Equal("F", io.PatientSex);
 				Assert.Contains("Seen by Dr. Test", File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
 				Assert.Contains("<LINE2>Seen by Dr. Test</LINE2>", File.ReadAllText(Path.Combine(MainForm.WorkDir, "Protocol.xml")));
 			}
@@ -444,6 +446,7 @@ public class ViewerTests
 				var val = Application.OpenForms.OfType<ValForm>().Single();
 				var rows = Ui.Get<ListView>(val, "listView1").Items;
 				Assert.Equal(new[] { "II", MainForm.RRRR2.ToString() }, new[] { rows[1].Text, rows[1].SubItems[5].Text });
+				Assert.Equal(new[] { "V4", MainForm.PPM10.ToString(), MainForm.TTM10.ToString() }, new[] { rows[9].Text, rows[9].SubItems[2].Text, rows[9].SubItems[12].Text });
 				val.Close();
 				var list = Ui.Get<ListBox>(v, "listBox1");
 				list.SelectedItem = "Sinus bradycardia";
