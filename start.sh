@@ -5,14 +5,18 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build src -v q -nologo
-# Drive C: the real folders C:/EcgF12 and C:/Ecgbibnew, the names C:\EcgF12 and C:\Ecgbibnew beside
-# them, and the same names inside the working folder, which the program makes its current folder.
+# Drive C: each folder under run/C: (EcgF12 and Ecgbibnew, and any other made there) is a real
+# folder C:/NAME with the name C:\NAME beside it and the same names inside each such folder, which
+# the program makes its current folder.
 mkdir -p run/C:/EcgF12 run/C:/Ecgbibnew
-for d in EcgF12 Ecgbibnew; do
-	[ -L "run/C:\\$d" ] || ln -s "C:/$d" "run/C:\\$d"
-	[ -L "run/C:/EcgF12/C:\\$d" ] || ln -s "../$d" "run/C:/EcgF12/C:\\$d"
+for w in run/C:/*/; do
+	[ -L "${w}C:" ] || ln -s .. "${w}C:"
+	for d in run/C:/*/; do
+		d=$(basename "$d")
+		[ -L "run/C:\\$d" ] || ln -s "C:/$d" "run/C:\\$d"
+		[ -L "${w}C:\\$d" ] || ln -s "../$d" "${w}C:\\$d"
+	done
 done
-[ -L "run/C:/EcgF12/C:" ] || ln -s .. "run/C:/EcgF12/C:"
 # The printer stand-in: CUPS with the cups-pdf queue PDF.
 sh stubs/printer/start.sh
 if [ -z "$DISPLAY" ]; then
@@ -35,4 +39,6 @@ stubs/recorder/run.sh 80 &
 recorder=$!
 trap 'kill $recorder 2>/dev/null' EXIT INT TERM
 cd run
-MONO_IOMAP=all LD_PRELOAD="$PWD/../stubs/recorder/bin/ttyshim.so" bin/Ecg ../src/bin/Debug/net48/Ecg.exe "$@"
+# The code reads dates as day/month/year, as on the user's Windows: a culture that writes them so,
+# with "." as the decimal point.
+LANG=en_GB.UTF-8 MONO_IOMAP=all LD_PRELOAD="$PWD/../stubs/recorder/bin/ttyshim.so" bin/Ecg ../src/bin/Debug/net48/Ecg.exe "$@"
