@@ -10,10 +10,11 @@ dotnet build src -v q -nologo
 # the program makes its current folder.
 mkdir -p run/C:/EcgF12 run/C:/Ecgbibnew
 for w in run/C:/*/; do
+	n=$(basename "$w")
+	[ -L "run/C:\\$n" ] || ln -s "C:/$n" "run/C:\\$n"
 	[ -L "${w}C:" ] || ln -s .. "${w}C:"
 	for d in run/C:/*/; do
 		d=$(basename "$d")
-		[ -L "run/C:\\$d" ] || ln -s "C:/$d" "run/C:\\$d"
 		[ -L "${w}C:\\$d" ] || ln -s "../$d" "${w}C:\\$d"
 	done
 done
