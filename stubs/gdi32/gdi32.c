@@ -54,12 +54,14 @@ void *CreatePen(int style, int width, unsigned int cr)
 	return p;
 }
 
+/* Selecting back what a fresh device context held (NULL here) leaves it without a pen. */
 void *SelectObject(void *hdc, void *obj)
 {
 	Dc *d = dc(hdc);
 	Pen *old = d->pen;
 	d->pen = obj;
-	d->pen->selected++;
+	if (d->pen)
+		d->pen->selected++;
 	if (old && --old->selected == 0 && old->deleted)
 		{
 			release(old);
