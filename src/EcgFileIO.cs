@@ -67,7 +67,7 @@ namespace Ecg
                 {
                     // If the chosen block has fewer than its 54000 bytes of samples left, reading
                     // falls back to block 0. The last block that saveRecordedEcgData appends ends
-                    // after its reference points, short of 60000 bytes, and is read.
+                    // after its load and pressure values, short of 60000 bytes, and is read.
                     if ((loc - 1) * 60000 < fi.Length)
                     {
                         reader.BaseStream.Position = loc * 60000;
@@ -743,13 +743,13 @@ namespace Ecg
 
                    
 
-                    // These offsets are based on block bigCounter - 1, not on the block where the
-                    // samples were just written.
-                    writer.BaseStream.Position = (bigCounter - 1) * 60000 + 55158;
+                    // These offsets are based on block bigCounter, the block where the samples
+                    // were just written and where loadEcgData reads them.
+                    writer.BaseStream.Position = bigCounter * 60000 + 55158;
                     writer.Write(watt);
-                    writer.BaseStream.Position = (bigCounter - 1) * 60000 + 55172;
+                    writer.BaseStream.Position = bigCounter * 60000 + 55172;
                     writer.Write(rrS);
-                    writer.BaseStream.Position = (bigCounter - 1) * 60000 + 55186;
+                    writer.BaseStream.Position = bigCounter * 60000 + 55186;
                     writer.Write(rrD);
                     writer.Flush();
                     writer.Close();
@@ -782,7 +782,8 @@ namespace Ecg
                 f = outputString.IndexOf("/");
                 ASt = outputString.Substring(0, f);
                 g = outputString.IndexOf("/", f + 1);
-                // If two slashes are adjacent, the middle part defaults to "01".
+                if (g < 0) { g = f; }
+                // If there is one slash only, or two are adjacent, the middle part defaults to "01".
                 if (g - (f + 1) > 0)
                 {
                     BSt = outputString.Substring(f + 1, g - (f + 1));
@@ -894,8 +895,9 @@ namespace Ecg
 
             while (writer.BaseStream.Position < 54390) { writer.Write((byte)10); }
 
-            // Bytes 54390 to 54500 are overwritten with padding, so the values that loadEcgData
-            // reads at 54390 and 54400 are lost after this save.
+            // The battery tension and port slots at 54390 and 54400 are kept; padding runs from
+            // 54410 to 54500.
+            writer.BaseStream.Position = 54410;
             while (writer.BaseStream.Position < 54500) { writer.Write((byte)10); }
 
             writer.BaseStream.Position = 54500;
@@ -1018,9 +1020,9 @@ namespace Ecg
 
             Bytes = UTF8EncodingA.GetBytes(outputString);
             writer.Write(Bytes);
-            // Padding covers 55130 to 55200. This overwrites the load, systolic and diastolic
-            // values at 55158, 55172 and 55186 with byte 10.
-            while (writer.BaseStream.Position < 55200) { writer.Write((byte)10); }
+            // Padding covers 55130 to 55158. The load, systolic and diastolic values at 55158,
+            // 55172 and 55186 are kept.
+            while (writer.BaseStream.Position < 55158) { writer.Write((byte)10); }
 
             Bytes = UTF8EncodingA.GetBytes(DG9.Trim());
             writer.BaseStream.Position = 55200;

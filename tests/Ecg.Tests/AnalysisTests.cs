@@ -132,6 +132,13 @@ public class AnalysisTests : IDisposable
 		Assert.InRange(io.A1[1500] - (io.A1[1499] + io.A1[1501]) / 2, -5, 5);
 		Assert.InRange(io.A5[1500] - (io.A5[1499] + io.A5[1501]) / 2, -5, 5);
 		Assert.Equal(new[] { 75, 130, 85 }, new[] { MainForm.LOADWGRAPH[0], MainForm.RRSGRAPH[0], MainForm.RRDGRAPH[0] });
+		// An appended block keeps its own values, and the viewer's save keeps those of block 0.
+		io.saveRecordedEcgData(MainForm.EcgFileName, 2, ref counter, 100, 150, 95);
+		io.saveViewEcgData(MainForm.EcgFileName, "", "Test", "Tina", "01/02/1960", "ID1", "F");
+		io.loadEcgData(MainForm.EcgFileName, 2);
+		io.loadEcgData(MainForm.EcgFileName, 0);
+		Assert.Equal(new[] { 75, 130, 85, 100, 150, 95 }, new[] { MainForm.LOADWGRAPH[0], MainForm.RRSGRAPH[0], MainForm.RRDGRAPH[0],
+			MainForm.LOADWGRAPH[2], MainForm.RRSGRAPH[2], MainForm.RRDGRAPH[2] });
 	}
 
 	[Fact]
