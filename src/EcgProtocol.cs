@@ -362,7 +362,7 @@ namespace Ecg
             }
             if (AIP[4] < 80)
             {
-                AIP[4] = 70;
+                AIP[4] = 80;
             }
 
             if (AIP[5] < 100)
@@ -1131,11 +1131,11 @@ namespace Ecg
             }
             if (CalcS2.Contains(")"))
             {
-                CalcS = CalcS.Replace(')', ' ');
+                CalcS2 = CalcS2.Replace(')', ' ');
             }
             if (CalcS2.Contains(")"))
             {
-                CalcS = CalcS.Replace(')', ' ');
+                CalcS2 = CalcS2.Replace(')', ' ');
             }
             if (CalcS2.Contains(">"))
             {

@@ -235,5 +235,6 @@ public class AnalysisTests : IDisposable
 		MainForm.RRRR1 = 45;
 		Assert.Equal("FALSE", protocol.Uitvoeren("(RRRR1-20)>30", 0, new int[3000], new int[6]));
 		Assert.Equal("TRUE ", protocol.Uitvoeren("(RRRR1-20)>20", 0, new int[3000], new int[6]));
+		Assert.Equal("25", protocol.Calcul("(RRRR1-20)", new int[3000], new int[6]));
 	}
 }
