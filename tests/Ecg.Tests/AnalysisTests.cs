@@ -166,6 +166,15 @@ public class AnalysisTests : IDisposable
 				new EcgProtocol().BuildProtocolListBox(null, EventArgs.Empty, found, io.A7, io.AIP);
 				Assert.Equal(r.Item3, string.Join("|", found.Items.Cast<string>()));
 			}
+		// A bracket against an operator stays after the terms are replaced; it must not block
+		// the reduction: (TRUE AND TRUE) AND FALSE.
+		MainForm.pth[0].Line0 = "(RRRR1<9999 AND RRRR1<9999)AND RRRR1>9999";
+		MainForm.EcgFileName = Path.Combine(work, "Normal.F12");
+		EcgFileIO normal = new EcgFileIO();
+		normal.loadEcgData(MainForm.EcgFileName, 0);
+		ListBox listed = new ListBox();
+		new EcgProtocol().BuildProtocolListBox(null, EventArgs.Empty, listed, normal.A7, normal.AIP);
+		Assert.DoesNotContain("Normal sinus rhythm", listed.Items.Cast<string>());
 
 		// Extra menu, population search: the user picks "Long QTc interval".
 		MainForm main = Ui.Start();
