@@ -318,7 +318,7 @@ namespace Ecg
             int Onder = Ht;
             // GDI takes the colour as a COLORREF int, so it is converted from the form setting.
             IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MainForm.GridThickness, Functies.intkleur(MainForm.GridColor));
-            SelectObject(hdc, hPen);
+            IntPtr old = SelectObject(hdc, hPen);
 
             int kruis = 1; //---
             int kruis5 = 2; //---
@@ -382,6 +382,7 @@ namespace Ecg
 
                 }
             }
+            SelectObject(hdc, old);
             DeleteObject(hPen);
 
             // Colour 0 is black. The pen is 2 pixels wide and used for the edge ticks.
@@ -395,6 +396,7 @@ namespace Ecg
                 MoveToEx(hdc, (Wt - Wt / 50), (runner * Ht / 6), IntPtr.Zero); LineTo(hdc, Wt, (runner * Ht / 6));
             }
 
+            SelectObject(hdc, old);
             DeleteObject(hPen);
         }
         public DrawView()

@@ -618,8 +618,8 @@ namespace Ecg
 			try
 			{
 				IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MainForm.GridThickness, Functies.intkleur(MainForm.GridColor));
-				// The previously selected pen is not restored before the pen is deleted.
-				SelectObject(hdc, hPen);
+				// The previously selected pen is selected back before the pen is deleted.
+				IntPtr old = SelectObject(hdc, hPen);
 				// The panel is split into 126 by 84 cells. Every fifth point gets a 12-pixel
 				// cross, and every tenth point also gets a 24-pixel cross drawn over it. The index
 				// starts at 1 so the first crosses sit one cell in from the edges.
@@ -645,6 +645,7 @@ namespace Ecg
 						}
 					}
 				}
+				SelectObject(hdc, old);
 				DeleteObject(hPen);
 			}
 			finally

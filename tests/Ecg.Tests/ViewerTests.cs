@@ -139,6 +139,20 @@ public class ViewerTests
 				int qrsAxis = int.Parse(Ui.Get<Label>(v, "AxeQRSLabel").Text.Trim('Q', 'R', 'S', '°'));
 				Assert.InRange(qrsAxis, 40, 80);
 				Assert.True(Ui.Get<ListBox>(v, "listBox1").Items.Count > 0);
+				// The grid gives the device context back with the pen it had: a line drawn after it is red.
+				using (var bmp = new Bitmap(100, 100))
+				using (var g = Graphics.FromImage(bmp))
+					{
+						IntPtr hdc = g.GetHdc(), red = (IntPtr)Ui.Call(v, "CreatePen", PenStyles.PS_SOLID, 1, 0x0000FF);
+						object old = Ui.Call(v, "SelectObject", hdc, red);
+						Ui.Call(v, "DrawCanvasGrid", hdc);
+						Ui.Call(v, "MoveToEx", hdc, 0, 50, IntPtr.Zero);
+						Ui.Call(v, "LineTo", hdc, 100, 50);
+						Ui.Call(v, "SelectObject", hdc, old);
+						Ui.Call(v, "DeleteObject", red);
+						g.ReleaseHdc(hdc);
+						Assert.True(Red(bmp.GetPixel(50, 50)));
+					}
 			}
 		finally
 			{
