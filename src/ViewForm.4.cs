@@ -78,9 +78,8 @@ namespace Ecg
 				{
 					N[j] = MyEcgFileIO.A1[j];
 				}
-				// N is a filtered copy of lead A1. For this first lead, the start sample is read
-				// from the unfiltered A1 and the end sample from the filtered copy. The other
-				// leads read both samples from N.
+				// N is a filtered copy of lead A1. As for the other leads, both samples are read
+				// from N.
 				MyEcgFilter.CentralFilter(ref N, 0, 3000, MainForm.Gelijkmaker, 0);
 				int q = 0;
 				int r = 0;
@@ -98,7 +97,7 @@ namespace Ecg
 						if (MainForm.GRAPHPOINT[k] + Offset < 2900)
 						{
 							q += 1;
-							r += MyEcgFileIO.A1[indexS] - N[indexE];
+							r += N[indexS] - N[indexE];
 						}
 					}
 				}
@@ -548,10 +547,11 @@ namespace Ecg
 			int z = u * 7 / 8;
 			int rs = 4;
 			// With only one block there is no line to draw, so a single 4-pixel square marks each
-			// lead. At this point i already equals Maximum from the loop above, so the index used
-			// is 1.
+			// lead. At this point i equals Maximum from the loop above, so it is set back to the
+			// one block's index, 0.
 			if (hScrollBar1.Maximum == 4)
 			{
+				i = 0;
 				myGraphics.DrawRectangle(myPen, t1 + (i / 4) * s / 1100, v + A[i / 4] * u / 900, rs, rs);
 				myGraphics.DrawRectangle(myPen, t1 + s / 4 + (i / 4) * s / 1100, v + D[i / 4] * u / 900, rs, rs);
 				myGraphics.DrawRectangle(myPen, t1 + s / 2 + (i / 4) * s / 1100, v + G[i / 4] * u / 900, rs, rs);

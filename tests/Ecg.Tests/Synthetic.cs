@@ -32,6 +32,8 @@ public static class Synthetic
 		public int QtcMs = 400;
 		public double QrsAxis = 60, PAxis = 60, TAxis = 45;
 		public double RmV = 1.5, TmV = 0.35, PmV = 0.15;
+		// An ST shift along the QRS axis, and 50-Hz mains hum on every lead.
+		public double StmV = 0, HummV = 0;
 	}
 
 	static double Bump(double t, double centre, double width)
@@ -66,10 +68,11 @@ public static class Synthetic
 		add(Frontal(b.QrsAxis, -0.3), b.RmV * Bump(s, q0 + qrs * 0.42, qrs * 0.13));
 		add(Frontal(b.QrsAxis - 150, -1.0), 0.35 * Bump(s, q0 + qrs * 0.75, qrs * 0.1));
 		add(Frontal(b.TAxis, 0.3), b.TmV * Bump(s, q0 + qt - 0.11, 0.055));
+		add(Frontal(b.QrsAxis, 0), b.StmV * Bump(s, q0 + qrs + 0.06, 0.06));
 		double[] mv = new double[8];
 		for (int l = 0; l < 8; l++)
 			{
-				mv[l] = Leads[l][0] * v[0] + Leads[l][1] * v[1] + Leads[l][2] * v[2];
+				mv[l] = Leads[l][0] * v[0] + Leads[l][1] * v[1] + Leads[l][2] * v[2] + b.HummV * Math.Sin(2 * Math.PI * 50 * t + Math.PI / 6);
 			}
 		return mv;
 	}

@@ -249,6 +249,33 @@ public class ViewerTests
 	}
 
 	[Fact]
+	public void TrendMarksTheSTOfASingleBlock()
+	{
+		// I and II alike (all axes at 30 degrees), the ST raised, and mains hum that the filter,
+		// switched off, leaves in the block.
+		Record();
+		var v = Open(Synthetic.Write(Path.Combine(MainForm.WorkDir, "st.F12"), new Synthetic.Beat { Bpm = 75, PAxis = 30, QrsAxis = 30, TAxis = 30, StmV = 0.2, HummV = 0.2 }));
+		try
+			{
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				Ui.Call(v, "F1Button_Click", null, EventArgs.Empty);
+				Ui.Call(v, "InvisibleButton6_Click", null, EventArgs.Empty);
+				Assert.True(Until(() => Count(Shot(panel1), Red) > 30));
+				var b = Shot(panel1);
+				// The marks of I and II stand as far above their rows as the ST is raised.
+				int u = panel1.Height - panel1.Top, x = panel1.Width / 36 + 2;
+				int i = Enumerable.Range(0, u / 4).First(y => Red(b.GetPixel(x, y))) - u / 8;
+				int ii = Enumerable.Range(u / 4, u / 4).First(y => Red(b.GetPixel(x, y))) - u * 3 / 8;
+				Assert.InRange(i, -45, -15);
+				Assert.InRange(ii - i, -2, 2);
+			}
+		finally
+			{
+				v.Close();
+			}
+	}
+
+	[Fact]
 	public void ClickingALeadShowsItAloneAndRightClickGoesBack()
 	{
 		var v = Open(Record());
