@@ -375,10 +375,10 @@ namespace Ecg
                 file.WriteLine("<!-- Feel free to use it !  -->");
                 file.WriteLine("<PROTOCOL_ECG>");
                 file.WriteLine("<PERSONALIA>");
-                file.WriteLine("<PATIENTNAME>" + MyEcgFileIO.PatientName.Trim() + "</PATIENTNAME>");
-                file.WriteLine("<PATIENTFIRSTNAME>" + MyEcgFileIO.PatientFirstName.Trim() + "</PATIENTFIRSTNAME>");
-                file.WriteLine("<PATIENTBIRTHDATE>" + MyEcgFileIO.PatientBirthDate.Trim() + "</PATIENTBIRTHDATE>");
-                file.WriteLine("<PATIENTID>" + MyEcgFileIO.PatientDossier.Trim() + "</PATIENTID>");
+                file.WriteLine("<PATIENTNAME>" + System.Security.SecurityElement.Escape(MyEcgFileIO.PatientName.Trim()) + "</PATIENTNAME>");
+                file.WriteLine("<PATIENTFIRSTNAME>" + System.Security.SecurityElement.Escape(MyEcgFileIO.PatientFirstName.Trim()) + "</PATIENTFIRSTNAME>");
+                file.WriteLine("<PATIENTBIRTHDATE>" + System.Security.SecurityElement.Escape(MyEcgFileIO.PatientBirthDate.Trim()) + "</PATIENTBIRTHDATE>");
+                file.WriteLine("<PATIENTID>" + System.Security.SecurityElement.Escape(MyEcgFileIO.PatientDossier.Trim()) + "</PATIENTID>");
                 file.WriteLine("</PERSONALIA>");
                 file.WriteLine("<PROTOCOL>");
                 file.WriteLine("<FREQUENCY>" + MainForm.Frequentie.ToString() + "</FREQUENCY>");
@@ -397,15 +397,15 @@ namespace Ecg
                 file.WriteLine("<QRS>" + MainForm.QRStime.ToString() + "</QRS>");
                 file.WriteLine("<QT>" + MainForm.QTtime.ToString() + "</QT>");
                 file.WriteLine("<QTc>" + MainForm.QTcTime.ToString() + "</QTc>");
-                file.WriteLine("<LINE1>" + ST.ToString() + "</LINE1>");
-                file.WriteLine("<LINE2>" + ST1.ToString() + "</LINE2>");
-                file.WriteLine("<LINE3>" + ST2.ToString() + "</LINE3>");
-                file.WriteLine("<LINE4>" + ST3.ToString() + "</LINE4>");
-                file.WriteLine("<LINE5>" + ST4.ToString() + "</LINE5>");
-                file.WriteLine("<LINE6>" + ST5.ToString() + "</LINE6>");
+                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(ST.ToString()) + "</LINE1>");
+                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(ST1.ToString()) + "</LINE2>");
+                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(ST2.ToString()) + "</LINE3>");
+                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(ST3.ToString()) + "</LINE4>");
+                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(ST4.ToString()) + "</LINE5>");
+                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(ST5.ToString()) + "</LINE6>");
                 // Unlike the text report, the user and record date are joined here without a
                 // space.
-                file.WriteLine("<USER>" + MyEcgFileIO.SG15.ToString() + MainForm.GlobalRecordDate + "</USER>");
+                file.WriteLine("<USER>" + System.Security.SecurityElement.Escape(MyEcgFileIO.SG15.ToString() + MainForm.GlobalRecordDate) + "</USER>");
                 file.WriteLine("</PROTOCOL>");
                 file.WriteLine("</PROTOCOL_ECG>");
                 file.Close();

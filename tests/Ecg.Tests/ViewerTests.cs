@@ -402,7 +402,7 @@ public class ViewerTests
 	public void ConclusionLinesAreCopiedStampedSavedOrCancelled()
 	{
 		MainForm.PatientSex = "F";
-		string file = Record();
+		string file = Record(), seen = "Seen by Dr. Test & <Co>";
 		var v = Open(file);
 		try
 			{
@@ -413,9 +413,9 @@ public class ViewerTests
 				Assert.Equal(finding, line1.Text);
 				Ui.Call(v, "TtextBox1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
 				Assert.Contains(DateTime.Now.ToString().Substring(0, 8), line1.Text);
-				Ui.Get<TextBox>(v, "TtextBox2").Text = "Seen by Dr. Test";
+				Ui.Get<TextBox>(v, "TtextBox2").Text = seen;
 				Ui.Call(v, "ConclusionLabel_Click", null, EventArgs.Empty);
-				Assert.Contains("Seen by Dr. Test", Clipboard.GetText());
+				Assert.Contains(seen, Clipboard.GetText());
 				v.Activate();
 				Pump();
 				Ui.Call(v, "QuitButton_Click", null, EventArgs.Empty);
@@ -424,10 +424,12 @@ public class ViewerTests
 				var io = new EcgFileIO();
 				io.loadEcgData(file, 0);
 				Assert.Equal(line1.Text, io.EG9);
-				Assert.Equal("Seen by Dr. Test", io.EG10);
+				Assert.Equal(seen, io.EG10);
 				Assert.Equal("F", io.PatientSex);
-				Assert.Contains("Seen by Dr. Test", File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
-				Assert.Contains("<LINE2>Seen by Dr. Test</LINE2>", File.ReadAllText(Path.Combine(MainForm.WorkDir, "Protocol.xml")));
+				Assert.Contains(seen, File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
+				var xml = new System.Xml.XmlDocument();
+				xml.Load(Path.Combine(MainForm.WorkDir, "Protocol.xml"));
+				Assert.Equal(seen, xml.SelectSingleNode("//LINE2").InnerText);
 			}
 		finally
 			{
@@ -442,7 +444,7 @@ public class ViewerTests
 		Assert.False(v.Visible);
 		var again = new EcgFileIO();
 		again.loadEcgData(file, 0);
-		Assert.Equal("Seen by Dr. Test", again.EG10);
+		Assert.Equal(seen, again.EG10);
 	}
 
 	/// <summary>
