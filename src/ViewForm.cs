@@ -442,7 +442,7 @@ namespace Ecg
 			HeightCheckBox.Left=splitContainer1.Panel1.Size.Width-(HeightCheckBox.Width+vScrollBar3.Width);
 			hScrollBar2.Left=splitContainer1.Panel1.Left+220;
 			hScrollBar2.Top=splitContainer1.Panel1.Top+12;
-			GlobalCor=Form.ActiveForm.Height/8;
+			GlobalCor=Height/8;
 			splitContainer1.Panel1.BackColor=System.Drawing.Color.Transparent;
 			// The timer only starts when the caller asks for it.
 			if(TimerActivation) timer1.Enabled=true;

@@ -124,7 +124,12 @@ public class ViewerTests
 	[Fact]
 	public void FirstViewDrawsLeadsPersonaliaAndMeasurements()
 	{
-		var v = Open(Record());
+		string file = Record();
+		// Whichever window is active, or none, the viewer places its traces by its own height.
+		var quiet = new ViewForm(1000, true);
+		Assert.Equal(quiet.Height / 8, Ui.Get<int>(quiet, "GlobalCor"));
+		quiet.Dispose();
+		var v = Open(file);
 		try
 			{
 				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
