@@ -753,8 +753,8 @@ namespace Ecg
  				}
  				if (Previous == 1) {
   					// The earlier trace is shifted by a seventh of the screen working area. The
-  					// mean difference ee between the two traces over the window is added, so both
-  					// traces share a baseline before the offset.
+  					// mean difference ee between the two traces over the window is added at the
+  					// traces' scale, so both traces share a baseline before the offset.
   					int LocalCor = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height / 7;
  					int x = 0;
 					int dd =0;
@@ -765,7 +765,7 @@ namespace Ecg
  					}
  					ee = -(dd - x) / (Eindsignaal - Beginsignaal);
  					
- 					LocalCor = LocalCor + ee;
+ 					LocalCor = LocalCor + ee * langte/Divider;
  					hPen1 = CreatePen(PenStyles.PS_SOLID,MainForm.SignalThickness + 1,
  						Functies.intkleur(MainForm.SignalColor1));
  					SelectObject(hdcx, hPen1);
