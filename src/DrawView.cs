@@ -252,6 +252,7 @@ namespace Ecg
 			g.DrawString("FREQ", newfont, Brushes.Black,Links*4-Wt/125,v-Tijdje*6);
 			g.DrawString("Watt/sec", newfont, Brushes.Black,Links*13-Wt/125,v-Tijdje*6);
 			g.DrawString("RR", newfont, Brushes.Black,Links*22-Wt/125,v-Tijdje*6);
+			newfont.Dispose();
 		}
 
 		/// <summary>
@@ -305,6 +306,7 @@ namespace Ecg
             g.DrawLine(mypen, Links + Tijdje * 3, Boven, Links + Tijdje * 3, Onder);
             g.DrawLine(mypen, Links + Tijdje * 5, Boven, Links + Tijdje * 5, Onder);
             g.DrawLine(mypen, Links + Tijdje * 7, Boven, Links + Tijdje * 7, Onder);
+            mypen.Dispose();
         }
 
 
@@ -382,6 +384,7 @@ namespace Ecg
 
                 }
             }
+            mypen.Dispose();
             SelectObject(hdc, old);
             DeleteObject(hPen);
 

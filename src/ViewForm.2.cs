@@ -646,6 +646,7 @@ namespace Ecg
  					}
  				}
   				DeleteObject(hPen1);
+  				Grid1.Dispose();
   				
   				int Beginsignaal = 2;
  				int Eindsignaal = 750;
@@ -865,6 +866,7 @@ namespace Ecg
  					(splitContainer1.Panel1.Width / 2), 20);
  			}
  			
+ 			drawFont.Dispose();
  			drawFont = new System.Drawing.Font("Arial",8);
  			int Yplaats = splitContainer1.Panel1.Height;
  			int Xplaats = splitContainer1.Panel1.Width - 26;
@@ -903,6 +905,7 @@ namespace Ecg
  				g.DrawLine(myPen, splitContainer1.Panel1.Width - splitContainer1.Panel1.Width/ 80,  nn * splitContainer1.Panel1.Height/6, splitContainer1.Panel1.Width, nn * splitContainer1.Panel1.Height/6);
  			}
  			
+ 			drawFont.Dispose();
  			g.Dispose();
  		}
 		

@@ -530,6 +530,7 @@ namespace Ecg
 			// Both branches create the same red pen of width 2.
 			if (hScrollBar1.Maximum == 4)
 			{
+				myPen.Dispose();
 				myPen = new System.Drawing.Pen(System.Drawing.Color.Red, 2);
 			}
 			// The panel is split into four columns of width s / 4, starting at the left margin t1
@@ -593,6 +594,8 @@ namespace Ecg
 					myGraphics.DrawLine(myPen, t1 + s / 2 + (i / 4 - 1) * s / 1100, z + 5 * u / 50 - MainForm.RRDGRAPH[i / 4 - 1] * u * 10 / 12500, t1 + s / 2 + (i / 4) * s / 1100, z + 5 * u / 50 - MainForm.RRDGRAPH[i / 4] * u * 10 / 12500);
 				}
 			}
+			myPen.Dispose();
+			myGraphics.Dispose();
 		}
 
 		/// <summary>
@@ -670,6 +673,7 @@ namespace Ecg
 			myGraphics.DrawString("V4", myFont, System.Drawing.Brushes.Black, (w * 13 / 16), (h / 12));
 			myGraphics.DrawString("V5", myFont, System.Drawing.Brushes.Black, (w * 13 / 16), (h * 5 / 12));
 			myGraphics.DrawString("V6", myFont, System.Drawing.Brushes.Black, (w * 13 / 16), (h * 9 / 12));
+			myFont.Dispose();
 			myGraphics.Dispose();
 		}
 	}

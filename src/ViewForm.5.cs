@@ -762,6 +762,7 @@ namespace Ecg
             graphics.ReleaseHdc(graph);
             var MyFont = new Font("Arial", 8);
             graphics.DrawString("Frontal vecto", MyFont, Brushes.Black, 2, VecPanel.Height - 22);
+            MyFont.Dispose();
             graphics.Dispose();
             VecDrawed = 1;
         }

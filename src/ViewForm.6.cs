@@ -187,6 +187,9 @@ namespace Ecg
 			Paint1.DrawString("AVR", stringFont, stringBrush, 650, 50);
 			Paint1.DrawString("AVL", stringFont, stringBrush, 650, 250);
 			Paint1.DrawString("AVF", stringFont, stringBrush, 650, 450);
+			RedPen.Dispose();
+			stringFont.Dispose();
+			stringBrush.Dispose();
 
 			Paint1.Dispose();
 

@@ -750,6 +750,8 @@ namespace Ecg
 				g.DrawString("V5",MijnFont,MijnBrush1,Ldiv2,4*Lgrid+T1);
 				g.DrawString("V6",MijnFont,MijnBrush1,Ldiv2,5*Lgrid+T1);
 			}
+			MijnFont.Dispose();
+			MijnFont1.Dispose();
 		}
 		
 	}
