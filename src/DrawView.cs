@@ -252,6 +252,7 @@ namespace Ecg
 			g.DrawString("FREQ", newfont, Brushes.Black,Links*4-Wt/125,v-Tijdje*6);
 			g.DrawString("Watt/sec", newfont, Brushes.Black,Links*13-Wt/125,v-Tijdje*6);
 			g.DrawString("RR", newfont, Brushes.Black,Links*22-Wt/125,v-Tijdje*6);
+			newfont.Dispose();
 		}
 
 		/// <summary>
@@ -305,6 +306,7 @@ namespace Ecg
             g.DrawLine(mypen, Links + Tijdje * 3, Boven, Links + Tijdje * 3, Onder);
             g.DrawLine(mypen, Links + Tijdje * 5, Boven, Links + Tijdje * 5, Onder);
             g.DrawLine(mypen, Links + Tijdje * 7, Boven, Links + Tijdje * 7, Onder);
+            mypen.Dispose();
         }
 
 
@@ -318,7 +320,7 @@ namespace Ecg
             int Onder = Ht;
             // GDI takes the colour as a COLORREF int, so it is converted from the form setting.
             IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MainForm.GridThickness, Functies.intkleur(MainForm.GridColor));
-            SelectObject(hdc, hPen);
+            IntPtr old = SelectObject(hdc, hPen);
 
             int kruis = 1; //---
             int kruis5 = 2; //---
@@ -382,6 +384,8 @@ namespace Ecg
 
                 }
             }
+            mypen.Dispose();
+            SelectObject(hdc, old);
             DeleteObject(hPen);
 
             // Colour 0 is black. The pen is 2 pixels wide and used for the edge ticks.
@@ -395,6 +399,7 @@ namespace Ecg
                 MoveToEx(hdc, (Wt - Wt / 50), (runner * Ht / 6), IntPtr.Zero); LineTo(hdc, Wt, (runner * Ht / 6));
             }
 
+            SelectObject(hdc, old);
             DeleteObject(hPen);
         }
         public DrawView()

@@ -646,6 +646,7 @@ namespace Ecg
  					}
  				}
   				DeleteObject(hPen1);
+  				Grid1.Dispose();
   				
   				int Beginsignaal = 2;
  				int Eindsignaal = 750;
@@ -753,8 +754,8 @@ namespace Ecg
  				}
  				if (Previous == 1) {
   					// The earlier trace is shifted by a seventh of the screen working area. The
-  					// mean difference ee between the two traces over the window is added, so both
-  					// traces share a baseline before the offset.
+  					// mean difference ee between the two traces over the window is added at the
+  					// traces' scale, so both traces share a baseline before the offset.
   					int LocalCor = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height / 7;
  					int x = 0;
 					int dd =0;
@@ -765,7 +766,7 @@ namespace Ecg
  					}
  					ee = -(dd - x) / (Eindsignaal - Beginsignaal);
  					
- 					LocalCor = LocalCor + ee;
+ 					LocalCor = LocalCor + ee * langte/Divider;
  					hPen1 = CreatePen(PenStyles.PS_SOLID,MainForm.SignalThickness + 1,
  						Functies.intkleur(MainForm.SignalColor1));
  					SelectObject(hdcx, hPen1);
@@ -865,6 +866,7 @@ namespace Ecg
  					(splitContainer1.Panel1.Width / 2), 20);
  			}
  			
+ 			drawFont.Dispose();
  			drawFont = new System.Drawing.Font("Arial",8);
  			int Yplaats = splitContainer1.Panel1.Height;
  			int Xplaats = splitContainer1.Panel1.Width - 26;
@@ -903,6 +905,7 @@ namespace Ecg
  				g.DrawLine(myPen, splitContainer1.Panel1.Width - splitContainer1.Panel1.Width/ 80,  nn * splitContainer1.Panel1.Height/6, splitContainer1.Panel1.Width, nn * splitContainer1.Panel1.Height/6);
  			}
  			
+ 			drawFont.Dispose();
  			g.Dispose();
  		}
 		

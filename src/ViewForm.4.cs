@@ -78,9 +78,8 @@ namespace Ecg
 				{
 					N[j] = MyEcgFileIO.A1[j];
 				}
-				// N is a filtered copy of lead A1. For this first lead, the start sample is read
-				// from the unfiltered A1 and the end sample from the filtered copy. The other
-				// leads read both samples from N.
+				// N is a filtered copy of lead A1. As for the other leads, both samples are read
+				// from N.
 				MyEcgFilter.CentralFilter(ref N, 0, 3000, MainForm.Gelijkmaker, 0);
 				int q = 0;
 				int r = 0;
@@ -98,7 +97,7 @@ namespace Ecg
 						if (MainForm.GRAPHPOINT[k] + Offset < 2900)
 						{
 							q += 1;
-							r += MyEcgFileIO.A1[indexS] - N[indexE];
+							r += N[indexS] - N[indexE];
 						}
 					}
 				}
@@ -531,6 +530,7 @@ namespace Ecg
 			// Both branches create the same red pen of width 2.
 			if (hScrollBar1.Maximum == 4)
 			{
+				myPen.Dispose();
 				myPen = new System.Drawing.Pen(System.Drawing.Color.Red, 2);
 			}
 			// The panel is split into four columns of width s / 4, starting at the left margin t1
@@ -548,10 +548,11 @@ namespace Ecg
 			int z = u * 7 / 8;
 			int rs = 4;
 			// With only one block there is no line to draw, so a single 4-pixel square marks each
-			// lead. At this point i already equals Maximum from the loop above, so the index used
-			// is 1.
+			// lead. At this point i equals Maximum from the loop above, so it is set back to the
+			// one block's index, 0.
 			if (hScrollBar1.Maximum == 4)
 			{
+				i = 0;
 				myGraphics.DrawRectangle(myPen, t1 + (i / 4) * s / 1100, v + A[i / 4] * u / 900, rs, rs);
 				myGraphics.DrawRectangle(myPen, t1 + s / 4 + (i / 4) * s / 1100, v + D[i / 4] * u / 900, rs, rs);
 				myGraphics.DrawRectangle(myPen, t1 + s / 2 + (i / 4) * s / 1100, v + G[i / 4] * u / 900, rs, rs);
@@ -593,6 +594,8 @@ namespace Ecg
 					myGraphics.DrawLine(myPen, t1 + s / 2 + (i / 4 - 1) * s / 1100, z + 5 * u / 50 - MainForm.RRDGRAPH[i / 4 - 1] * u * 10 / 12500, t1 + s / 2 + (i / 4) * s / 1100, z + 5 * u / 50 - MainForm.RRDGRAPH[i / 4] * u * 10 / 12500);
 				}
 			}
+			myPen.Dispose();
+			myGraphics.Dispose();
 		}
 
 		/// <summary>
@@ -618,8 +621,8 @@ namespace Ecg
 			try
 			{
 				IntPtr hPen = CreatePen(PenStyles.PS_SOLID, MainForm.GridThickness, Functies.intkleur(MainForm.GridColor));
-				// The previously selected pen is not restored before the pen is deleted.
-				SelectObject(hdc, hPen);
+				// The previously selected pen is selected back before the pen is deleted.
+				IntPtr old = SelectObject(hdc, hPen);
 				// The panel is split into 126 by 84 cells. Every fifth point gets a 12-pixel
 				// cross, and every tenth point also gets a 24-pixel cross drawn over it. The index
 				// starts at 1 so the first crosses sit one cell in from the edges.
@@ -645,6 +648,7 @@ namespace Ecg
 						}
 					}
 				}
+				SelectObject(hdc, old);
 				DeleteObject(hPen);
 			}
 			finally
@@ -669,6 +673,7 @@ namespace Ecg
 			myGraphics.DrawString("V4", myFont, System.Drawing.Brushes.Black, (w * 13 / 16), (h / 12));
 			myGraphics.DrawString("V5", myFont, System.Drawing.Brushes.Black, (w * 13 / 16), (h * 5 / 12));
 			myGraphics.DrawString("V6", myFont, System.Drawing.Brushes.Black, (w * 13 / 16), (h * 9 / 12));
+			myFont.Dispose();
 			myGraphics.Dispose();
 		}
 	}

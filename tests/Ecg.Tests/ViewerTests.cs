@@ -124,7 +124,12 @@ public class ViewerTests
 	[Fact]
 	public void FirstViewDrawsLeadsPersonaliaAndMeasurements()
 	{
-		var v = Open(Record());
+		string file = Record();
+		// Whichever window is active, or none, the viewer places its traces by its own height.
+		var quiet = new ViewForm(1000, true);
+		Assert.Equal(quiet.Height / 8, Ui.Get<int>(quiet, "GlobalCor"));
+		quiet.Dispose();
+		var v = Open(file);
 		try
 			{
 				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
@@ -139,6 +144,20 @@ public class ViewerTests
 				int qrsAxis = int.Parse(Ui.Get<Label>(v, "AxeQRSLabel").Text.Trim('Q', 'R', 'S', '°'));
 				Assert.InRange(qrsAxis, 40, 80);
 				Assert.True(Ui.Get<ListBox>(v, "listBox1").Items.Count > 0);
+				// The grid gives the device context back with the pen it had: a line drawn after it is red.
+				using (var bmp = new Bitmap(100, 100))
+				using (var g = Graphics.FromImage(bmp))
+					{
+						IntPtr hdc = g.GetHdc(), red = (IntPtr)Ui.Call(v, "CreatePen", PenStyles.PS_SOLID, 1, 0x0000FF);
+						object old = Ui.Call(v, "SelectObject", hdc, red);
+						Ui.Call(v, "DrawCanvasGrid", hdc);
+						Ui.Call(v, "MoveToEx", hdc, 0, 50, IntPtr.Zero);
+						Ui.Call(v, "LineTo", hdc, 100, 50);
+						Ui.Call(v, "SelectObject", hdc, old);
+						Ui.Call(v, "DeleteObject", red);
+						g.ReleaseHdc(hdc);
+						Assert.True(Red(bmp.GetPixel(50, 50)));
+					}
 			}
 		finally
 			{
@@ -230,6 +249,33 @@ public class ViewerTests
 		finally
 			{
 				MainForm.Cabrera = 0;
+				v.Close();
+			}
+	}
+
+	[Fact]
+	public void TrendMarksTheSTOfASingleBlock()
+	{
+		// I and II alike (all axes at 30 degrees), the ST raised, and mains hum that the filter,
+		// switched off, leaves in the block.
+		Record();
+		var v = Open(Synthetic.Write(Path.Combine(MainForm.WorkDir, "st.F12"), new Synthetic.Beat { Bpm = 75, PAxis = 30, QrsAxis = 30, TAxis = 30, StmV = 0.2, HummV = 0.2 }));
+		try
+			{
+				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
+				Ui.Call(v, "F1Button_Click", null, EventArgs.Empty);
+				Ui.Call(v, "InvisibleButton6_Click", null, EventArgs.Empty);
+				Assert.True(Until(() => Count(Shot(panel1), Red) > 30));
+				var b = Shot(panel1);
+				// The marks of I and II stand as far above their rows as the ST is raised.
+				int u = panel1.Height - panel1.Top, x = panel1.Width / 36 + 2;
+				int i = Enumerable.Range(0, u / 4).First(y => Red(b.GetPixel(x, y))) - u / 8;
+				int ii = Enumerable.Range(u / 4, u / 4).First(y => Red(b.GetPixel(x, y))) - u * 3 / 8;
+				Assert.InRange(i, -45, -15);
+				Assert.InRange(ii - i, -2, 2);
+			}
+		finally
+			{
 				v.Close();
 			}
 	}
@@ -361,7 +407,7 @@ public class ViewerTests
 	public void ConclusionLinesAreCopiedStampedSavedOrCancelled()
 	{
 		MainForm.PatientSex = "F";
-		string file = Record();
+		string file = Record(), seen = "Seen by Dr. Test & <Co>";
 		var v = Open(file);
 		try
 			{
@@ -372,9 +418,9 @@ public class ViewerTests
 				Assert.Equal(finding, line1.Text);
 				Ui.Call(v, "TtextBox1_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
 				Assert.Contains(DateTime.Now.ToString().Substring(0, 8), line1.Text);
-				Ui.Get<TextBox>(v, "TtextBox2").Text = "Seen by Dr. Test";
+				Ui.Get<TextBox>(v, "TtextBox2").Text = seen;
 				Ui.Call(v, "ConclusionLabel_Click", null, EventArgs.Empty);
-				Assert.Contains("Seen by Dr. Test", Clipboard.GetText());
+				Assert.Contains(seen, Clipboard.GetText());
 				v.Activate();
 				Pump();
 				Ui.Call(v, "QuitButton_Click", null, EventArgs.Empty);
@@ -383,10 +429,12 @@ public class ViewerTests
 				var io = new EcgFileIO();
 				io.loadEcgData(file, 0);
 				Assert.Equal(line1.Text, io.EG9);
-				Assert.Equal("Seen by Dr. Test", io.EG10);
+				Assert.Equal(seen, io.EG10);
 				Assert.Equal("F", io.PatientSex);
-				Assert.Contains("Seen by Dr. Test", File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
-				Assert.Contains("<LINE2>Seen by Dr. Test</LINE2>", File.ReadAllText(Path.Combine(MainForm.WorkDir, "Protocol.xml")));
+				Assert.Contains(seen, File.ReadAllText(Path.Combine(MainForm.WorkDir, "protocol.txt")));
+				var xml = new System.Xml.XmlDocument();
+				xml.Load(Path.Combine(MainForm.WorkDir, "Protocol.xml"));
+				Assert.Equal(seen, xml.SelectSingleNode("//LINE2").InnerText);
 			}
 		finally
 			{
@@ -401,7 +449,7 @@ public class ViewerTests
 		Assert.False(v.Visible);
 		var again = new EcgFileIO();
 		again.loadEcgData(file, 0);
-		Assert.Equal("Seen by Dr. Test", again.EG10);
+		Assert.Equal(seen, again.EG10);
 	}
 
 	/// <summary>
