@@ -95,21 +95,17 @@ namespace Ecg
 		
 		#region QuitButton_Click
 		/// <summary>
-		/// Every flag is first cleared to 0 and then set to 1 for each ticked box, so an unticked
-		/// box always stores 0.
+		/// Every flag with a box here is first cleared to 0 and then set to 1 for each ticked box,
+		/// so an unticked box always stores 0. Flags with no box here keep their values.
 		/// </summary>
 		void QuitButton_Click(object sender, System.EventArgs e)
 		{
             MainForm.Cabrera = 0;
-            MainForm.BatLowMessage = 0;
-			MainForm.Population = 0;
-			MainForm.Bluetooth = 0;
             MainForm.BatTensionMessage = 0;
             MainForm.APPONMessage = 0;
 			MainForm.ShowRefPoints = 0;
 			MainForm.ViewStatusLabel = 0;
             if (chkCabrera.Checked) { MainForm.Cabrera = 1;}
-            if (BatTensionCheckBox.Checked) { MainForm.BatLowMessage = 1;}
             if (BatTensionCheckBox.Checked) { MainForm.BatTensionMessage = 1;}
             if (APPONCheckBox.Checked) { MainForm.APPONMessage = 1;}
 			if (RefCheckBox.Checked) {MainForm.ShowRefPoints = 1;}

@@ -30,6 +30,7 @@ public class SettingsTests : IDisposable
 		MainForm.ViewStatusLabel = 1;
 		MainForm.Filter5060Hertz = 1;
 		MainForm.BatLowMessage = MainForm.BatTensionMessage = MainForm.APPONMessage = 1;
+		MainForm.Population = MainForm.Bluetooth = 0;
 		MainForm.GlobalDivider = 663;
 		MainForm.GridTien = 4;
 		MainForm.UserIndex = 1;
@@ -229,18 +230,22 @@ public class SettingsTests : IDisposable
 		Assert.Equal(3, MainForm.GridVijf);
 		screen.Dispose();
 
+		// The flags with no box on the form keep their values.
+		MainForm.Population = MainForm.Bluetooth = 1;
 		var extras = new ExtrasForm();
-		Ui.Get<CheckBox>(extras, "APPONCheckBox").Checked = true;
+		Ui.Get<CheckBox>(extras, "APPONCheckBox").Checked = false;
 		Ui.Get<CheckBox>(extras, "BatTensionCheckBox").Checked = false;
 		Ui.Get<CheckBox>(extras, "RefCheckBox").Checked = true;
 		Ui.Get<CheckBox>(extras, "ViewCheckBox").Checked = false;
 		Ui.Get<RadioButton>(extras, "radioButton60").Checked = true;
 		Click(extras, "QuitButton_Click");
+		Assert.Equal(new[] { 1, 1 }, new[] { MainForm.Population, MainForm.Bluetooth });
 		Restart();
 		Assert.Equal(599, MainForm.GlobalDivider);
 		Assert.Equal(4, MainForm.GridTien);
-		Assert.Equal(1, MainForm.APPONMessage);
-		Assert.Equal(0, MainForm.BatLowMessage);
+		Assert.Equal(0, MainForm.APPONMessage);
+		Assert.Equal(0, MainForm.BatTensionMessage);
+		Assert.Equal(1, MainForm.BatLowMessage);
 		Assert.Equal(1, MainForm.ShowRefPoints);
 		Assert.Equal(0, MainForm.ViewStatusLabel);
 		Assert.Equal(2, MainForm.Filter5060Hertz);
