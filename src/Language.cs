@@ -638,9 +638,9 @@ namespace Ecg
 					str1010 = "Kurve";
 					str1020 = "Neue Aufname";
 					str1030 = "Ansicht";
-					str1040 = "Kurve";
-					str1050 = "&Drucken";
-					str1060 = "Eliminieren";
+					str1040 = "&Drucken";
+					str1050 = "Eliminieren";
+					str1060 = "alte *.ecg Dateien in neue *.F12 Dateien?";
 					str1070 = "Beenden";
 					str1080 = "&Ref";
 					str1090 = "PD&F";

@@ -87,7 +87,9 @@ public class MainWindowTests : IDisposable
 		Recording(work + "/a.F12", "Peeters", "Piet", "12/11/1971", "D200");
 		Recording(work + "/b.F12", "Maes", "Marie", "1980/07/21", "D300");
 		string c = Recording(work + "/c.F12", "Martens", "Mia", "01/01/1990", "D400");
+		MainForm.TAAL = 2;
 		MainForm main = Ui.Start();
+		Assert.Equal("&Drucken", Ui.Get<Button>(main, "PrintButton").Text);
 		ListView list = List(main);
 		TextBox search = Ui.Get<TextBox>(main, "textBox1");
 		search.Text = "ma";
@@ -101,6 +103,7 @@ public class MainWindowTests : IDisposable
 		Assert.Equal("Martens", list.Items[0].Text);
 
 		string question = Ui.Answer(DialogResult.No, () => Ui.Call(main, "listView1_KeyDown", list, new KeyEventArgs(Keys.Delete)));
+		Assert.StartsWith("Eliminieren ", question);
 		Assert.Contains(c, question);
 		Assert.True(File.Exists(c));
 		Ui.Answer(DialogResult.Yes, () => Ui.Call(main, "listView1_KeyDown", list, new KeyEventArgs(Keys.Delete)));
