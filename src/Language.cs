@@ -515,7 +515,7 @@ namespace Ecg
 					str1786 = "Hoge R golf in V1";
 					str1787 = "Rechter as QRS complex.";
 					str1790 = "Rechter atrium hypertrofie";
-					str1791 = "P golf in II, III of AVF > 30 mm";
+					str1791 = "P golf in II, III of AVF > 3 mm";
 					str1795 = "Ventrikel tachycardie";
 					str1796 = "Breede QRS complexen";
 					str1797 = "ventrikel tachycardie is steeds mogelijk";
