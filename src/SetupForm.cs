@@ -617,7 +617,10 @@ namespace Ecg
             Color color = Functies.kleur(MainForm.FondColor);
             this.BackColor = color;
             color = Functies.kleur(MainForm.IconColor);
+            this.PortLabel.BackColor = color;
+            this.label2.BackColor = color;
             this.groupBoxLanguage.BackColor = color;
+            this.groupBoxCabrera.BackColor = color;
             this.groupBoxInterface.BackColor = color;
             this.buttonSetupHints.BackColor = color;
             this.buttonSetupProtocol.BackColor = color;
