@@ -2412,7 +2412,7 @@ namespace Ecg
 														    input = input.Trim();
 														    int  linelen = input.Length;
 														    linelen = linelen-12;
-														    MyEcgFileIO.PatientFirstName = input.Substring(11, linelen-11);
+														    MyEcgFileIO.PatientFirstName = input.Substring(11, Math.Max(0, linelen-11));
 													    }
 											    }
 										    if (input.Contains("LastName"))
@@ -2425,7 +2425,7 @@ namespace Ecg
 														    input = input.Trim();
 														    int linelen = input.Length;
 														    linelen = linelen-11;
-														    MyEcgFileIO.PatientName = input.Substring(10, linelen-10);
+														    MyEcgFileIO.PatientName = input.Substring(10, Math.Max(0, linelen-10));
 													    }
 											    }
 										    if (input.Contains("DateOfBirth"))
@@ -2438,7 +2438,7 @@ namespace Ecg
 														    input = input.Trim();
 														    int linelen = input.Length;
 														    linelen = linelen-13;
-														    MyEcgFileIO.PatientBirthDate = input.Substring(13, linelen-14);
+														    MyEcgFileIO.PatientBirthDate = input.Substring(13, Math.Max(0, linelen-14));
 													    }
 											    }
  										    if (input.Contains("Sex"))
