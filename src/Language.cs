@@ -515,7 +515,7 @@ namespace Ecg
 					str1786 = "Hoge R golf in V1";
 					str1787 = "Rechter as QRS complex.";
 					str1790 = "Rechter atrium hypertrofie";
-					str1791 = "P golf in II, III of AVF > 30 mm";
+					str1791 = "P golf in II, III of AVF > 3 mm";
 					str1795 = "Ventrikel tachycardie";
 					str1796 = "Breede QRS complexen";
 					str1797 = "ventrikel tachycardie is steeds mogelijk";
@@ -638,9 +638,9 @@ namespace Ecg
 					str1010 = "Kurve";
 					str1020 = "Neue Aufname";
 					str1030 = "Ansicht";
-					str1040 = "Kurve";
-					str1050 = "&Drucken";
-					str1060 = "Eliminieren";
+					str1040 = "&Drucken";
+					str1050 = "Eliminieren";
+					str1060 = "alte *.ecg Dateien in neue *.F12 Dateien?";
 					str1070 = "Beenden";
 					str1080 = "&Ref";
 					str1090 = "PD&F";
