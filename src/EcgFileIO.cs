@@ -658,9 +658,10 @@ namespace Ecg
                     writer.Write(Bytes);
 
                     bigCounter = bigCounter + 1;
-                    // Pads the file to bigCounter*60000 + 1 bytes, so the first block is complete
-                    // before the fixed-offset values are written into it.
-                    while (writer.BaseStream.Position < bigCounter * 60000 + 1) { writer.Write((byte)10); }
+                    // Pads the file to bigCounter*60000 bytes, so the first block is complete
+                    // before the fixed-offset values are written into it, and the next block,
+                    // appended at block bigCounter, follows it directly.
+                    while (writer.BaseStream.Position < bigCounter * 60000) { writer.Write((byte)10); }
                     // Load, systolic and diastolic go to the same in-block offsets that
                     // loadEcgData reads for block 0.
                     writer.BaseStream.Position = 55158;
@@ -680,9 +681,9 @@ namespace Ecg
 
                 using (BinaryWriter writer = new BinaryWriter(new FileStream(MainForm.EcgFileName, FileMode.Append)))
                 { 
-                    bigCounter = bigCounter + 1;
                     // Padding with byte 10 brings the file up to bigCounter*60000 + 1 bytes. The
-                    // samples are then written starting at bigCounter*60000.
+                    // samples are then written starting at bigCounter*60000, the block after the
+                    // last one written; bigCounter then counts this block too.
                     while (writer.BaseStream.Position < bigCounter * 60000 + 1) { writer.Write((byte)10); }
                     writer.BaseStream.Position = bigCounter * 60000;
 
@@ -751,6 +752,7 @@ namespace Ecg
                     writer.Write(rrS);
                     writer.BaseStream.Position = bigCounter * 60000 + 55186;
                     writer.Write(rrD);
+                    bigCounter = bigCounter + 1;
                     writer.Flush();
                     writer.Close();
                 }

@@ -352,15 +352,14 @@ namespace Ecg
  				SpecialEnd = 3000;
  			}
  			hScrollBar2.Visible = false;
- 			// Each file segment gives four scroll positions and Value % 4 picks the quarter. The
- 			// segment is the one DrawAllLeads shows: values 0..3 load segment 0, and from 4 on
- 			// (Value + 4) / 4, as appended segments start at block 2.
+ 			// Each file segment gives four scroll positions. Value / 4 picks the segment and Value
+ 			// % 4 picks the quarter, so values 0..3 all load segment 0.
  			if (hScrollBar1.Value < 4) {
  				MyEcgFileIO.loadEcgData(Ecg.MainForm.EcgFileName,0);
  			}
  			else {
  				MyEcgFileIO.loadEcgData(Ecg.MainForm.EcgFileName,
- 										(hScrollBar1.Value + 4) / 4);
+ 										hScrollBar1.Value / 4);
  			}
  			switch(LeadSelection) {
  				case -4:

@@ -15,15 +15,15 @@ namespace Ecg
         /// </summary>
         private void AverageTekenen(object sender, EventArgs e)
         {
-            // The block DrawAllLeads shows: scrollbar values 0 to 3 load block 0, and every 4
-            // steps move one block from block 2 on, e.g. value 13 loads block 4.
+            // Scrollbar values 0 to 3 load block 0, the same result as integer division by 4. So
+            // every 4 scrollbar steps move one block, e.g. value 13 loads block 3.
             if (hScrollBar1.Value < 4)
             {
                 MyEcgFileIO.loadEcgData(MainForm.EcgFileName, 0);
             }
             else
             {
-                MyEcgFileIO.loadEcgData(MainForm.EcgFileName, (hScrollBar1.Value + 4) / 4);
+                MyEcgFileIO.loadEcgData(MainForm.EcgFileName, hScrollBar1.Value / 4);
             }
 
             // Each sum holds 300 samples per lead: 60 before the beat point and 240 from it

@@ -461,12 +461,10 @@ namespace Ecg
 			if(RB==5) return;
 			if(RB==6) return;
 			
-			// This holds the block index before loading, computed as Value/4 and not with the +4
-			// offset used for loading.
+			// This holds the block index before loading, computed as Value/4 as for loading.
 			OldPositionOfRecord=hScrollBar1.Value/4;
-			// Scroll values 0..3 all load block 0. From 4 upwards the block is (Value+4)/4, so
-			// Value 4 loads block 2 and Value 8 loads block 3, and block 1 is never requested
-			// here.
+			// Scroll values 0..3 all load block 0. From 4 upwards the block is Value/4, so
+			// Value 4 loads block 1 and Value 8 loads block 2.
 			if(hScrollBar1.Value<4)
 			{
 				MyEcgFileIO.loadEcgData(MainForm.EcgFileName,0);
@@ -477,7 +475,7 @@ namespace Ecg
 			}
 			else
 			{
-				MyEcgFileIO.loadEcgData(MainForm.EcgFileName,(hScrollBar1.Value+4)/4);
+				MyEcgFileIO.loadEcgData(MainForm.EcgFileName,hScrollBar1.Value/4);
 			}
 			
 			// When Done is already positive, drawing stops after the data load. Every drawing

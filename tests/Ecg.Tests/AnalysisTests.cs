@@ -135,10 +135,10 @@ public class AnalysisTests : IDisposable
 		// An appended block keeps its own values, and the viewer's save keeps those of block 0.
 		io.saveRecordedEcgData(MainForm.EcgFileName, 2, ref counter, 100, 150, 95);
 		io.saveViewEcgData(MainForm.EcgFileName, "", "Test", "Tina", "01/02/1960", "ID1", "F");
-		io.loadEcgData(MainForm.EcgFileName, 2);
+		io.loadEcgData(MainForm.EcgFileName, 1);
 		io.loadEcgData(MainForm.EcgFileName, 0);
 		Assert.Equal(new[] { 75, 130, 85, 100, 150, 95 }, new[] { MainForm.LOADWGRAPH[0], MainForm.RRSGRAPH[0], MainForm.RRDGRAPH[0],
-			MainForm.LOADWGRAPH[2], MainForm.RRSGRAPH[2], MainForm.RRDGRAPH[2] });
+			MainForm.LOADWGRAPH[1], MainForm.RRSGRAPH[1], MainForm.RRDGRAPH[1] });
 	}
 
 	[Fact]

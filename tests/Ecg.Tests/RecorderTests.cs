@@ -134,7 +134,7 @@ public class RecorderTests : IDisposable
 
 		Assert.True(viewed);
 		Assert.Matches(@"[0-9]{4}(_[0-9]{2}){5}\.F12$", MainForm.EcgFileName);
-		Assert.Equal(60001, new FileInfo(MainForm.EcgFileName).Length);
+		Assert.Equal(60000, new FileInfo(MainForm.EcgFileName).Length);
 		ListViewItem row = List(main).Items.Cast<ListViewItem>().Single(i => i.SubItems[4].Text == MainForm.EcgFileName);
 		Assert.Equal("Peeters", row.Text);
 		Assert.InRange(int.Parse(row.SubItems[5].Text), Rate - 3, Rate + 3);
@@ -161,7 +161,7 @@ public class RecorderTests : IDisposable
 				}));
 		Click(main, "RecordButton_Click");
 
-		// Scroll values 0, 4 and 8 show blocks 0, 2 and 3 of the file: three different 10-s
+		// Scroll values 0, 4 and 8 show blocks 0, 1 and 2 of the file: three different 10-s
 		// stretches, each with its beats.
 		Assert.Equal(3, shown.Count);
 		Assert.All(shown, a => Assert.True(a.Max() - a.Min() > 150));

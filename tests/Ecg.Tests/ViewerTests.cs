@@ -182,19 +182,22 @@ public class ViewerTests
 				bar.Value = 4;
 				Pump();
 				var later = new EcgFileIO();
-				later.loadEcgData(file, 2);
+				later.loadEcgData(file, 1);
 				Assert.Equal(later.A1, io.A1);
 				Assert.NotEqual(first, io.A1);
 				Assert.Contains("10/", v.Text);
-				// A lead's detail shows the block on the screen; the last, appended block is read.
+				// A lead's detail shows the block on the screen.
 				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
 				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Left, 1, panel1.Width / 4, panel1.Height / 12, 0));
 				Assert.Equal(later.A1, io.A1);
 				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
+				// The last, appended block follows directly and is read.
 				bar.Value = 8;
 				Pump();
+				later.loadEcgData(file, 2);
+				Assert.Equal(later.A1, io.A1);
 				Assert.NotEqual(first, io.A1);
-				Assert.NotEqual(later.A1, io.A1);
+				Assert.Equal(12, bar.Maximum);
 				bar.Value = bar.Maximum;
 				Assert.Equal(bar.Maximum - 1, bar.Value);
 			}
