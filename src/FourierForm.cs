@@ -69,7 +69,7 @@ namespace Ecg
             {
                 for (y = 0; y < 512; y++)
                 {
-                    for (x = 1; x < 1024; x++)
+                    for (x = 0; x < 1024; x++)
                     {
                         // 6.28318 approximates 2π, so Buffer1[y, x] is the cosine of bin y at
                         // sample x of a 1024-sample period. Each buffer holds 512 × 1024 doubles,
@@ -85,7 +85,7 @@ namespace Ecg
             {
                 for (y = 0; y < 512; y++)
                 {
-                    for (x = 1; x < 1024; x++)
+                    for (x = 0; x < 1024; x++)
                     {
                         Buffer1[y, x] = Cos(6.28318 * y * x / 4096);
                         Buffer2[y, x] = Sin(6.28318 * y * x / 4096);
@@ -300,6 +300,7 @@ namespace Ecg
                     y2 = y;
                 }
             }
+            font.Dispose(); font2.Dispose(); p.Dispose(); p2.Dispose();
             g.Dispose();
         }
 

@@ -488,6 +488,9 @@ public class ViewerTests
 				var b = Shot(Ui.Get<Panel>(f, "panel3"));
 				b = b.Clone(new Rectangle(0, 0, b.Width, b.Height - 30), b.PixelFormat);
 				Assert.True(Count(b, Red) < 20);
+				// A 10 Hertz sine in II peaks at bin 34, and four times as far out in the 0..25 Hertz bins.
+				int[] ii = Ui.Get<EcgFileIO>(f, "MyEcgFileIO").A2;
+				for (int i = 0; i < ii.Length; i++) ii[i] = (int)(100 * Math.Sin(2 * Math.PI * 10 * i / 300));
 				Ui.Call(f, "Fourier", 2, 512);
 				int peak = Enumerable.Range(1, 511).OrderBy(i => -(f.dx[i] * f.dx[i] + f.dy[i] * f.dy[i])).First();
 				Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
