@@ -505,7 +505,7 @@ namespace Ecg
             IntPtr hDC = r.GetHdc();
 
             IntPtr myPen = CreatePen(PenStyles.PS_SOLID, MainForm.SignalThickness, Functies.intkleur(MainForm.SignalColor));
-            SelectObject(hDC, myPen);
+            IntPtr oldPen = SelectObject(hDC, myPen);
 
  
             int t = 0;
@@ -529,6 +529,7 @@ namespace Ecg
                 LineTo(hDC, x2, RitmeForm.RA7[t] / comps + ((yUitOud * 3) / 5));
                 t = t + 1;
             }
+            SelectObject(hDC, oldPen);
             DeleteObject(myPen);
 
             myPen = CreatePen(PenStyles.PS_SOLID, 1, 16711680);
@@ -545,6 +546,7 @@ namespace Ecg
                 }
                 t = t + 1;
             }
+            SelectObject(hDC, oldPen);
             DeleteObject(myPen);
 
             // The HDC must be released before DrawString. GDI+ calls on a Graphics fail while its
@@ -555,6 +557,7 @@ namespace Ecg
             r.DrawString("I", myFont, Brushes.Black, 8, panel1.Height * 2 / 8);
             r.DrawString("II", myFont, Brushes.Black, 8, panel1.Height * 4 / 8);
             r.DrawString("V1", myFont, Brushes.Black, 8, panel1.Height * 6 / 8);
+            myFont.Dispose();
 
             r.Dispose();
         }
@@ -573,13 +576,15 @@ namespace Ecg
 
         /// <summary>
         /// Copies the highlighted diagnosis into the first conclusion box that holds fewer than 2
-        /// non-blank characters. If nothing is highlighted, the top entry is used. When all six
-        /// boxes are filled, the click changes nothing. The same text can be added more than once.
+        /// non-blank characters. If nothing is highlighted, the top entry is used; an empty list adds
+        /// nothing. When all six boxes are filled, the click changes nothing. The same text can be
+        /// added more than once.
         /// </summary>
         private void ArrowButton_Click(object sender, EventArgs e)
         {
             if (listBox1.SelectedIndex < 0)
             {
+                if (listBox1.Items.Count == 0) return;
                 listBox1.SelectedIndex = 0;
             }
             string dest = listBox1.Items[listBox1.SelectedIndex].ToString();

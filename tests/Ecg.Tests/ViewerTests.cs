@@ -455,12 +455,21 @@ public class ViewerTests
 				Assert.StartsWith("Sinus bradycardia", why);
 				Assert.Contains("Freq " + MainForm.Frequentie + " > 20  <  60", why);
 				int waiting = 0;
+				int listed = -1;
+				Exception arrow = null;
 				With<RitmeForm>(() => Ui.Call(v, "RitmeButton_Click", null, EventArgs.Empty), f =>
 					{
+						// Slow with two P waves before each QRS lists nothing: the arrow then adds nothing.
+						Ui.Get<RadioButton>(f, "BradRadioButton").Checked = true;
+						Ui.Get<ComboBox>(f, "comboBox1").SelectedIndex = 3;
+						listed = Ui.Get<ListBox>(f, "listBox1").Items.Count;
+						arrow = Xunit.Record.Exception(() => Ui.Call(f, "ArrowButton_Click", null, EventArgs.Empty));
 						Ui.Call(f, "CancelButton_Click", null, EventArgs.Empty);
 						waiting = 1 - MainForm.RitmeAnalyse;
 						MainForm.RitmeAnalyse = 1;
 					});
+				Assert.Equal(0, listed);
+				Assert.Null(arrow);
 				Assert.Equal(0, waiting);
 				Assert.DoesNotContain(Application.OpenForms.OfType<RitmeForm>(), f => f.Visible);
 				Ui.Call(v, "VectorButton_Click", null, EventArgs.Empty);
