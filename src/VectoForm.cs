@@ -91,6 +91,7 @@ namespace Ecg
 
             toolTip1.SetToolTip(this.QuitButton, MyLanguage.str1070);
             QuitButton.Text = MyLanguage.str1070;
+            checkBoxSource.Checked = ShowOrigin == 1;
 
         }
 
@@ -137,11 +138,13 @@ namespace Ecg
             Font drawFont = new Font("ARIAL", 12);
             g.DrawString("FRONTAL", drawFont, System.Drawing.Brushes.Black, (float)(panel1.Width / 4), (float)(50));
 
+            drawFont.Dispose();
             drawFont = new Font("ARIAL", 10);
             g.DrawString("I", drawFont, System.Drawing.Brushes.Black, (float)(j * 9 / 5), (float)(i + 10));
             g.DrawString("AVF", drawFont, System.Drawing.Brushes.Black, (float)(j + 10), (float)(i * 9 / 5));
 
             g.Dispose();
+            drawPen0.Dispose(); drawPen1.Dispose(); drawFont.Dispose();
 
             //Horisontal
             g = panel2.CreateGraphics();
@@ -158,11 +161,13 @@ namespace Ecg
             drawFont = new Font("ARIAL", 12);
             g.DrawString("HORIZONTAL", drawFont, System.Drawing.Brushes.Black, (float)(panel2.Width / 4), (float)(50));
 
+            drawFont.Dispose();
             drawFont = new Font("ARIAL", 10);
             g.DrawString("I", drawFont, System.Drawing.Brushes.Black, (float)(j * 9 / 5), (float)(i + 10));
             g.DrawString("Z", drawFont, System.Drawing.Brushes.Black, (float)(j + 10), (float)(i * 9 / 5));
 
             g.Dispose();
+            drawPen0.Dispose(); drawFont.Dispose();
 
             //Sagittal
             g = panel3.CreateGraphics();
@@ -180,11 +185,13 @@ namespace Ecg
             drawFont = new Font("ARIAL", 12);
             g.DrawString("SAGITTAL", drawFont, System.Drawing.Brushes.Black, (float)(panel3.Width / 4), (float)(50));
 
+            drawFont.Dispose();
             drawFont = new Font("ARIAL", 10);
             g.DrawString("Z", drawFont, System.Drawing.Brushes.Black, (float)(j * 9 / 5), (float)(i + 10));
             g.DrawString("AVF", drawFont, System.Drawing.Brushes.Black, (float)(j + 10), (float)(i * 9 / 5));
 
             g.Dispose();
+            drawPen0.Dispose(); drawFont.Dispose();
 
 
             // Exactly one of the four radio buttons is checked, so one branch runs per panel,
@@ -338,11 +345,12 @@ namespace Ecg
             c = panel1.Height / 2;
 
             // The source traces are always green, whatever wave is drawn.
+            drawPen1.Dispose();
             drawPen1 = new Pen(Color.Green, 2);
             if (ShowOrigin == 1)
             {
                 p1.X = b;
-                p1.Y = c - (panel1.Height / 10);
+                p1.Y = c / 10;
 
                 for (j = xStart; j < xEnd; j++)
                 {
@@ -392,6 +400,7 @@ namespace Ecg
                 }
             }
 
+            drawPen1.Dispose();
             if (kleur == 1)
                 drawPen1 = new Pen(Color.Green, 2);
 
@@ -443,6 +452,8 @@ namespace Ecg
             }
             // Closes the loop back to the centre.
             g.DrawLine(drawPen1, p1.X, p1.Y, b, c);
+            drawPen0.Dispose();
+            drawPen1.Dispose();
         }
 
 
@@ -544,6 +555,7 @@ namespace Ecg
             }
             g.DrawLine(drawPen1, p1.X, p1.Y, b, c);
 
+            drawPen1.Dispose();
             drawPen1 = new Pen(Color.Red, 2);
 
             p1.X = b;
@@ -581,6 +593,7 @@ namespace Ecg
             g.DrawLine(drawPen1, p1.X, p1.Y, b, c);
 
 
+            drawPen1.Dispose();
             drawPen1 = new Pen(Color.Blue, 2);
 
             p1.X = b;
@@ -616,6 +629,7 @@ namespace Ecg
                 }
             }
             g.DrawLine(drawPen1, p1.X, p1.Y, b, c);
+            drawPen1.Dispose();
 
 
 
