@@ -51,9 +51,9 @@ namespace Ecg
 			FileInfo fi = new FileInfo(MainForm.EcgFileName);
 			long f = fi.Length;
 			// One trend point per block index. A 1,100,000-byte file gives 1100000/55000 - 1 = 19
-			// points (i = 0..18). Since i indexes the 240-entry arrays, this count must stay at or
-			// below 240.
-			for (i = 0; i < (f / 55000) - 1; i++)
+			// points (i = 0..18). Since i indexes the 240-entry arrays, the page shows at most the
+			// first 240 blocks.
+			for (i = 0; i < (f / 55000) - 1 && i < 240; i++)
 			{
 				// Block 0 is not loaded here; its samples must already be in MyEcgFileIO when this
 				// method is called. A return of 0 ends the loop, and the remaining points keep the
@@ -336,7 +336,7 @@ namespace Ecg
 			// inside their quarter-width column. Lead trends are added to the row baselines
 			// y15/y45/y75 at Height/900 per unit, while the rate, load and pressure trends are
 			// subtracted from the bottom baseline at Height/1250 per unit.
-			for (i = 1; i < f / 55000 - 1; i++)
+			for (i = 1; i < f / 55000 - 1 && i < 240; i++)
 			{
 				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y15 + DR3IP[i - 1] * TopMargin / 900, LeftMargin + i * Width / 1100, y15 + DR3IP[i] * TopMargin / 900, myPDFColor1);
 				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y45 + DR4IL[i - 1] * TopMargin / 900, LeftMargin + i * Width / 1100, y45 + DR4IL[i] * TopMargin / 900, myPDFColor1);
@@ -535,6 +535,8 @@ namespace Ecg
 				// The second copy starts at slot 24 of 48, which is the middle of the panel.
 				g.DrawLine(pHorLine, (i + 23) * panel1.Width / 48, PDFPOINTSS[i - 1] * panel1.Height / 21, (i + 24) * panel1.Width / 48, PDFPOINTSS[i] * panel1.Height / 21);
 			}
+			pGridLine.Dispose();
+			pHorLine.Dispose();
 
 			g.Dispose();
 			button1.Focus();
