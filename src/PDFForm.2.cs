@@ -448,7 +448,7 @@ namespace Ecg
             // The largest deviation is scaled to my/8 = 250 page units. Example: a deviation of
             // 500 gives f = 0.5. Both loops share this factor, so the T loop is drawn at the same
             // scale as the QRS.
-            float f = (float)(my / (8 * voortekenen)); // print op dezelfde hoogte(VZ!) 14-5-08  
+            float f = (float)(my / (8 * Math.Max(voortekenen, 1))); // print op dezelfde hoogte(VZ!) 14-5-08  
             int lengte = (int)my / 100;
             // The loop origin is at 7/8 width and 17/20 height, about (2625, 1700). Each axis arm
             // is page.Height/12, about 166, long.

@@ -474,7 +474,7 @@ namespace Ecg
                         }
                         
                     }
-                    graphics.DrawString(20f, num2 / 18f * (float)k, k.ToString(), font, 18f);
+                    graphics.DrawString(20f, num4 + num2 / 34f, k.ToString(), font, 18f);
                 }
                 num4 += num2 * 1f / 17f;
             }
