@@ -506,12 +506,21 @@ public class ViewerTests
 				Assert.StartsWith("Sinus bradycardia", why);
 				Assert.Contains("Freq " + MainForm.Frequentie + " > 20  <  60", why);
 				int waiting = 0;
+				int listed = -1;
+				Exception arrow = null;
 				With<RitmeForm>(() => Ui.Call(v, "RitmeButton_Click", null, EventArgs.Empty), f =>
 					{
+						// Slow with two P waves before each QRS lists nothing: the arrow then adds nothing.
+						Ui.Get<RadioButton>(f, "BradRadioButton").Checked = true;
+						Ui.Get<ComboBox>(f, "comboBox1").SelectedIndex = 3;
+						listed = Ui.Get<ListBox>(f, "listBox1").Items.Count;
+						arrow = Xunit.Record.Exception(() => Ui.Call(f, "ArrowButton_Click", null, EventArgs.Empty));
 						Ui.Call(f, "CancelButton_Click", null, EventArgs.Empty);
 						waiting = 1 - MainForm.RitmeAnalyse;
 						MainForm.RitmeAnalyse = 1;
 					});
+				Assert.Equal(0, listed);
+				Assert.Null(arrow);
 				Assert.Equal(0, waiting);
 				Assert.DoesNotContain(Application.OpenForms.OfType<RitmeForm>(), f => f.Visible);
 				Ui.Call(v, "VectorButton_Click", null, EventArgs.Empty);
@@ -539,6 +548,9 @@ public class ViewerTests
 				var b = Shot(Ui.Get<Panel>(f, "panel3"));
 				b = b.Clone(new Rectangle(0, 0, b.Width, b.Height - 30), b.PixelFormat);
 				Assert.True(Count(b, Red) < 20);
+				// A 10 Hertz sine in II peaks at bin 34, and four times as far out in the 0..25 Hertz bins.
+				int[] ii = Ui.Get<EcgFileIO>(f, "MyEcgFileIO").A2;
+				for (int i = 0; i < ii.Length; i++) ii[i] = (int)(100 * Math.Sin(2 * Math.PI * 10 * i / 300));
 				Ui.Call(f, "Fourier", 2, 512);
 				int peak = Enumerable.Range(1, 511).OrderBy(i => -(f.dx[i] * f.dx[i] + f.dy[i] * f.dy[i])).First();
 				Ui.Get<RadioButton>(f, "radioButton2").Checked = true;
