@@ -1094,13 +1094,14 @@ namespace Ecg
 						    string day = "";
 						    // Birth dates arrive as dd/mm/yyyy or yyyy/mm/dd and are stored as
 						    // yyyy/mm/dd, so the text sort orders the column by date. "5/3/1980"
-						    // becomes "1980/03/05". An empty month between the slashes becomes
-						    // "01", and a date without "/" ends up empty.
+						    // becomes "1980/03/05". An empty month between the slashes, or one
+						    // slash only, becomes "01", and a date without "/" ends up empty.
 						    if (timestring.Contains("/"))// timestring is dd/mm/yyyy
 							    {
 								    int p = timestring.IndexOf("/");
 								    day = timestring.Substring(0, p);
 								    int q = timestring.IndexOf("/", p + 1);
+								    if (q < 0) { q = p; }
 								    if (q - (p + 1) > 0)
 									    {
 										    month = timestring.Substring(p + 1, q - (p + 1));
@@ -2223,6 +2224,7 @@ namespace Ecg
 										    int p = timestring.IndexOf("/");
 										    birthday = timestring.Substring(0, p);
 										    int q = timestring.IndexOf("/", p + 1);
+										    if (q < 0) { q = p; }
 										    if (q - (p + 1) > 0)
 											    {
 												    birthmonth = timestring.Substring(p + 1, q - (p + 1));
@@ -2615,6 +2617,7 @@ namespace Ecg
 												    int p = timestring.IndexOf("/");
 												    birthday = timestring.Substring(0, p);
 												    int q = timestring.IndexOf("/", p + 1);
+												    if (q < 0) { q = p; }
 												    if (q - (p + 1) > 0)
 													    {
 														    birthmonth = timestring.Substring(p + 1, q - (p + 1));

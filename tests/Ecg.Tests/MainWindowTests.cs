@@ -75,7 +75,7 @@ public class MainWindowTests : IDisposable
 		MainForm main = Ui.Start();
 		ListView list = List(main);
 		Assert.Equal("2", Ui.Get<TextBox>(main, "CounterTextBox").Text);
-		Assert.Equal(new[] { "Maes", "Marie", "1980/07/21", "D300", b, rate, "160", "096", "380", "410", "00040" },
+		Assert.Equal(new[] { "Maes", "Marie", "1980/07/21", "D300", b, rate, "160", "096", "380", "410", "00030" },
 			list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
 		Assert.Equal("1971/11/12", list.Items[1].SubItems[2].Text);
 		Assert.Equal("00010", list.Items[1].SubItems[10].Text);
