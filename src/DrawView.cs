@@ -329,6 +329,8 @@ namespace Ecg
 
             // Settings outside 1 to 4 keep the defaults above. Options 3 and 4 scale with the
             // width, e.g. Wt=1200 gives kruis 5 or 10.
+            // This grid has no 1-step points: every point is a 5-step one, so kruis is drawn
+            // only through kruis5 (GridVijf 1 and 2).
             if (MainForm.GridEen == 1) { kruis = 1; }
             if (MainForm.GridEen == 2) { kruis = 2; }
             if (MainForm.GridEen == 3) { kruis = Wt/240; }
