@@ -549,7 +549,7 @@ namespace Ecg
             int ind;
             int Gem;
             int Meet;
-            int Max = 100;
+            int TLoc = 100;
             int Waarde = 1;
             int TStart;
             int TEnd;
@@ -567,28 +567,28 @@ namespace Ecg
                 // A reversed T window is replaced by 20 samples after onset.
                 TEnd = TStart + 20;
             }
-            // The loop trims four samples at each edge. If nothing lies below the baseline, Max
+            // The loop trims four samples at each edge. If nothing lies below the baseline, TLoc
             // stays at 100.
             for (ind = TStart + 4; ind < TEnd - 4; ind++)
             {
                 if (Gem - A[ind] > Meet)
                 {
                     Meet = Math.Abs(A[ind] - Gem);
-                    Max = ind;
+                    TLoc = ind;
                 }
             }
 
-            // The clamp to 20..2980 keeps the window Max - 2..Max + 3 between indexes 18 and 2983.
-            if (Max > 2980)
+            // The clamp to 20..2980 keeps the window TLoc - 2..TLoc + 3 between indexes 18 and 2983.
+            if (TLoc > 2980)
             {
-                Max = 2980;
+                TLoc = 2980;
             }
-            if (Max < 20)
+            if (TLoc < 20)
             {
-                Max = 20;
+                TLoc = 20;
             }
 
-            Meet = (A[Max - 2] + A[Max - 1] + A[Max] + A[Max + 1] + A[Max + 2] + A[Max + 3]) / 6;
+            Meet = (A[TLoc - 2] + A[TLoc - 1] + A[TLoc] + A[TLoc + 1] + A[TLoc + 2] + A[TLoc + 3]) / 6;
             // Only deflections below the baseline are reported. Positive results stay and negative
             // ones become 0.
             Waarde = (Gem - Meet) * 10 / 18;
@@ -605,7 +605,7 @@ namespace Ecg
             int ind;
             int Gem;
             int Meet = 0;
-            int Max = 100;
+            int TLoc = 100;
             int Waarde = 1;
             int TStart;
             int TEnd;
@@ -639,20 +639,20 @@ namespace Ecg
                 if (A[ind] - Gem > Meet)
                 {
                     Meet = A[ind] - Gem;
-                    Max = ind;
+                    TLoc = ind;
                 }
             }
 
-            if (Max > 2980)
+            if (TLoc > 2980)
             {
-                Max = 2980;
+                TLoc = 2980;
             }
-            if (Max < 20)
+            if (TLoc < 20)
             {
-                Max = 20;
+                TLoc = 20;
             }
 
-            Meet = (A[Max - 2] + A[Max - 1] + A[Max] + A[Max + 1] + A[Max + 2] + A[Max + 3]) / 6;
+            Meet = (A[TLoc - 2] + A[TLoc - 1] + A[TLoc] + A[TLoc + 1] + A[TLoc + 2] + A[TLoc + 3]) / 6;
             Waarde = (Gem - Meet) * 10 / 18;
             // This is the mirror of T max: only non-positive values are kept, and a positive
             // result becomes 0.
@@ -796,12 +796,12 @@ namespace Ecg
             int Max;
             int QStart;
             int QEnd;
-            int flat;
+            int dip;
             int Waarde = 0;
             int Max2;
 
             Max = 0;
-            flat = 0;
+            dip = 0;
             QStart = AIP[2];
             QEnd = AIP[3];
             // Any sample in the first quarter of the QRS that is more than 2 below the onset marks
@@ -811,7 +811,7 @@ namespace Ecg
             {
                 if (A[ind] < A[QStart] - 2)
                 {
-                    flat = 1;
+                    dip = 1;
                 }
             }
 
@@ -832,7 +832,7 @@ namespace Ecg
 
             Max2 = (Max - A[QStart]) * 10 / 18;
 
-            if (flat == 0)
+            if (dip == 0)
             {
                 Waarde = Max2;
             }
@@ -846,11 +846,11 @@ namespace Ecg
             int ind;
             int QStart;
             int QEnd;
-            int flat;
+            int dip;
             int Waarde = 0;
-            int Max2;
+            int QDuration;
 
-            flat = 0;
+            dip = 0;
             QStart = AIP[2];
             QEnd = AIP[3];
             // The flat test window is limited to a quarter of at most 72 samples, which is 18
@@ -865,7 +865,7 @@ namespace Ecg
             {
                 if (A[ind] < A[QStart] - 2)
                 {
-                    flat = 1;
+                    dip = 1;
                 }
             }
 
@@ -881,11 +881,11 @@ namespace Ecg
             }
 
             // Samples are converted to ms at 300 per second. For example 9 samples gives 30 ms.
-            Max2 = (ind - QStart) * 1000 / 300;
+            QDuration = (ind - QStart) * 1000 / 300;
 
-            if (flat == 0)
+            if (dip == 0)
             {
-                Waarde = Max2;
+                Waarde = QDuration;
             }
 
             return (Waarde); 
@@ -963,12 +963,12 @@ namespace Ecg
         /// 5 characters long, so that replacing a term keeps the padding arithmetic in the caller
         /// consistent.
         /// </summary>
-        public string Uitvoeren(string S, int i, int[] AA7, int[] AAIP)
+        public string Uitvoeren(string S, int i, int[] A7, int[] AIP)
         {
             string Uit;
             int a = 0;
             int b = 0;
-            int donode = -1;
+            int CmpPos = -1;
 
             string S1 = "";
             string S2 = "";
@@ -979,18 +979,18 @@ namespace Ecg
             // '<' has priority. A term containing both operators is split at the '<'.
             if (Uit.Contains("<"))
             {
-                donode = Uit.IndexOf('<');
+                CmpPos = Uit.IndexOf('<');
             }
 
-            if (donode == -1 && Uit.Contains(">"))
+            if (CmpPos == -1 && Uit.Contains(">"))
             {
-                donode = Uit.IndexOf('>');
+                CmpPos = Uit.IndexOf('>');
             }
 
-            if (donode > -1)
+            if (CmpPos > -1)
             {
-                S1 = Uit.Substring(0, donode);
-                S2 = Uit.Substring(donode + 1, Uit.Length - (donode + 1));
+                S1 = Uit.Substring(0, CmpPos);
+                S2 = Uit.Substring(CmpPos + 1, Uit.Length - (CmpPos + 1));
 
                 if (S1.Contains("("))
                 {
@@ -1005,7 +1005,7 @@ namespace Ecg
                 // '-' only on the right still sends S1 through Calcul.
                 if (Uit.Contains("+") || Uit.Contains("-"))
                 {
-                    S1 = Calcul(S1, AA7, AAIP);
+                    S1 = Calcul(S1, A7, AIP);
                     try
                     {
                         a = int.Parse(S1.ToString());
@@ -1018,7 +1018,7 @@ namespace Ecg
                 }
                 else
                 {
-                    a = GetNow(S1, AA7, AAIP);
+                    a = GetNow(S1, A7, AIP);
                 }
 
 
@@ -1035,7 +1035,7 @@ namespace Ecg
                 // literal.
                 if (S2.Contains("%"))
                 {
-                    b = CalculatePercent(S2, AA7, AAIP);
+                    b = CalculatePercent(S2, A7, AIP);
                 }
                 else
                 {
@@ -1172,21 +1172,21 @@ namespace Ecg
         {
             string TempS = "";
             string TempS2 = "";
-            int Percent = -1;
+            int PercentPos = -1;
             int TempI = 0;
 
             int ValR = 0;
 
-            Percent = S.IndexOf('%');
+            PercentPos = S.IndexOf('%');
             // With '%' at index 2 or less, the two characters are taken from index 0.
-            if (Percent > 2)
+            if (PercentPos > 2)
             {
-                TempI = Percent - 2;
+                TempI = PercentPos - 2;
             }
             TempS = S.Substring(TempI, 2);
             try
             {
-                TempS2 = S.Substring(Percent + 1, 5);
+                TempS2 = S.Substring(PercentPos + 1, 5);
                 ValR = GetNow(TempS2, A7, AIP);
             }
             catch
@@ -1919,11 +1919,11 @@ namespace Ecg
             int inc;
             int inc2;
             string TempS;
-            int Pcube = 0;
+            int Pspacing = 0;
             int Pcnt = 0;
             int Pdev = 0;
 
-            // Entries equal to 1 are skipped. Pcube sums the spacing between consecutive used
+            // Entries equal to 1 are skipped. Pspacing sums the spacing between consecutive used
             // points and divides by the count of used points, which is one more than the number of
             // spacings. For example points 0, 100, 210 give 210 / 3 = 70.
             for (i = 0; i < 29; i++)
@@ -1933,7 +1933,7 @@ namespace Ecg
                     Pcnt++;
                     if (Pcnt > 1)
                     {
-                        Pcube = Pcube + MainForm.GRAPHPOINT[i] - MainForm.GRAPHPOINT[i - 1];
+                        Pspacing = Pspacing + MainForm.GRAPHPOINT[i] - MainForm.GRAPHPOINT[i - 1];
                     }
                 }
             }
@@ -1942,26 +1942,26 @@ namespace Ecg
             {
                 Pcnt = 1;
             }
-            Pcube = Pcube / Pcnt;
+            Pspacing = Pspacing / Pcnt;
 
             for (j = 1; j < Pcnt + 1; j++)
             {
                 if (MainForm.GRAPHPOINT[j] != 1)
                 {
-                    Pdev = Pdev + Math.Abs((Pcube - (MainForm.GRAPHPOINT[j] - MainForm.GRAPHPOINT[j - 1])));
+                    Pdev = Pdev + Math.Abs((Pspacing - (MainForm.GRAPHPOINT[j] - MainForm.GRAPHPOINT[j - 1])));
                 }
             }
 
             Pdev = Pdev / Pcnt;
-            // Pcube is forced to at least 1 before it becomes a divisor.
-            if (Pcube == 0)
+            // Pspacing is forced to at least 1 before it becomes a divisor.
+            if (Pspacing == 0)
             {
-                Pcube = 1;
+                Pspacing = 1;
             }
 
             // The mean deviation is expressed as a percentage of the mean spacing. For example
-            // Pdev 7 and Pcube 70 give 10.
-            MainForm.ARSNS = ((Pdev * 100) / Pcube);
+            // Pdev 7 and Pspacing 70 give 10.
+            MainForm.ARSNS = ((Pdev * 100) / Pspacing);
             // This must be set before the rules run, because GetNow returns MainForm.RRSR7.
             MainForm.RRSR7 = RSRBepalen(A7, AIP);
             
