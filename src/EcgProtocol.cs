@@ -39,7 +39,6 @@ namespace Ecg
                 // Atan2 returns radians, and 57 approximates degrees per radian. For example a6 =
                 // a1 gives 0.785 * 57 = 44.
                 double P_Axis = (Math.Atan2(Convert.ToDouble(a6), Convert.ToDouble(a1)) * 57);
-                P_Axis.ToString("###");
                 // The cast truncates toward zero, so 44.7 becomes 44 and -44.7 becomes -44.
                 return ((int)P_Axis);
             }
@@ -108,10 +107,9 @@ namespace Ecg
                     // can be subtracted. For example A2 = 10 and A1 = 4 gives 8.
                     diff1 = gemiddelde1 - (2 * A2[i] - A1[i]) / 2;
                     // The sign is kept, so a deflection below the baseline comes back negative.
-                    int diff8 = diff1;
                     if (Math.Abs(diff1) > Math.Abs(diff2))
                     {
-                        diff2 = diff8;
+                        diff2 = diff1;
                     }
                 } // for
             }
@@ -1214,18 +1212,16 @@ namespace Ecg
         /// </summary>
         public int GetNow(string S, int[] A7, int[] AIP)
         {
-            int dummy = 0;
             if (S.Contains("RRSR7"))
             {
                 // RSRBepalen is run here, but the value returned is the one stored in
                 // MainForm.RRSR7 by the list builder.
-                dummy = this.RSRBepalen(A7, AIP);
+                this.RSRBepalen(A7, AIP);
                 return MainForm.RRSR7;
             }
 
             if (S.Contains("PPPM7"))
             {
-                dummy = MainForm.PPPM7;
                 return MainForm.PPPM7;
             }
 
@@ -1878,14 +1874,12 @@ namespace Ecg
             // place.
             for (int i = 0; i < 12; i++)
             {
-                a = -1;
                 a = S.IndexOf('(');
                 if (a > -1)
                 {
                     S = S.Remove(a, 1);
                 }
 
-                a = -1;
                 a = S.IndexOf(')');
                 if (a > -1)
                 {
@@ -2157,7 +2151,6 @@ namespace Ecg
                     }
 
                     int PQ;
-                    PQ = 0;
                     PQ = MainForm.PQtime;
                     // A P width of 1 sample or less means no P wave, so PQ is treated as 0.
                     if (Math.Abs((MyEcgFileIO.AIP[1] - MyEcgFileIO.AIP[0])) <= 1)
@@ -2273,7 +2266,7 @@ namespace Ecg
             finally
             {
                 if (file != null)
-                    ((IDisposable)file).Dispose();
+                    file.Dispose();
             }
 
             // The attribute lines below are added after the rule findings and do not depend on
