@@ -142,7 +142,7 @@ namespace Ecg
             // QRS-time
             MainForm.QRStime = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3;
 
-            // Qtc-time
+            // QT-time
             MainForm.QTtime = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3;
 
             
