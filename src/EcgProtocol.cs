@@ -1779,19 +1779,19 @@ namespace Ecg
             // regardless of spacing.
             if (WorkingS.Contains("FALSEORTRUE"))
             {
-                return (WorkingS = WorkingS.Replace("FALSEORTRUE", "TRUE"));
+                return (WorkingS.Replace("FALSEORTRUE", "TRUE"));
             }
             if (WorkingS.Contains("TRUEORFALSE"))
             {
-                return (WorkingS = WorkingS.Replace("TRUEORFALSE", "TRUE"));
+                return (WorkingS.Replace("TRUEORFALSE", "TRUE"));
             }
             if (WorkingS.Contains("FALSEORFALSE"))
             {
-                return (WorkingS = WorkingS.Replace("FALSEORFALSE", "FALSE"));
+                return (WorkingS.Replace("FALSEORFALSE", "FALSE"));
             }
             if (WorkingS.Contains("TRUEORTRUE"))
             {
-                return (WorkingS = WorkingS.Replace("TRUEORTRUE", "TRUE"));
+                return (WorkingS.Replace("TRUEORTRUE", "TRUE"));
             }
             return (WorkingS);
         }
@@ -1806,19 +1806,19 @@ namespace Ecg
             WorkingS = this.RemoveBlanc(HoofdS);
             if (WorkingS.Contains("FALSEANDFALSE"))
             {
-                return WorkingS = WorkingS.Replace("FALSEANDFALSE", "FALSE");
+                return WorkingS.Replace("FALSEANDFALSE", "FALSE");
             }
             if (WorkingS.Contains("TRUEANDTRUE"))
             {
-                return WorkingS = WorkingS.Replace("TRUEANDTRUE", "TRUE");
+                return WorkingS.Replace("TRUEANDTRUE", "TRUE");
             }
             if (WorkingS.Contains("FALSEANDTRUE"))
             {
-                return WorkingS = WorkingS.Replace("FALSEANDTRUE", "FALSE");
+                return WorkingS.Replace("FALSEANDTRUE", "FALSE");
             }
             if (WorkingS.Contains("TRUEANDFALSE"))
             {
-                return WorkingS = WorkingS.Replace("TRUEANDFALSE", "FALSE");
+                return WorkingS.Replace("TRUEANDFALSE", "FALSE");
             }
             return (WorkingS);
         }
