@@ -58,7 +58,7 @@ namespace Ecg
                 return 0;
             }
 
-            string ASt = fi.CreationTime.ToString();
+            string creationTime = fi.CreationTime.ToString();
 
             using (BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open)))
             {
@@ -176,7 +176,7 @@ namespace Ecg
                 RecordDate = UTF8EncodingA.GetString(Bytes, 0, x);
                 // A record date shorter than 4 characters falls back to the file's creation time
                 // as text.
-                if (RecordDate.Length < 4) { RecordDate = ASt; }
+                if (RecordDate.Length < 4) { RecordDate = creationTime; }
                 MainForm.GlobalRecordDate = RecordDate;
 
                 reader.BaseStream.Position = 54390;
@@ -775,48 +775,48 @@ namespace Ecg
             byte[] Bytes = new byte[80];
             outputString = birth;
 
-            string ASt = "", BSt="", CSt="";
-            int f, g;
+            string firstPart = "", middlePart="", lastPart="";
+            int firstSlash, secondSlash;
 
             // parse for patient birth
             if (outputString.Contains("/"))
             {
-                f = outputString.IndexOf("/");
-                ASt = outputString.Substring(0, f);
-                g = outputString.IndexOf("/", f + 1);
-                if (g < 0) { g = f; }
+                firstSlash = outputString.IndexOf("/");
+                firstPart = outputString.Substring(0, firstSlash);
+                secondSlash = outputString.IndexOf("/", firstSlash + 1);
+                if (secondSlash < 0) { secondSlash = firstSlash; }
                 // If there is one slash only, or two are adjacent, the middle part defaults to "01".
-                if (g - (f + 1) > 0)
+                if (secondSlash - (firstSlash + 1) > 0)
                 {
-                    BSt = outputString.Substring(f + 1, g - (f + 1));
+                    middlePart = outputString.Substring(firstSlash + 1, secondSlash - (firstSlash + 1));
                 }
                 else
                 {
-                    BSt = "01";
+                    middlePart = "01";
                 }
-                CSt = outputString.Substring(g + 1);
+                lastPart = outputString.Substring(secondSlash + 1);
             }
 
 
             // Single-character parts get a leading zero, so "5/3/1960" gives "05", "03" and
             // "1960".
-            if (ASt.Trim().Length == 1) { ASt = "0" + ASt.Trim(); }
-            if (BSt.Trim().Length == 1) { BSt = "0" + BSt.Trim(); }
-            if (CSt.Trim().Length == 1) { CSt = "0" + CSt.Trim(); }
+            if (firstPart.Trim().Length == 1) { firstPart = "0" + firstPart.Trim(); }
+            if (middlePart.Trim().Length == 1) { middlePart = "0" + middlePart.Trim(); }
+            if (lastPart.Trim().Length == 1) { lastPart = "0" + lastPart.Trim(); }
 
             // A two-character first part is read as day/month/year. A two-character last part is
             // read as year/month/day. If both are two characters, the second test wins.
-            if (ASt.Length == 2 )
+            if (firstPart.Length == 2 )
             {
-                 PatientBirthDay = ASt;
-                 PatientBirthMonth = BSt;
-                 PatientBirthYear = CSt;
+                 PatientBirthDay = firstPart;
+                 PatientBirthMonth = middlePart;
+                 PatientBirthYear = lastPart;
             }
-            if (CSt.Length == 2 )
+            if (lastPart.Length == 2 )
             {
-                PatientBirthDay = CSt;
-                PatientBirthMonth = BSt;
-                PatientBirthYear = ASt;
+                PatientBirthDay = lastPart;
+                PatientBirthMonth = middlePart;
+                PatientBirthYear = firstPart;
             }
 
                 Directory.SetCurrentDirectory(MainForm.WorkDir);
