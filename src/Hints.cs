@@ -522,330 +522,330 @@ namespace Ecg
 
             //////////// T
 
-            string temp2 = MyLanguage.str1715;
+            string tLow = MyLanguage.str1715;
             // The T checks use two labels, one for T below its limit and one for T above it. Both
             // are reset for every lead.
-            string temp3 = MyLanguage.str1716;
+            string tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT1 < (MainForm.T_neg1 * MainForm.RRRR1) / 100) && (MainForm.RRRR1 > MainForm.SSSS1))
             {
-                temp2 += " I ";
+                tLow += " I ";
 
                 MainForm.AfleidingGetal[count] = 1;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("I: T < " + MainForm.T_neg1.ToString() + " %R");
             }
             if ((MainForm.TTTT1 > (MainForm.T_pos1 * MainForm.RRRR1) / 100) && (MainForm.RRRR1 > MainForm.SSSS1))
             {
-                temp3 = temp3 + " I ";
+                tHigh = tHigh + " I ";
 
                 MainForm.AfleidingGetal[count] = 1;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("I: T > " + MainForm.T_pos1.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT2 < (MainForm.T_neg2 * MainForm.RRRR2) / 100) && (MainForm.RRRR2 > MainForm.SSSS2))
             {
-                temp2 += " II";
+                tLow += " II";
 
                 MainForm.AfleidingGetal[count] = 2;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("II: T < " + MainForm.T_neg2.ToString() + " %R");
             }
             if ((MainForm.TTTT2 > (MainForm.T_pos2 * MainForm.RRRR2) / 100) && (MainForm.RRRR2 > MainForm.SSSS2))
             {
-                temp3 = temp3 + " II";
+                tHigh = tHigh + " II";
 
                 MainForm.AfleidingGetal[count] = 2;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("II: T > " + MainForm.T_pos2.ToString() + " %R");
             }
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT3 < (MainForm.T_neg3 * MainForm.RRRR3) / 100) && (MainForm.RRRR3 > MainForm.SSSS3))
             {
-                temp2 += " III";
+                tLow += " III";
 
                 MainForm.AfleidingGetal[count] = 3;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("III: T < " + MainForm.T_neg3.ToString() + " %R");
             }
             if ((MainForm.TTTT3 > (MainForm.T_pos3 * MainForm.RRRR3) / 100) && (MainForm.RRRR3 > MainForm.SSSS3))
             {
-                temp3 = temp3 + " III";
+                tHigh = tHigh + " III";
 
                 MainForm.AfleidingGetal[count] = 3;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("III: T > " + MainForm.T_pos3.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT4 < (MainForm.T_neg4 * MainForm.RRRR4) / 100) && (MainForm.RRRR4 > MainForm.SSSS4))
             {
-                temp2 += " AVR";
+                tLow += " AVR";
 
                 MainForm.AfleidingGetal[count] = 4;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("AVR: T < " + MainForm.T_neg4.ToString() + " %R");
             }
             if ((MainForm.TTTT4 > (MainForm.T_pos4 * MainForm.RRRR4) / 100) && (MainForm.RRRR4 > MainForm.SSSS4))
             {
-                temp3 = temp3 + " AVR";
+                tHigh = tHigh + " AVR";
 
                 MainForm.AfleidingGetal[count] = 4;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("AVR: T > " + MainForm.T_pos4.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT5 < (MainForm.T_neg5 * MainForm.RRRR5) / 100) && (MainForm.RRRR5 > MainForm.SSSS5))
             {
-                temp2 += " AVL";
+                tLow += " AVL";
 
                 MainForm.AfleidingGetal[count] = 5;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("AVL: T < " + MainForm.T_neg5.ToString() + " %R");
             }
             if ((MainForm.TTTT5 > (MainForm.T_pos5 * MainForm.RRRR5) / 100) && (MainForm.RRRR5 > MainForm.SSSS5))
             {
-                temp3 = temp3 + " AVL";
+                tHigh = tHigh + " AVL";
 
                 MainForm.AfleidingGetal[count] = 5;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("AVL: T > " + MainForm.T_pos5.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT6 < (MainForm.T_neg6 * MainForm.RRRR6) / 100) && (MainForm.RRRR6 > MainForm.SSSS6))
             {
-                temp2 += " AVF";
+                tLow += " AVF";
 
                 MainForm.AfleidingGetal[count] = 6;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("AVF: T < " + MainForm.T_neg6.ToString() + " %R");
             }
             if ((MainForm.TTTT6 > (MainForm.T_pos6 * MainForm.RRRR6) / 100) && (MainForm.RRRR6 > MainForm.SSSS6))
             {
-                temp3 = temp3 + " AVF";
+                tHigh = tHigh + " AVF";
 
                 MainForm.AfleidingGetal[count] = 6;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("AVF: T > " + MainForm.T_pos6.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT7 < (MainForm.T_neg7 * MainForm.RRRR7) / 100) && (MainForm.RRRR7 > MainForm.SSSS7))
             {
-                temp2 += " V1";
+                tLow += " V1";
 
                 MainForm.AfleidingGetal[count] = 7;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("V1: T < " + MainForm.T_neg7.ToString() + " %R");
             }
             if ((MainForm.TTTT7 > (MainForm.T_pos7 * MainForm.RRRR7) / 100) && (MainForm.RRRR7 > MainForm.SSSS7))
             {
-                temp3 = temp3 + " V1";
+                tHigh = tHigh + " V1";
 
                 MainForm.AfleidingGetal[count] = 7;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("V1: T > " + MainForm.T_pos7.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT8 < (MainForm.T_neg8 * MainForm.RRRR8) / 100) && (MainForm.RRRR8 > MainForm.SSSS8))
             {
-                temp2 += " V2";
+                tLow += " V2";
 
                 MainForm.AfleidingGetal[count] = 8;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("V2: T < " + MainForm.T_neg8.ToString() + " %R");
             }
             if ((MainForm.TTTT8 > (MainForm.T_pos8 * MainForm.RRRR8) / 100) && (MainForm.RRRR8 > MainForm.SSSS8))
             {
-                temp3 = temp3 + " V2";
+                tHigh = tHigh + " V2";
 
                 MainForm.AfleidingGetal[count] = 8;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("V2: T > " + MainForm.T_pos8.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if ((MainForm.TTTT9 < (MainForm.T_neg9 * MainForm.RRRR9) / 100) && (MainForm.RRRR9 > MainForm.SSSS9))
             {
-                temp2 += " V3";
+                tLow += " V3";
 
                 MainForm.AfleidingGetal[count] = 9;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("V3: T < " + MainForm.T_neg9.ToString() + " %R");
             }
             if ((MainForm.TTTT9 > (MainForm.T_pos9 * MainForm.RRRR9) / 100) && (MainForm.RRRR9 > MainForm.SSSS9))
             {
-                temp3 = temp3 + " V3";
+                tHigh = tHigh + " V3";
 
                 MainForm.AfleidingGetal[count] = 9;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("V3: T > " + MainForm.T_pos9.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             // From V4 on, the low-T check has no R-greater-than-S condition. For V6 the high-T
             // check has none either, so these use the percent-of-R limit alone.
             if (MainForm.TTT10 < (MainForm.T_neg10 * MainForm.RRR10) / 100)
             {
-                temp2 += " V4";
+                tLow += " V4";
 
                 MainForm.AfleidingGetal[count] = 10;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("V4: T < " + MainForm.T_neg10.ToString() + " %R");
             }
             if ((MainForm.TTT10 > (MainForm.T_pos10 * MainForm.RRR10) / 100) && (MainForm.RRR10 > MainForm.SSS10))
             {
-                temp3 = temp3 + " V4";
+                tHigh = tHigh + " V4";
 
                 MainForm.AfleidingGetal[count] = 10;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("V4: T > " + MainForm.T_pos10.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if (MainForm.TTT11 < (MainForm.T_neg11 * MainForm.RRR11) / 100)
             {
-                temp2 += " V5";
+                tLow += " V5";
 
                 MainForm.AfleidingGetal[count] = 11;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("V5: T < " + MainForm.T_neg11.ToString() + " %R");
             }
             if ((MainForm.TTT11 > (MainForm.T_pos11 * MainForm.RRR11) / 100) && (MainForm.RRR11 > MainForm.SSS11))
             {
-                temp3 = temp3 + " V5";
+                tHigh = tHigh + " V5";
 
                 MainForm.AfleidingGetal[count] = 11;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("V5: T > " + MainForm.T_pos11.ToString() + " %R");
             }
 
-            temp2 = MyLanguage.str1715;
-            temp3 = MyLanguage.str1716;
+            tLow = MyLanguage.str1715;
+            tHigh = MyLanguage.str1716;
             if (MainForm.TTT12 < (MainForm.T_neg12 * MainForm.RRR12) / 100)
             {
-                temp2 += " V6";
+                tLow += " V6";
 
                 MainForm.AfleidingGetal[count] = 12;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp2);
+                listBox1.Items.Add(tLow);
                 listBox2.Items.Add("V6: T < " + MainForm.T_neg12.ToString() + " %R");
             }
             if (MainForm.TTT12 > (MainForm.T_pos12 * MainForm.RRR12) / 100)
             {
-                temp3 = temp3 + " V6";
+                tHigh = tHigh + " V6";
 
                 MainForm.AfleidingGetal[count] = 12;
                 MainForm.XA[count] = AIP[4];
                 MainForm.YA[count] = AIP[5];
                 MainForm.ZA[count] = 0;
                 count++;
-                listBox1.Items.Add(temp3);
+                listBox1.Items.Add(tHigh);
                 listBox2.Items.Add("V6: T > " + MainForm.T_pos12.ToString() + " %R");
             }
 
