@@ -39,7 +39,6 @@ namespace Ecg
                 // Atan2 returns radians, and 57 approximates degrees per radian. For example a6 =
                 // a1 gives 0.785 * 57 = 44.
                 double P_Axis = (Math.Atan2(Convert.ToDouble(a6), Convert.ToDouble(a1)) * 57);
-                P_Axis.ToString("###");
                 // The cast truncates toward zero, so 44.7 becomes 44 and -44.7 becomes -44.
                 return ((int)P_Axis);
             }
@@ -108,10 +107,9 @@ namespace Ecg
                     // can be subtracted. For example A2 = 10 and A1 = 4 gives 8.
                     diff1 = gemiddelde1 - (2 * A2[i] - A1[i]) / 2;
                     // The sign is kept, so a deflection below the baseline comes back negative.
-                    int diff8 = diff1;
                     if (Math.Abs(diff1) > Math.Abs(diff2))
                     {
-                        diff2 = diff8;
+                        diff2 = diff1;
                     }
                 } // for
             }
@@ -144,7 +142,7 @@ namespace Ecg
             // QRS-time
             MainForm.QRStime = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3;
 
-            // Qtc-time
+            // QT-time
             MainForm.QTtime = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3;
 
             
@@ -549,7 +547,7 @@ namespace Ecg
             int ind;
             int Gem;
             int Meet;
-            int Max = 100;
+            int TLoc = 100;
             int Waarde = 1;
             int TStart;
             int TEnd;
@@ -567,28 +565,28 @@ namespace Ecg
                 // A reversed T window is replaced by 20 samples after onset.
                 TEnd = TStart + 20;
             }
-            // The loop trims four samples at each edge. If nothing lies below the baseline, Max
+            // The loop trims four samples at each edge. If nothing lies below the baseline, TLoc
             // stays at 100.
             for (ind = TStart + 4; ind < TEnd - 4; ind++)
             {
                 if (Gem - A[ind] > Meet)
                 {
                     Meet = Math.Abs(A[ind] - Gem);
-                    Max = ind;
+                    TLoc = ind;
                 }
             }
 
-            // The clamp to 20..2980 keeps the window Max - 2..Max + 3 between indexes 18 and 2983.
-            if (Max > 2980)
+            // The clamp to 20..2980 keeps the window TLoc - 2..TLoc + 3 between indexes 18 and 2983.
+            if (TLoc > 2980)
             {
-                Max = 2980;
+                TLoc = 2980;
             }
-            if (Max < 20)
+            if (TLoc < 20)
             {
-                Max = 20;
+                TLoc = 20;
             }
 
-            Meet = (A[Max - 2] + A[Max - 1] + A[Max] + A[Max + 1] + A[Max + 2] + A[Max + 3]) / 6;
+            Meet = (A[TLoc - 2] + A[TLoc - 1] + A[TLoc] + A[TLoc + 1] + A[TLoc + 2] + A[TLoc + 3]) / 6;
             // Only deflections below the baseline are reported. Positive results stay and negative
             // ones become 0.
             Waarde = (Gem - Meet) * 10 / 18;
@@ -605,7 +603,7 @@ namespace Ecg
             int ind;
             int Gem;
             int Meet = 0;
-            int Max = 100;
+            int TLoc = 100;
             int Waarde = 1;
             int TStart;
             int TEnd;
@@ -639,20 +637,20 @@ namespace Ecg
                 if (A[ind] - Gem > Meet)
                 {
                     Meet = A[ind] - Gem;
-                    Max = ind;
+                    TLoc = ind;
                 }
             }
 
-            if (Max > 2980)
+            if (TLoc > 2980)
             {
-                Max = 2980;
+                TLoc = 2980;
             }
-            if (Max < 20)
+            if (TLoc < 20)
             {
-                Max = 20;
+                TLoc = 20;
             }
 
-            Meet = (A[Max - 2] + A[Max - 1] + A[Max] + A[Max + 1] + A[Max + 2] + A[Max + 3]) / 6;
+            Meet = (A[TLoc - 2] + A[TLoc - 1] + A[TLoc] + A[TLoc + 1] + A[TLoc + 2] + A[TLoc + 3]) / 6;
             Waarde = (Gem - Meet) * 10 / 18;
             // This is the mirror of T max: only non-positive values are kept, and a positive
             // result becomes 0.
@@ -796,12 +794,12 @@ namespace Ecg
             int Max;
             int QStart;
             int QEnd;
-            int flat;
+            int dip;
             int Waarde = 0;
             int Max2;
 
             Max = 0;
-            flat = 0;
+            dip = 0;
             QStart = AIP[2];
             QEnd = AIP[3];
             // Any sample in the first quarter of the QRS that is more than 2 below the onset marks
@@ -811,7 +809,7 @@ namespace Ecg
             {
                 if (A[ind] < A[QStart] - 2)
                 {
-                    flat = 1;
+                    dip = 1;
                 }
             }
 
@@ -832,7 +830,7 @@ namespace Ecg
 
             Max2 = (Max - A[QStart]) * 10 / 18;
 
-            if (flat == 0)
+            if (dip == 0)
             {
                 Waarde = Max2;
             }
@@ -846,11 +844,11 @@ namespace Ecg
             int ind;
             int QStart;
             int QEnd;
-            int flat;
+            int dip;
             int Waarde = 0;
-            int Max2;
+            int QDuration;
 
-            flat = 0;
+            dip = 0;
             QStart = AIP[2];
             QEnd = AIP[3];
             // The flat test window is limited to a quarter of at most 72 samples, which is 18
@@ -865,7 +863,7 @@ namespace Ecg
             {
                 if (A[ind] < A[QStart] - 2)
                 {
-                    flat = 1;
+                    dip = 1;
                 }
             }
 
@@ -881,11 +879,11 @@ namespace Ecg
             }
 
             // Samples are converted to ms at 300 per second. For example 9 samples gives 30 ms.
-            Max2 = (ind - QStart) * 1000 / 300;
+            QDuration = (ind - QStart) * 1000 / 300;
 
-            if (flat == 0)
+            if (dip == 0)
             {
-                Waarde = Max2;
+                Waarde = QDuration;
             }
 
             return (Waarde); 
@@ -963,12 +961,12 @@ namespace Ecg
         /// 5 characters long, so that replacing a term keeps the padding arithmetic in the caller
         /// consistent.
         /// </summary>
-        public string Uitvoeren(string S, int i, int[] AA7, int[] AAIP)
+        public string Uitvoeren(string S, int i, int[] A7, int[] AIP)
         {
             string Uit;
             int a = 0;
             int b = 0;
-            int donode = -1;
+            int CmpPos = -1;
 
             string S1 = "";
             string S2 = "";
@@ -979,18 +977,18 @@ namespace Ecg
             // '<' has priority. A term containing both operators is split at the '<'.
             if (Uit.Contains("<"))
             {
-                donode = Uit.IndexOf('<');
+                CmpPos = Uit.IndexOf('<');
             }
 
-            if (donode == -1 && Uit.Contains(">"))
+            if (CmpPos == -1 && Uit.Contains(">"))
             {
-                donode = Uit.IndexOf('>');
+                CmpPos = Uit.IndexOf('>');
             }
 
-            if (donode > -1)
+            if (CmpPos > -1)
             {
-                S1 = Uit.Substring(0, donode);
-                S2 = Uit.Substring(donode + 1, Uit.Length - (donode + 1));
+                S1 = Uit.Substring(0, CmpPos);
+                S2 = Uit.Substring(CmpPos + 1, Uit.Length - (CmpPos + 1));
 
                 if (S1.Contains("("))
                 {
@@ -1005,7 +1003,7 @@ namespace Ecg
                 // '-' only on the right still sends S1 through Calcul.
                 if (Uit.Contains("+") || Uit.Contains("-"))
                 {
-                    S1 = Calcul(S1, AA7, AAIP);
+                    S1 = Calcul(S1, A7, AIP);
                     try
                     {
                         a = int.Parse(S1.ToString());
@@ -1018,7 +1016,7 @@ namespace Ecg
                 }
                 else
                 {
-                    a = GetNow(S1, AA7, AAIP);
+                    a = GetNow(S1, A7, AIP);
                 }
 
 
@@ -1035,7 +1033,7 @@ namespace Ecg
                 // literal.
                 if (S2.Contains("%"))
                 {
-                    b = CalculatePercent(S2, AA7, AAIP);
+                    b = CalculatePercent(S2, A7, AIP);
                 }
                 else
                 {
@@ -1172,21 +1170,21 @@ namespace Ecg
         {
             string TempS = "";
             string TempS2 = "";
-            int Percent = -1;
+            int PercentPos = -1;
             int TempI = 0;
 
             int ValR = 0;
 
-            Percent = S.IndexOf('%');
+            PercentPos = S.IndexOf('%');
             // With '%' at index 2 or less, the two characters are taken from index 0.
-            if (Percent > 2)
+            if (PercentPos > 2)
             {
-                TempI = Percent - 2;
+                TempI = PercentPos - 2;
             }
             TempS = S.Substring(TempI, 2);
             try
             {
-                TempS2 = S.Substring(Percent + 1, 5);
+                TempS2 = S.Substring(PercentPos + 1, 5);
                 ValR = GetNow(TempS2, A7, AIP);
             }
             catch
@@ -1214,18 +1212,16 @@ namespace Ecg
         /// </summary>
         public int GetNow(string S, int[] A7, int[] AIP)
         {
-            int dummy = 0;
             if (S.Contains("RRSR7"))
             {
                 // RSRBepalen is run here, but the value returned is the one stored in
                 // MainForm.RRSR7 by the list builder.
-                dummy = this.RSRBepalen(A7, AIP);
+                this.RSRBepalen(A7, AIP);
                 return MainForm.RRSR7;
             }
 
             if (S.Contains("PPPM7"))
             {
-                dummy = MainForm.PPPM7;
                 return MainForm.PPPM7;
             }
 
@@ -1783,19 +1779,19 @@ namespace Ecg
             // regardless of spacing.
             if (WorkingS.Contains("FALSEORTRUE"))
             {
-                return (WorkingS = WorkingS.Replace("FALSEORTRUE", "TRUE"));
+                return (WorkingS.Replace("FALSEORTRUE", "TRUE"));
             }
             if (WorkingS.Contains("TRUEORFALSE"))
             {
-                return (WorkingS = WorkingS.Replace("TRUEORFALSE", "TRUE"));
+                return (WorkingS.Replace("TRUEORFALSE", "TRUE"));
             }
             if (WorkingS.Contains("FALSEORFALSE"))
             {
-                return (WorkingS = WorkingS.Replace("FALSEORFALSE", "FALSE"));
+                return (WorkingS.Replace("FALSEORFALSE", "FALSE"));
             }
             if (WorkingS.Contains("TRUEORTRUE"))
             {
-                return (WorkingS = WorkingS.Replace("TRUEORTRUE", "TRUE"));
+                return (WorkingS.Replace("TRUEORTRUE", "TRUE"));
             }
             return (WorkingS);
         }
@@ -1810,19 +1806,19 @@ namespace Ecg
             WorkingS = this.RemoveBlanc(HoofdS);
             if (WorkingS.Contains("FALSEANDFALSE"))
             {
-                return WorkingS = WorkingS.Replace("FALSEANDFALSE", "FALSE");
+                return WorkingS.Replace("FALSEANDFALSE", "FALSE");
             }
             if (WorkingS.Contains("TRUEANDTRUE"))
             {
-                return WorkingS = WorkingS.Replace("TRUEANDTRUE", "TRUE");
+                return WorkingS.Replace("TRUEANDTRUE", "TRUE");
             }
             if (WorkingS.Contains("FALSEANDTRUE"))
             {
-                return WorkingS = WorkingS.Replace("FALSEANDTRUE", "FALSE");
+                return WorkingS.Replace("FALSEANDTRUE", "FALSE");
             }
             if (WorkingS.Contains("TRUEANDFALSE"))
             {
-                return WorkingS = WorkingS.Replace("TRUEANDFALSE", "FALSE");
+                return WorkingS.Replace("TRUEANDFALSE", "FALSE");
             }
             return (WorkingS);
         }
@@ -1878,14 +1874,12 @@ namespace Ecg
             // place.
             for (int i = 0; i < 12; i++)
             {
-                a = -1;
                 a = S.IndexOf('(');
                 if (a > -1)
                 {
                     S = S.Remove(a, 1);
                 }
 
-                a = -1;
                 a = S.IndexOf(')');
                 if (a > -1)
                 {
@@ -1919,11 +1913,11 @@ namespace Ecg
             int inc;
             int inc2;
             string TempS;
-            int Pcube = 0;
+            int Pspacing = 0;
             int Pcnt = 0;
             int Pdev = 0;
 
-            // Entries equal to 1 are skipped. Pcube sums the spacing between consecutive used
+            // Entries equal to 1 are skipped. Pspacing sums the spacing between consecutive used
             // points and divides by the count of used points, which is one more than the number of
             // spacings. For example points 0, 100, 210 give 210 / 3 = 70.
             for (i = 0; i < 29; i++)
@@ -1933,7 +1927,7 @@ namespace Ecg
                     Pcnt++;
                     if (Pcnt > 1)
                     {
-                        Pcube = Pcube + MainForm.GRAPHPOINT[i] - MainForm.GRAPHPOINT[i - 1];
+                        Pspacing = Pspacing + MainForm.GRAPHPOINT[i] - MainForm.GRAPHPOINT[i - 1];
                     }
                 }
             }
@@ -1942,26 +1936,26 @@ namespace Ecg
             {
                 Pcnt = 1;
             }
-            Pcube = Pcube / Pcnt;
+            Pspacing = Pspacing / Pcnt;
 
             for (j = 1; j < Pcnt + 1; j++)
             {
                 if (MainForm.GRAPHPOINT[j] != 1)
                 {
-                    Pdev = Pdev + Math.Abs((Pcube - (MainForm.GRAPHPOINT[j] - MainForm.GRAPHPOINT[j - 1])));
+                    Pdev = Pdev + Math.Abs((Pspacing - (MainForm.GRAPHPOINT[j] - MainForm.GRAPHPOINT[j - 1])));
                 }
             }
 
             Pdev = Pdev / Pcnt;
-            // Pcube is forced to at least 1 before it becomes a divisor.
-            if (Pcube == 0)
+            // Pspacing is forced to at least 1 before it becomes a divisor.
+            if (Pspacing == 0)
             {
-                Pcube = 1;
+                Pspacing = 1;
             }
 
             // The mean deviation is expressed as a percentage of the mean spacing. For example
-            // Pdev 7 and Pcube 70 give 10.
-            MainForm.ARSNS = ((Pdev * 100) / Pcube);
+            // Pdev 7 and Pspacing 70 give 10.
+            MainForm.ARSNS = ((Pdev * 100) / Pspacing);
             // This must be set before the rules run, because GetNow returns MainForm.RRSR7.
             MainForm.RRSR7 = RSRBepalen(A7, AIP);
             
@@ -2157,7 +2151,6 @@ namespace Ecg
                     }
 
                     int PQ;
-                    PQ = 0;
                     PQ = MainForm.PQtime;
                     // A P width of 1 sample or less means no P wave, so PQ is treated as 0.
                     if (Math.Abs((MyEcgFileIO.AIP[1] - MyEcgFileIO.AIP[0])) <= 1)
@@ -2273,7 +2266,7 @@ namespace Ecg
             finally
             {
                 if (file != null)
-                    ((IDisposable)file).Dispose();
+                    file.Dispose();
             }
 
             // The attribute lines below are added after the rule findings and do not depend on
