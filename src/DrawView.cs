@@ -367,10 +367,10 @@ namespace Ecg
                     // and a small one fewer, but never more than 91.
                     if (teken > Onder)
                         break;
-                    MoveToEx(hdc, (int)(verplaatsX), teken - kruis5, IntPtr.Zero);
-                    LineTo(hdc, (int)(verplaatsX), teken + kruis5);
-                    MoveToEx(hdc, (int)(verplaatsX) - kruis5, teken, IntPtr.Zero);
-                    LineTo(hdc, (int)(verplaatsX) + kruis5, teken);
+                    MoveToEx(hdc, verplaatsX, teken - kruis5, IntPtr.Zero);
+                    LineTo(hdc, verplaatsX, teken + kruis5);
+                    MoveToEx(hdc, verplaatsX - kruis5, teken, IntPtr.Zero);
+                    LineTo(hdc, verplaatsX + kruis5, teken);
 
                     // Both counters start at 1, so the large crosses fall on the first column and
                     // row and on every second one after that.

@@ -93,7 +93,7 @@ namespace Ecg
 				// The axis angle comes from the value at position 1 and the value at position 6 as
 				// the x and y parts of a vector. The factor 57 turns radians into degrees (close
 				// to 180/pi). Example: Voor=10, Achter=10 gives 0.785 * 57 = 44.7.
-				PAxe = Math.Atan2((double)Achter, (double)Voor) * 57;
+				PAxe = Math.Atan2(Achter, Voor) * 57;
                 if (PAxe > 90) AxePLabel.ForeColor=System.Drawing.Color.Red;
                 if (PAxe < 0) AxePLabel.ForeColor = System.Drawing.Color.Red;
                 // The "###" format rounds to whole degrees and shows nothing at all for zero, so
@@ -111,7 +111,7 @@ namespace Ecg
             AxeQRSLabel.ForeColor = System.Drawing.Color.Black;
             int VoorQ = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
             int AchterQ = MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            QRSAxe = Math.Atan2((double)AchterQ, (double)VoorQ) * 57;
+            QRSAxe = Math.Atan2(AchterQ, VoorQ) * 57;
             if (QRSAxe > 90) AxeQRSLabel.ForeColor = System.Drawing.Color.Red;
             if (QRSAxe < 0) AxeQRSLabel.ForeColor = System.Drawing.Color.Red;
             Afstand = QRSAxe.ToString("###");
@@ -121,7 +121,7 @@ namespace Ecg
             AxeTLabel.ForeColor = System.Drawing.Color.Black;
             int VoorT = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
             int AchterT = MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            TAxe = Math.Atan2((double)AchterT, (double)VoorT) * 57;
+            TAxe = Math.Atan2(AchterT, VoorT) * 57;
             if (TAxe > 90) AxeTLabel.ForeColor = System.Drawing.Color.Red;
             if (TAxe < 0) AxeTLabel.ForeColor = System.Drawing.Color.Red;
             Afstand = TAxe.ToString("###");
@@ -660,10 +660,10 @@ namespace Ecg
   			Done = 0;
             // Each scroll step stands for 2.5 seconds. Example: Value 4 shows "10/..." and a
             // Maximum of 20 shows a total of 50 sec.
-            toolTip1.SetToolTip(this.hScrollBar1, ((Double)hScrollBar1.Value * 2.5).ToString() + "/" + ((int)(hScrollBar1.Maximum / 4) * 10).ToString() + " sec");
+            toolTip1.SetToolTip(this.hScrollBar1, (hScrollBar1.Value * 2.5).ToString() + "/" + (hScrollBar1.Maximum / 4 * 10).ToString() + " sec");
             string afkorting = MyLanguage.str1030;
             afkorting = afkorting.Replace('&', ' ');
-            this.Text = afkorting + "  " + ((Double)hScrollBar1.Value * 2.5).ToString() + "/" + ((int)(hScrollBar1.Maximum / 4) * 10).ToString() + " sec";
+            this.Text = afkorting + "  " + (hScrollBar1.Value * 2.5).ToString() + "/" + (hScrollBar1.Maximum / 4 * 10).ToString() + " sec";
 
             if (RB == 6) return;
             if(RB == 5)

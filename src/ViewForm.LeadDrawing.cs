@@ -272,10 +272,10 @@ namespace Ecg
  			}
  			IntPtr hPen1;
 			if (prev==0){
-				hPen1 = CreatePen((PenStyles)PenStyles.PS_SOLID, MainForm.SignalThickness, Functies.intkleur(MainForm.SignalColor));
+				hPen1 = CreatePen(PenStyles.PS_SOLID, MainForm.SignalThickness, Functies.intkleur(MainForm.SignalColor));
  			}
  			else {
-				hPen1 = CreatePen((PenStyles)PenStyles.PS_SOLID, MainForm.SignalThickness, Functies.intkleur(MainForm.SignalColor1));
+				hPen1 = CreatePen(PenStyles.PS_SOLID, MainForm.SignalThickness, Functies.intkleur(MainForm.SignalColor1));
  			}
 			SelectObject(hdc, hPen1);
 			// Every second sample is drawn, starting from sample 0 of the chosen half.
@@ -293,7 +293,7 @@ namespace Ecg
  			// skipped. Each tick runs 12 to 24 px below the trace at that point. 16711680 is a
  			// COLORREF (0x00BBGGRR), so this is blue.
  			if ((RB==2)|(RB==3)) {
- 				hPen1 = CreatePen((PenStyles)PenStyles.PS_SOLID, 1, 16711680);
+ 				hPen1 = CreatePen(PenStyles.PS_SOLID, 1, 16711680);
   				SelectObject(hdc, hPen1);
   				for (nn=0;nn<60;nn++){
   					if (MainForm.GRAPHPOINT[nn]!=1){
@@ -585,7 +585,7 @@ namespace Ecg
 			hdcx = g.GetHdc();
  			try {
  				IntPtr hPen1;
-  				hPen1 = CreatePen((PenStyles)PenStyles.PS_SOLID, MainForm.GridThickness,
+  				hPen1 = CreatePen(PenStyles.PS_SOLID, MainForm.GridThickness,
   					Functies.intkleur(MainForm.GridColor));
  				SelectObject(hdcx, hPen1);
  				int GridSize1 = 1;

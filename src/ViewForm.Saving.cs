@@ -683,7 +683,7 @@ namespace Ecg
             // The scale makes that largest excursion reach half the panel height. For example, a
             // height of 400 and an excursion of 200 give a scale of 1.0. A zero excursion makes a
             // float division by zero, not an exception.
-            float Schaal = (float)VecPanel.Height / (float)(2 * (float)HOOGSTE);
+            float Schaal = (float)VecPanel.Height / (2 * (float)HOOGSTE);
 
             // The averaging and scaling above run on every call. Only the drawing is skipped once
             // VecDrawed is 1.
