@@ -29,34 +29,34 @@ namespace Ecg
  			int a = splitContainer1.Panel1.Width / 2;
 			int T1 = splitContainer1.Panel1.Width / 2;
  			int b = splitContainer1.Panel1.Height;
- 			int SpecialEnd = 0;
-			int SpecialRange = 1500;
- 			SpecialEnd = 0;
+ 			int StartSample = 0;
+			int SampleCount = 1500;
+ 			StartSample = 0;
  			// Scroll positions 0 and 1 show samples 0..1499, and positions 2 and 3 show samples
  			// 1500..2999 of the 3000 loaded.
  			switch(hScrollBar1.Value % 4) {
  				case 0:
  					{
- 						SpecialEnd = 0;
+ 						StartSample = 0;
  						break;
  					}
  				case 1:
  					{
- 						SpecialEnd = 0;
+ 						StartSample = 0;
  						break;
  					}
  				case 2:
  					{
-						SpecialEnd = 1500;
+						StartSample = 1500;
  						break;
  					}
  				case 3:
  					{
-						SpecialEnd = 1500;
+						StartSample = 1500;
  						break;
  					}
  			}
-			int GlobalY = 0; 
+			int MeanShift = 0; 
 			// Lead -4 is lead 4 flipped around 4096. A sample of 1000 becomes 3096.
 			if((leadnr==-4)&(prev==0)) {
 				for (nn=0;nn<3000;nn++) {
@@ -205,61 +205,61 @@ namespace Ecg
  			// RB 2 and 3 draw the whole 3000 samples over the full width. 3000 * a / 1500 = 2a,
  			// and T1 is zeroed so the trace starts at the left edge.
  			if ((RB==2)|(RB==3)){
- 				SpecialRange = 3000; 
- 				SpecialEnd = 0;
+ 				SampleCount = 3000; 
+ 				StartSample = 0;
 				T1 = 0;
  			}
  			// The mean of samples 10..1479 is scaled like the trace and negated, which pulls the
  			// trace's average level onto the row line.
- 			GlobalY=-Functies.MeanBepalen(ref tijd, 10,1480, 2)*langte/Divider;
+ 			MeanShift=-Functies.MeanBepalen(ref tijd, 10,1480, 2)*langte/Divider;
 			// The earlier recording is pushed 25 px down so it does not hide the current trace.
-			if (prev==1) GlobalY = GlobalY + 25;
+			if (prev==1) MeanShift = MeanShift + 25;
  			// In RB 1, limb leads use the left half. Chest leads keep T1 = half width and use the
  			// right half. RB above 1 always starts at x = 0.
  			if ((RB==1) & (leadnr < 7))T1 = 0;
  			if ((RB>1))T1 = 0;
- 			int GlobalX = 0; 
+ 			int Baseline = 0; 
  			// Rows are b/7 apart. Limb leads use row leadnr and chest leads use leadnr - 6, so V1
  			// (7) shares row 1 with lead I.
  			if (leadnr < 7) {
  				{
  					if (MainForm.Cabrera==0) {
- 						GlobalX = leadnr * b /7 +GlobalY;
+ 						Baseline = leadnr * b /7 +MeanShift;
  					}
  					else {
  						// The Cabrera order puts the limb leads in rows AVL, I, -AVR, II, AVF,
  						// III. A lead not in this switch keeps row leadnr * b / 7.
  						if (MainForm.Cabrera==1) {
- 							GlobalX = leadnr * b /7 +GlobalY;
+ 							Baseline = leadnr * b /7 +MeanShift;
  							switch(leadnr){
  							case 5:
  						  		{
- 						  			GlobalX = b /7 + GlobalY;
+ 						  			Baseline = b /7 + MeanShift;
  						  			break;
  						  		}
  						  	case 1:
  						  		{
- 						  			GlobalX = 2*b /7 + GlobalY;
+ 						  			Baseline = 2*b /7 + MeanShift;
  						  			break;
  						  		}
  						  	case -4:
  						  		{
- 						  			GlobalX = 3*b /7 + GlobalY;
+ 						  			Baseline = 3*b /7 + MeanShift;
  						  			break;
  						  		}
  						  	case 2:
  						  		{
- 						  			GlobalX = 4*b /7 + GlobalY;
+ 						  			Baseline = 4*b /7 + MeanShift;
  						  			break;
  						  		}
  						  	case 6:
  						  		{
- 						  			GlobalX = 5*b /7 + GlobalY;
+ 						  			Baseline = 5*b /7 + MeanShift;
  						  			break;
  						  		}
  						  	case 3:
  						  		{
- 						  			GlobalX = 6*b /7 + GlobalY;
+ 						  			Baseline = 6*b /7 + MeanShift;
  						  			break;
  						  		}
  							}
@@ -268,7 +268,7 @@ namespace Ecg
  				}
  			}
  			else {
- 				GlobalX = (leadnr - 6) * b /7 +GlobalY;
+ 				Baseline = (leadnr - 6) * b /7 +MeanShift;
  			}
  			IntPtr hPen1;
 			if (prev==0){
@@ -280,12 +280,12 @@ namespace Ecg
 			SelectObject(hdc, hPen1);
 			// Every second sample is drawn, starting from sample 0 of the chosen half.
 			nn = 2;
-  			MoveToEx(hdc, nn * a / 1500 + T1 , tijd[nn-2+SpecialEnd] *
- 				langte/Divider + GlobalX, IntPtr.Zero);
- 			for (nn = 2; nn < SpecialRange; nn = nn + 2) {
+  			MoveToEx(hdc, nn * a / 1500 + T1 , tijd[nn-2+StartSample] *
+ 				langte/Divider + Baseline, IntPtr.Zero);
+ 			for (nn = 2; nn < SampleCount; nn = nn + 2) {
  				{
- 					LineTo(hdc, nn * a / 1500 + T1, tijd[nn+SpecialEnd] *
- 						langte/Divider + GlobalX);
+ 					LineTo(hdc, nn * a / 1500 + T1, tijd[nn+StartSample] *
+ 						langte/Divider + Baseline);
  				}
  			}
  			DeleteObject(hPen1);
@@ -298,9 +298,9 @@ namespace Ecg
   				for (nn=0;nn<60;nn++){
   					if (MainForm.GRAPHPOINT[nn]!=1){
   						MoveToEx(hdc,MainForm.GRAPHPOINT[nn]*a/1500, tijd[MainForm.GRAPHPOINT[nn]] *
- 							langte/Divider + 12 + GlobalX , IntPtr.Zero);
+ 							langte/Divider + 12 + Baseline , IntPtr.Zero);
  				       LineTo(hdc, MainForm.GRAPHPOINT[nn]*a/1500, tijd[MainForm.GRAPHPOINT[nn]] *
- 								langte/Divider + 24 + GlobalX);
+ 								langte/Divider + 24 + Baseline);
   					}
   				}
   				DeleteObject(hPen1);
