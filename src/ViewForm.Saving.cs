@@ -319,22 +319,22 @@ namespace Ecg
             MainForm.Tabulator = tabControl1.SelectedIndex;
 
 
-            string ST = "";
-            string ST1 = "";
-            string ST2 = "";
-            string ST3 = "";
-            string ST4 = "";
-            string ST5 = "";
+            string Line1 = "";
+            string Line2 = "";
+            string Line3 = "";
+            string Line4 = "";
+            string Line5 = "";
+            string Line6 = "";
 
 
             // The six conclusion lines are read before saving, and the same strings go into both
             // report files.
-            ST = TtextBox1.Text.Trim().ToString();
-            ST1 = TtextBox2.Text.Trim().ToString();
-            ST2 = TtextBox3.Text.Trim().ToString();
-            ST3 = TtextBox4.Text.Trim().ToString();
-            ST4 = TtextBox5.Text.Trim().ToString();
-            ST5 = TtextBox6.Text.Trim().ToString();
+            Line1 = TtextBox1.Text.Trim().ToString();
+            Line2 = TtextBox2.Text.Trim().ToString();
+            Line3 = TtextBox3.Text.Trim().ToString();
+            Line4 = TtextBox4.Text.Trim().ToString();
+            Line5 = TtextBox5.Text.Trim().ToString();
+            Line6 = TtextBox6.Text.Trim().ToString();
 
             SaveTekstView(sender, e);
             SaveView(sender, e);
@@ -360,12 +360,12 @@ namespace Ecg
                 file.WriteLine("QRS " + MainForm.QRStime.ToString());
                 file.WriteLine("QT " + MainForm.QTtime.ToString());
                 file.WriteLine("QTc " + MainForm.QTcTime.ToString());
-                file.WriteLine(ST.ToString());
-                file.WriteLine(ST1.ToString());
-                file.WriteLine(ST2.ToString());
-                file.WriteLine(ST3.ToString());
-                file.WriteLine(ST4.ToString());
-                file.WriteLine(ST5.ToString());
+                file.WriteLine(Line1.ToString());
+                file.WriteLine(Line2.ToString());
+                file.WriteLine(Line3.ToString());
+                file.WriteLine(Line4.ToString());
+                file.WriteLine(Line5.ToString());
+                file.WriteLine(Line6.ToString());
                 file.WriteLine(MyEcgFileIO.SG15.ToString() + " " + MainForm.GlobalRecordDate);
                 file.Close();
             }
@@ -397,12 +397,12 @@ namespace Ecg
                 file.WriteLine("<QRS>" + MainForm.QRStime.ToString() + "</QRS>");
                 file.WriteLine("<QT>" + MainForm.QTtime.ToString() + "</QT>");
                 file.WriteLine("<QTc>" + MainForm.QTcTime.ToString() + "</QTc>");
-                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(ST.ToString()) + "</LINE1>");
-                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(ST1.ToString()) + "</LINE2>");
-                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(ST2.ToString()) + "</LINE3>");
-                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(ST3.ToString()) + "</LINE4>");
-                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(ST4.ToString()) + "</LINE5>");
-                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(ST5.ToString()) + "</LINE6>");
+                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(Line1.ToString()) + "</LINE1>");
+                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(Line2.ToString()) + "</LINE2>");
+                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(Line3.ToString()) + "</LINE3>");
+                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(Line4.ToString()) + "</LINE4>");
+                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(Line5.ToString()) + "</LINE5>");
+                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(Line6.ToString()) + "</LINE6>");
                 // Unlike the text report, the user and record date are joined here without a
                 // space.
                 file.WriteLine("<USER>" + System.Security.SecurityElement.Escape(MyEcgFileIO.SG15.ToString() + MainForm.GlobalRecordDate) + "</USER>");
