@@ -329,12 +329,12 @@ namespace Ecg
 
             // The six conclusion lines are read before saving, and the same strings go into both
             // report files.
-            Line1 = TtextBox1.Text.Trim().ToString();
-            Line2 = TtextBox2.Text.Trim().ToString();
-            Line3 = TtextBox3.Text.Trim().ToString();
-            Line4 = TtextBox4.Text.Trim().ToString();
-            Line5 = TtextBox5.Text.Trim().ToString();
-            Line6 = TtextBox6.Text.Trim().ToString();
+            Line1 = TtextBox1.Text.Trim();
+            Line2 = TtextBox2.Text.Trim();
+            Line3 = TtextBox3.Text.Trim();
+            Line4 = TtextBox4.Text.Trim();
+            Line5 = TtextBox5.Text.Trim();
+            Line6 = TtextBox6.Text.Trim();
 
             SaveTekstView(sender, e);
             SaveView(sender, e);
@@ -360,12 +360,12 @@ namespace Ecg
                 file.WriteLine("QRS " + MainForm.QRStime.ToString());
                 file.WriteLine("QT " + MainForm.QTtime.ToString());
                 file.WriteLine("QTc " + MainForm.QTcTime.ToString());
-                file.WriteLine(Line1.ToString());
-                file.WriteLine(Line2.ToString());
-                file.WriteLine(Line3.ToString());
-                file.WriteLine(Line4.ToString());
-                file.WriteLine(Line5.ToString());
-                file.WriteLine(Line6.ToString());
+                file.WriteLine(Line1);
+                file.WriteLine(Line2);
+                file.WriteLine(Line3);
+                file.WriteLine(Line4);
+                file.WriteLine(Line5);
+                file.WriteLine(Line6);
                 file.WriteLine(MyEcgFileIO.SG15.ToString() + " " + MainForm.GlobalRecordDate);
                 file.Close();
             }
@@ -397,12 +397,12 @@ namespace Ecg
                 file.WriteLine("<QRS>" + MainForm.QRStime.ToString() + "</QRS>");
                 file.WriteLine("<QT>" + MainForm.QTtime.ToString() + "</QT>");
                 file.WriteLine("<QTc>" + MainForm.QTcTime.ToString() + "</QTc>");
-                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(Line1.ToString()) + "</LINE1>");
-                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(Line2.ToString()) + "</LINE2>");
-                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(Line3.ToString()) + "</LINE3>");
-                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(Line4.ToString()) + "</LINE4>");
-                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(Line5.ToString()) + "</LINE5>");
-                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(Line6.ToString()) + "</LINE6>");
+                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(Line1) + "</LINE1>");
+                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(Line2) + "</LINE2>");
+                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(Line3) + "</LINE3>");
+                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(Line4) + "</LINE4>");
+                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(Line5) + "</LINE5>");
+                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(Line6) + "</LINE6>");
                 // Unlike the text report, the user and record date are joined here without a
                 // space.
                 file.WriteLine("<USER>" + System.Security.SecurityElement.Escape(MyEcgFileIO.SG15.ToString() + MainForm.GlobalRecordDate) + "</USER>");
@@ -458,52 +458,52 @@ namespace Ecg
         {
             if (MainForm.TAAL == 1)
             {
-                MyEcgFileIO.SG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.SG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.SG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.SG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.SG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.SG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.SG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.SG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.SG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.SG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.SG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.SG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 2)
             {
-                MyEcgFileIO.DG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.DG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.DG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.DG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.DG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.DG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.DG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.DG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.DG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.DG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.DG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.DG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 3)
             {
-                MyEcgFileIO.EG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.EG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.EG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.EG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.EG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.EG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.EG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.EG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.EG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.EG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.EG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.EG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 4)
             {
-                MyEcgFileIO.FG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.FG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.FG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.FG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.FG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.FG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.FG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.FG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.FG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.FG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.FG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.FG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 5)
             {
-                MyEcgFileIO.ESG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.ESG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.ESG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.ESG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.ESG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.ESG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.ESG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.ESG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.ESG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.ESG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.ESG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.ESG14 = TtextBox6.Text.Trim();
             }
 
         }
@@ -515,11 +515,11 @@ namespace Ecg
         private void SaveView(object sender, EventArgs e)
         {
             string AttribuutString = textBox3.Text.Trim();
-            string PatientName = NameBox.Text.Trim().ToString();
-            string PatientFirstName = FirstNameBox.Text.Trim().ToString();
-            string PatientBirthDate = BirthBox.Text.Trim().ToString();
-            string PatientDossier = IdBox.Text.Trim().ToString();
-            string PatientSex = SexBox.Text.Trim().ToString();
+            string PatientName = NameBox.Text.Trim();
+            string PatientFirstName = FirstNameBox.Text.Trim();
+            string PatientBirthDate = BirthBox.Text.Trim();
+            string PatientDossier = IdBox.Text.Trim();
+            string PatientSex = SexBox.Text.Trim();
             MyEcgFileIO.saveViewEcgData(MainForm.EcgFileName, AttribuutString, PatientName, PatientFirstName,
                 PatientBirthDate, PatientDossier, PatientSex);
             Saved = true;
