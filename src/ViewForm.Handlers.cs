@@ -403,7 +403,7 @@ namespace Ecg
    				MainForm.SignalColor1 = (r << 16) + (g << 8) + b;    
    			}
 			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -424,7 +424,7 @@ namespace Ecg
    				MainForm.SignalColor2 = (r << 16) + (g << 8) + b;    
    			}
 			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -445,7 +445,7 @@ namespace Ecg
    				MainForm.GridColor = (r << 16) + (g << 8) + b;    
    			}
 			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -469,7 +469,7 @@ namespace Ecg
 				ViewForm.ActiveForm.BackColor = Color.FromArgb(255, r, g, b);
    			} 
 			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -501,7 +501,7 @@ namespace Ecg
 				ActionButton.BackColor = IconCol;
 			} 
 			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -522,7 +522,7 @@ namespace Ecg
    				MainForm.SignalColor = (r << 16) + (g << 8) + b;    
    			}
 			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -673,7 +673,7 @@ namespace Ecg
             }
 			else
 			{
-				if(GlobalOne == 0)
+				if(SingleLeadView == 0)
 				{
 					DrawAllLeads(sender, e);
 				}
@@ -687,7 +687,7 @@ namespace Ecg
         private void PrintButton_Click(object sender, EventArgs e)
   		{
  			SaveTekstView(sender, e);
- 			GlobalOne = 0;
+ 			SingleLeadView = 0;
 			LeadSelection = 0;
 			GlobalImportant = 0;
 			Saved = false;
@@ -758,7 +758,7 @@ namespace Ecg
             // Example: value 6 gives 160.
             GlobalCor = (vScrollBar3.Value - 4) * 80;
  			Done = 0;
-			if(GlobalOne == 0)
+			if(SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -777,7 +777,7 @@ namespace Ecg
         private void PdfButton_Click(object sender, EventArgs e)
         {
             SaveTekstView(sender, e);
-            GlobalOne = 0;
+            SingleLeadView = 0;
             LeadSelection = 0;
             GlobalImportant = 0;
             Saved = false;

@@ -328,7 +328,7 @@ namespace Ecg
 			if (HeightCheckBox.Checked) Divider = Divider * 2;
  			int breedte = splitContainer1.Panel1.Width;
  			
- 			GlobalOne = 1;
+ 			SingleLeadView = 1;
  			vScrollBar2.Visible = false;
  			int SpecialBegin = 0, SpecialEnd = 3000;
  			

@@ -377,12 +377,12 @@ namespace Ecg
 		}
 
 		/// <summary>
-		/// RB picks the layout. GlobalOne 0 makes the handlers in this file redraw through
+		/// RB picks the layout. SingleLeadView 0 makes the handlers in this file redraw through
 		/// DrawAllLeads, and 1 makes them redraw through DrawSingleHintLead.
 		/// </summary>
 		private void InvisibleButton1_Click(object sender, EventArgs e)
 		{
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			RB = 1;
 			Done = 0;
 			DrawAllLeads(sender, e);
@@ -390,7 +390,7 @@ namespace Ecg
 
 		private void InvisibleButton2_Click(object sender, EventArgs e)
 		{
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			RB = 2;
 			Done = 0;
 			DrawAllLeads(sender, e);
@@ -398,7 +398,7 @@ namespace Ecg
 
 		private void InvisibleButton3_Click(object sender, EventArgs e)
 		{
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			RB = 3;
 			Done = 0;
 			DrawAllLeads(sender, e);
@@ -408,7 +408,7 @@ namespace Ecg
 		{
 			// The TEST view is a single lead with LeadSelection 14.
 			RB = 4;
-			GlobalOne = 1;
+			SingleLeadView = 1;
 			Previous = 0;
 			Done = 0;
 			LeadSelection = 14;
@@ -444,7 +444,7 @@ namespace Ecg
 				MainForm.Cabrera = 1;
 			}
 
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			RB = 1;
 			Done = 0;
 			DrawAllLeads(sender,e);
@@ -512,7 +512,7 @@ namespace Ecg
 
 			FilterStatus(sender, e);
 
-			if (GlobalOne == 0)
+			if (SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -532,7 +532,7 @@ namespace Ecg
 
 			FilterStatus(sender, e);
 
-			if (GlobalOne == 0)
+			if (SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -552,7 +552,7 @@ namespace Ecg
 
 			FilterStatus(sender, e);
 
-			if (GlobalOne == 0)
+			if (SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -572,7 +572,7 @@ namespace Ecg
 
 			FilterStatus(sender, e);
 
-			if (GlobalOne == 0)
+			if (SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -636,7 +636,7 @@ namespace Ecg
 				Previous = 0;
 			}
 
-			if (GlobalOne == 0)
+			if (SingleLeadView == 0)
 			{
 				DrawAllLeads(sender, e);
 			}
@@ -653,7 +653,7 @@ namespace Ecg
 			// We wanted to save image, first some 'cleanup'
 			SaveTekstView(sender, e);
 
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			LeadSelection = 0;
 			GlobalImportant = 0;
 			Saved = false;
@@ -732,7 +732,7 @@ namespace Ecg
 		private void ButtonLWplus_Click(object sender, EventArgs e)
 		{
 			MainForm.SignalThickness = MainForm.SignalThickness + 1;
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			RB = 1;
 			Done = 0;
 			DrawAllLeads(sender, e);
@@ -746,7 +746,7 @@ namespace Ecg
 				MainForm.SignalThickness = MainForm.SignalThickness - 1;
 			}
 
-			GlobalOne = 0;
+			SingleLeadView = 0;
 			RB = 1;
 			Done = 0;
 			DrawAllLeads(sender, e);

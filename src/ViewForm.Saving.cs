@@ -310,7 +310,7 @@ namespace Ecg
         private void QuitButton_Click(object sender, EventArgs e)
         {
             Previous = 0;
-            GlobalOne = 0;
+            SingleLeadView = 0;
             LeadSelection = 0;
             GlobalImportant = 0;
             RB = 1;

@@ -115,7 +115,7 @@ namespace Ecg
 		int LeadSelection;
 		int Done;
 		int GlobalCor;
-		int GlobalOne;
+		int SingleLeadView;
 		int Previous;
 		int VecDrawed;
 		int GlobalImportant;
@@ -453,7 +453,7 @@ namespace Ecg
 			int Factor=MainForm.GlobalDivider*4;
 			if(HeightCheckBox.Checked) Factor*=2;
 
-			GlobalOne=0;
+			SingleLeadView=0;
 			hScrollBar2.Visible=false;
 			VecDrawed=0;
 			// For these two values the method returns before anything is loaded or drawn. The

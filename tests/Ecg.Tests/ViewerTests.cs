@@ -292,10 +292,10 @@ public class ViewerTests
 				var panel1 = Ui.Get<SplitContainer>(v, "splitContainer1").Panel1;
 				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Left, 1, panel1.Width * 3 / 4, panel1.Height * 3 / 12, 0));
 				Assert.Equal(8, Ui.Get<int>(v, "LeadSelection"));
-				Assert.Equal(1, Ui.Get<int>(v, "GlobalOne"));
+				Assert.Equal(1, Ui.Get<int>(v, "SingleLeadView"));
 				Assert.True(Until(() => Count(Shot(panel1), Dark) > 3000));
 				Ui.Call(v, "splitContainer1_Panel1_MouseDown", panel1, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
-				Assert.Equal(0, Ui.Get<int>(v, "GlobalOne"));
+				Assert.Equal(0, Ui.Get<int>(v, "SingleLeadView"));
 				Assert.Equal(1, Ui.Get<int>(v, "RB"));
 			}
 		finally
