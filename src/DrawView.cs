@@ -82,10 +82,10 @@ namespace Ecg
         public void PreparePaint(object sender, EventArgs e, int Wt, int Ht, Graphics g)
 		{
             int Links, Boven, Rechts, Onder, Tijdje;
-            int nlnmo = 0;
-            int lnmo = 0;
-            int mv = 0;
-            int v = 0;
+            int Row1 = 0;
+            int Row2 = 0;
+            int Row3 = 0;
+            int Row4 = 0;
             // Links is Wt/36, and one eighth of a panel, Rechts/8 = (Wt/4 - Wt/36)/8, is also
             // Wt/36. The time labels below therefore use multiples of Links. Example: Wt=1440
             // gives Links=40, Rechts=320, Onder=40.
@@ -96,10 +96,10 @@ namespace Ecg
             // height. Example: Ht=700 gives Tijdje=14 and centres at 87, 262, 437 and 612.
             Tijdje = Ht / 50;
 
-            nlnmo = Ht / 8;
-            lnmo = (Ht * 3) / 8;
-            mv = (Ht * 5) / 8;
-            v = (Ht * 7) / 8;
+            Row1 = Ht / 8;
+            Row2 = (Ht * 3) / 8;
+            Row3 = (Ht * 5) / 8;
+            Row4 = (Ht * 7) / 8;
 
 
             Rechts = (Wt / 4) - Links;
@@ -115,92 +115,92 @@ namespace Ecg
             Font newfont = new System.Drawing.Font("Arial",7.0f);
 
 //Call DrawString to draw the text on Page.
-            g.DrawString("+5", newfont, Brushes.Black, 1.0f, nlnmo - Tijdje * 5);
-            g.DrawString("+4", newfont, Brushes.Black, 1.0f, nlnmo - Tijdje * 4);
-            g.DrawString("+3", newfont, Brushes.Black, 1.0f, nlnmo - Tijdje * 3);
-            g.DrawString("+2", newfont, Brushes.Black, 1.0f, nlnmo - Tijdje * 2);
-            g.DrawString("+1", newfont, Brushes.Black, 1.0f, nlnmo - Tijdje);
-            g.DrawString("+0", newfont, Brushes.Black, 1.0f, nlnmo);
-            g.DrawString("-1", newfont, Brushes.Black, 1.0f, nlnmo + Tijdje);
-            g.DrawString("-2", newfont, Brushes.Black, 1.0f, nlnmo + Tijdje * 2);
-            g.DrawString("-3", newfont, Brushes.Black, 1.0f, nlnmo + Tijdje * 3);
-            g.DrawString("-4", newfont, Brushes.Black, 1.0f, nlnmo + Tijdje * 4);
-            g.DrawString("-5", newfont, Brushes.Black, 1.0f, nlnmo + Tijdje * 5);
+            g.DrawString("+5", newfont, Brushes.Black, 1.0f, Row1 - Tijdje * 5);
+            g.DrawString("+4", newfont, Brushes.Black, 1.0f, Row1 - Tijdje * 4);
+            g.DrawString("+3", newfont, Brushes.Black, 1.0f, Row1 - Tijdje * 3);
+            g.DrawString("+2", newfont, Brushes.Black, 1.0f, Row1 - Tijdje * 2);
+            g.DrawString("+1", newfont, Brushes.Black, 1.0f, Row1 - Tijdje);
+            g.DrawString("+0", newfont, Brushes.Black, 1.0f, Row1);
+            g.DrawString("-1", newfont, Brushes.Black, 1.0f, Row1 + Tijdje);
+            g.DrawString("-2", newfont, Brushes.Black, 1.0f, Row1 + Tijdje * 2);
+            g.DrawString("-3", newfont, Brushes.Black, 1.0f, Row1 + Tijdje * 3);
+            g.DrawString("-4", newfont, Brushes.Black, 1.0f, Row1 + Tijdje * 4);
+            g.DrawString("-5", newfont, Brushes.Black, 1.0f, Row1 + Tijdje * 5);
 
-            g.DrawString("+5", newfont, Brushes.Black, 1.0f, lnmo - Tijdje * 5);
-            g.DrawString("+4", newfont, Brushes.Black, 1.0f, lnmo - Tijdje * 4);
-            g.DrawString("+3", newfont, Brushes.Black, 1.0f, lnmo - Tijdje * 3);
-            g.DrawString("+2", newfont, Brushes.Black, 1.0f, lnmo - Tijdje * 2);
-            g.DrawString("+1", newfont, Brushes.Black, 1.0f, lnmo - Tijdje);
-            g.DrawString("+0", newfont, Brushes.Black, 1.0f, lnmo);
-            g.DrawString("-1", newfont, Brushes.Black, 1.0f, lnmo + Tijdje);
-            g.DrawString("-2", newfont, Brushes.Black, 1.0f, lnmo + Tijdje * 2);
-            g.DrawString("-3", newfont, Brushes.Black, 1.0f, lnmo + Tijdje * 3);
-            g.DrawString("-4", newfont, Brushes.Black, 1.0f, lnmo + Tijdje * 4);
-            g.DrawString("-5", newfont, Brushes.Black, 1.0f, lnmo + Tijdje * 5);
+            g.DrawString("+5", newfont, Brushes.Black, 1.0f, Row2 - Tijdje * 5);
+            g.DrawString("+4", newfont, Brushes.Black, 1.0f, Row2 - Tijdje * 4);
+            g.DrawString("+3", newfont, Brushes.Black, 1.0f, Row2 - Tijdje * 3);
+            g.DrawString("+2", newfont, Brushes.Black, 1.0f, Row2 - Tijdje * 2);
+            g.DrawString("+1", newfont, Brushes.Black, 1.0f, Row2 - Tijdje);
+            g.DrawString("+0", newfont, Brushes.Black, 1.0f, Row2);
+            g.DrawString("-1", newfont, Brushes.Black, 1.0f, Row2 + Tijdje);
+            g.DrawString("-2", newfont, Brushes.Black, 1.0f, Row2 + Tijdje * 2);
+            g.DrawString("-3", newfont, Brushes.Black, 1.0f, Row2 + Tijdje * 3);
+            g.DrawString("-4", newfont, Brushes.Black, 1.0f, Row2 + Tijdje * 4);
+            g.DrawString("-5", newfont, Brushes.Black, 1.0f, Row2 + Tijdje * 5);
 
-            g.DrawString("+5", newfont, Brushes.Black, 1.0f, mv - Tijdje * 5);
-            g.DrawString("+4", newfont, Brushes.Black, 1.0f, mv - Tijdje * 4);
-            g.DrawString("+3", newfont, Brushes.Black, 1.0f, mv - Tijdje * 3);
-            g.DrawString("+2", newfont, Brushes.Black, 1.0f, mv - Tijdje * 2);
-            g.DrawString("+1", newfont, Brushes.Black, 1.0f, mv - Tijdje);
-            g.DrawString("+0", newfont, Brushes.Black, 1.0f, mv);
-            g.DrawString("-1", newfont, Brushes.Black, 1.0f, mv + Tijdje);
-            g.DrawString("-2", newfont, Brushes.Black, 1.0f, mv + Tijdje * 2);
-            g.DrawString("-3", newfont, Brushes.Black, 1.0f, mv + Tijdje * 3);
-            g.DrawString("-4", newfont, Brushes.Black, 1.0f, mv + Tijdje * 4);
-            g.DrawString("-5", newfont, Brushes.Black, 1.0f, mv + Tijdje * 5);
+            g.DrawString("+5", newfont, Brushes.Black, 1.0f, Row3 - Tijdje * 5);
+            g.DrawString("+4", newfont, Brushes.Black, 1.0f, Row3 - Tijdje * 4);
+            g.DrawString("+3", newfont, Brushes.Black, 1.0f, Row3 - Tijdje * 3);
+            g.DrawString("+2", newfont, Brushes.Black, 1.0f, Row3 - Tijdje * 2);
+            g.DrawString("+1", newfont, Brushes.Black, 1.0f, Row3 - Tijdje);
+            g.DrawString("+0", newfont, Brushes.Black, 1.0f, Row3);
+            g.DrawString("-1", newfont, Brushes.Black, 1.0f, Row3 + Tijdje);
+            g.DrawString("-2", newfont, Brushes.Black, 1.0f, Row3 + Tijdje * 2);
+            g.DrawString("-3", newfont, Brushes.Black, 1.0f, Row3 + Tijdje * 3);
+            g.DrawString("-4", newfont, Brushes.Black, 1.0f, Row3 + Tijdje * 4);
+            g.DrawString("-5", newfont, Brushes.Black, 1.0f, Row3 + Tijdje * 5);
 
 
             // The bottom row scale counts up by 25 per step, from 0 at the bottom to 250 at the
             // top.
-            g.DrawString("250", newfont, Brushes.Black, 1.0f, v - Tijdje * 5);
-            g.DrawString("225", newfont, Brushes.Black, 1.0f, v - Tijdje * 4);
-            g.DrawString("200", newfont, Brushes.Black, 1.0f, v - Tijdje * 3);
-            g.DrawString("175", newfont, Brushes.Black, 1.0f, v - Tijdje * 2);
-            g.DrawString("150", newfont, Brushes.Black, 1.0f, v - Tijdje);
-            g.DrawString("125", newfont, Brushes.Black, 1.0f, v );
-            g.DrawString("100", newfont, Brushes.Black, 1.0f, v + Tijdje);
-            g.DrawString(" 75", newfont, Brushes.Black, 1.0f, v + Tijdje * 2);
-            g.DrawString(" 50", newfont, Brushes.Black, 1.0f, v + Tijdje * 3);
-            g.DrawString(" 25", newfont, Brushes.Black, 1.0f, v + Tijdje * 4);
-            g.DrawString("0", newfont, Brushes.Black, 1.0f, v + Tijdje * 5);
+            g.DrawString("250", newfont, Brushes.Black, 1.0f, Row4 - Tijdje * 5);
+            g.DrawString("225", newfont, Brushes.Black, 1.0f, Row4 - Tijdje * 4);
+            g.DrawString("200", newfont, Brushes.Black, 1.0f, Row4 - Tijdje * 3);
+            g.DrawString("175", newfont, Brushes.Black, 1.0f, Row4 - Tijdje * 2);
+            g.DrawString("150", newfont, Brushes.Black, 1.0f, Row4 - Tijdje);
+            g.DrawString("125", newfont, Brushes.Black, 1.0f, Row4 );
+            g.DrawString("100", newfont, Brushes.Black, 1.0f, Row4 + Tijdje);
+            g.DrawString(" 75", newfont, Brushes.Black, 1.0f, Row4 + Tijdje * 2);
+            g.DrawString(" 50", newfont, Brushes.Black, 1.0f, Row4 + Tijdje * 3);
+            g.DrawString(" 25", newfont, Brushes.Black, 1.0f, Row4 + Tijdje * 4);
+            g.DrawString("0", newfont, Brushes.Black, 1.0f, Row4 + Tijdje * 5);
 
 
             // Each panel spans ten scale steps around its zero line and is shifted down half a
             // step. This places the grid lines halfway down the labels drawn above, which are
             // positioned by their top edge.
-            Rechthoekje(sender, e, g, Links, nlnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, nlnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, lnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, lnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, mv - Tijdje * 5 + Tijdje/2, Links + Rechts, mv + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+            Rechthoekje(sender, e, g, Links, Row1 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row1 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row2 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row2 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row3 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row3 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			
 			// The second, third and fourth columns start a quarter, half and three quarters of the
 			// width further along, so their left edges are at 10, 19 and 28 times Links.
 			Links = Wt / 36 + (Wt / 4);
-			Rechthoekje(sender, e, g, Links, nlnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, nlnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, lnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, lnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, mv - Tijdje * 5 + Tijdje/2, Links + Rechts, mv + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row1 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row1 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row2 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row2 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row3 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row3 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			Links = Wt / 36 + (Wt / 2);
-			Rechthoekje(sender, e, g, Links, nlnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, nlnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, lnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, lnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, mv - Tijdje * 5 + Tijdje/2, Links + Rechts, mv + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row1 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row1 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row2 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row2 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row3 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row3 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			Links = Wt / 36 + (Wt * 3) / 4;
-			Rechthoekje(sender, e, g, Links, nlnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, nlnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, lnmo - Tijdje * 5 + Tijdje/2, Links + Rechts, lnmo + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
-			Rechthoekje(sender, e, g, Links, mv - Tijdje * 5 + Tijdje/2, Links + Rechts, mv + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row1 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row1 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row2 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row2 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row3 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row3 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			// The bottom row has only three panels, one each for rate, power and interval.
 			Links = Wt / 36;
-			Rechthoekje(sender, e, g, Links, v - Tijdje * 5 + Tijdje/2, Links + Rechts, v + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row4 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row4 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			Links = Wt / 36 + (Wt / 4);
-			Rechthoekje(sender, e, g, Links, v - Tijdje * 5 + Tijdje/2, Links + Rechts, v + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row4 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row4 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			Links = Wt / 36 + (Wt / 2);
-			Rechthoekje(sender, e, g, Links, v - Tijdje * 5 + Tijdje/2, Links + Rechts, v + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
+			Rechthoekje(sender, e, g, Links, Row4 - Tijdje * 5 + Tijdje/2, Links + Rechts, Row4 + Tijdje * 5 + Tijdje/2, Rechts, Onder, (Ht * 4) / 5);
 
 			Links = Wt / 36;
 			
@@ -224,34 +224,34 @@ namespace Ecg
 			// Time marks sit one step above the top panel edge, every two eighths of a panel, in
 			// line with the solid vertical lines. Each column starts at 1, 10, 19 or 28 times
 			// Links.
-			g.DrawString(" 0", newfont, Brushes.Black,Links-Wt/125,nlnmo-Tijdje*6);
-			g.DrawString("10", newfont, Brushes.Black,Links*3-Wt/125,nlnmo-Tijdje*6);
-			g.DrawString("20", newfont, Brushes.Black,Links*5-Wt/125,nlnmo-Tijdje*6);
-			g.DrawString("30", newfont, Brushes.Black,Links*7-Wt/125,nlnmo-Tijdje*6);
-			g.DrawString("40", newfont, Brushes.Black,Links*9-Wt/125,nlnmo-Tijdje*6);
+			g.DrawString(" 0", newfont, Brushes.Black,Links-Wt/125,Row1-Tijdje*6);
+			g.DrawString("10", newfont, Brushes.Black,Links*3-Wt/125,Row1-Tijdje*6);
+			g.DrawString("20", newfont, Brushes.Black,Links*5-Wt/125,Row1-Tijdje*6);
+			g.DrawString("30", newfont, Brushes.Black,Links*7-Wt/125,Row1-Tijdje*6);
+			g.DrawString("40", newfont, Brushes.Black,Links*9-Wt/125,Row1-Tijdje*6);
 
-			g.DrawString(" 0", newfont, Brushes.Black,Links*10-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("10", newfont, Brushes.Black,Links*12-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("20", newfont, Brushes.Black,Links*14-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("30", newfont, Brushes.Black,Links*16-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("40", newfont, Brushes.Black,Links*18-Wt/250,nlnmo-Tijdje*6);
+			g.DrawString(" 0", newfont, Brushes.Black,Links*10-Wt/250,Row1-Tijdje*6);
+			g.DrawString("10", newfont, Brushes.Black,Links*12-Wt/250,Row1-Tijdje*6);
+			g.DrawString("20", newfont, Brushes.Black,Links*14-Wt/250,Row1-Tijdje*6);
+			g.DrawString("30", newfont, Brushes.Black,Links*16-Wt/250,Row1-Tijdje*6);
+			g.DrawString("40", newfont, Brushes.Black,Links*18-Wt/250,Row1-Tijdje*6);
 
-			g.DrawString(" 0", newfont, Brushes.Black,Links*19-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("10", newfont, Brushes.Black,Links*21-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("20", newfont, Brushes.Black,Links*23-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("30", newfont, Brushes.Black,Links*25-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("40", newfont, Brushes.Black,Links*27-Wt/250,nlnmo-Tijdje*6);
+			g.DrawString(" 0", newfont, Brushes.Black,Links*19-Wt/250,Row1-Tijdje*6);
+			g.DrawString("10", newfont, Brushes.Black,Links*21-Wt/250,Row1-Tijdje*6);
+			g.DrawString("20", newfont, Brushes.Black,Links*23-Wt/250,Row1-Tijdje*6);
+			g.DrawString("30", newfont, Brushes.Black,Links*25-Wt/250,Row1-Tijdje*6);
+			g.DrawString("40", newfont, Brushes.Black,Links*27-Wt/250,Row1-Tijdje*6);
 
-			g.DrawString(" 0", newfont, Brushes.Black,Links*28-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("10", newfont, Brushes.Black,Links*30-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("20", newfont, Brushes.Black,Links*32-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("30", newfont, Brushes.Black,Links*34-Wt/250,nlnmo-Tijdje*6);
-			g.DrawString("40", newfont, Brushes.Black,Links*36-Wt/250,nlnmo-Tijdje*6);
+			g.DrawString(" 0", newfont, Brushes.Black,Links*28-Wt/250,Row1-Tijdje*6);
+			g.DrawString("10", newfont, Brushes.Black,Links*30-Wt/250,Row1-Tijdje*6);
+			g.DrawString("20", newfont, Brushes.Black,Links*32-Wt/250,Row1-Tijdje*6);
+			g.DrawString("30", newfont, Brushes.Black,Links*34-Wt/250,Row1-Tijdje*6);
+			g.DrawString("40", newfont, Brushes.Black,Links*36-Wt/250,Row1-Tijdje*6);
 			
 			// These headers sit over the bottom panels, which start at 1, 10 and 19 times Links.
-			g.DrawString("FREQ", newfont, Brushes.Black,Links*4-Wt/125,v-Tijdje*6);
-			g.DrawString("Watt/sec", newfont, Brushes.Black,Links*13-Wt/125,v-Tijdje*6);
-			g.DrawString("RR", newfont, Brushes.Black,Links*22-Wt/125,v-Tijdje*6);
+			g.DrawString("FREQ", newfont, Brushes.Black,Links*4-Wt/125,Row4-Tijdje*6);
+			g.DrawString("Watt/sec", newfont, Brushes.Black,Links*13-Wt/125,Row4-Tijdje*6);
+			g.DrawString("RR", newfont, Brushes.Black,Links*22-Wt/125,Row4-Tijdje*6);
 			newfont.Dispose();
 		}
 
