@@ -661,9 +661,9 @@ namespace Ecg
             // Each scroll step stands for 2.5 seconds. Example: Value 4 shows "10/..." and a
             // Maximum of 20 shows a total of 50 sec.
             toolTip1.SetToolTip(this.hScrollBar1, (hScrollBar1.Value * 2.5).ToString() + "/" + (hScrollBar1.Maximum / 4 * 10).ToString() + " sec");
-            string afkorting = MyLanguage.str1030;
-            afkorting = afkorting.Replace('&', ' ');
-            this.Text = afkorting + "  " + (hScrollBar1.Value * 2.5).ToString() + "/" + (hScrollBar1.Maximum / 4 * 10).ToString() + " sec";
+            string TitleText = MyLanguage.str1030;
+            TitleText = TitleText.Replace('&', ' ');
+            this.Text = TitleText + "  " + (hScrollBar1.Value * 2.5).ToString() + "/" + (hScrollBar1.Maximum / 4 * 10).ToString() + " sec";
 
             if (RB == 6) return;
             if(RB == 5)

@@ -35,8 +35,8 @@ namespace Ecg
 			// The global filter settings are saved here and put back after the loop, so the rest
 			// of the viewer keeps the user's choice while this pass loads data with filter 2 and
 			// drift filter 1.
-			int t = MainForm.GlobalFilter;
-			int td = MainForm.GlobalDriftFilter;
+			int GlobalFilterStorage = MainForm.GlobalFilter;
+			int GlobalDriftFilterStorage = MainForm.GlobalDriftFilter;
 			MainForm.GlobalFilter = 2;
 			MainForm.GlobalDriftFilter = 1;
 			int indexS, indexE;
@@ -521,8 +521,8 @@ namespace Ecg
 					}
 				}
 			}
-			MainForm.GlobalFilter = t;
-			MainForm.GlobalDriftFilter = td;
+			MainForm.GlobalFilter = GlobalFilterStorage;
+			MainForm.GlobalDriftFilter = GlobalDriftFilterStorage;
 			// The Graphics object is drawn on directly. Anything painted here is lost when the
 			// panel repaints.
 			System.Drawing.Graphics myGraphics = splitContainer1.Panel1.CreateGraphics();
