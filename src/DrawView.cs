@@ -90,7 +90,6 @@ namespace Ecg
             // Wt/36. The time labels below therefore use multiples of Links. Example: Wt=1440
             // gives Links=40, Rechts=320, Onder=40.
             Links = Wt / 36;
-            int hulp = Ht / 35-4;
 
             // One scale step is Ht/50. The four rows are centred at 1/8, 3/8, 5/8 and 7/8 of the
             // height. Example: Ht=700 gives Tijdje=14 and centres at 87, 262, 437 and 612.
