@@ -412,7 +412,7 @@ namespace Ecg
 			Previous = 0;
 			Done = 0;
 			LeadSelection = 14;
-			DrawSingleHintLead(0, 0, 0); // kleur, stijl, dikte
+			DrawSingleHintLead(0, 0, 0);
 		}
 		
 		private void InvisibleButton5_Click(object sender, EventArgs e)
