@@ -872,29 +872,29 @@ namespace Ecg
 			// Small row labels follow the same limb order as the Cabrera setting. The chest labels
 			// always go on the right edge.
 			if (MainForm.Cabrera==0) {
- 				g.DrawString("I", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats / 12));
- 				g.DrawString("II", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 3 / 12));
- 				g.DrawString("III", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 5 / 12));
- 				g.DrawString("AVR", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 7 / 12));
- 				g.DrawString("AVL", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 9 / 12));
- 				g.DrawString("AVF", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 11 / 12));
+ 				g.DrawString("I", drawFont, System.Drawing.Brushes.Black,8,Yplaats / 12);
+ 				g.DrawString("II", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 3 / 12);
+ 				g.DrawString("III", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 5 / 12);
+ 				g.DrawString("AVR", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 7 / 12);
+ 				g.DrawString("AVL", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 9 / 12);
+ 				g.DrawString("AVF", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 11 / 12);
  			}
  			else {
  				if (MainForm.Cabrera==1) {
- 					g.DrawString("AVL", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats / 12));
- 					g.DrawString("I", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 3 / 12));
- 					g.DrawString("-AVR", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 5 / 12));
- 					g.DrawString("II", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 7 / 12));
- 					g.DrawString("AVF", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 9 / 12));
- 					g.DrawString("III", drawFont, System.Drawing.Brushes.Black,(float)(8),(float)(Yplaats * 11 / 12));
+ 					g.DrawString("AVL", drawFont, System.Drawing.Brushes.Black,8,Yplaats / 12);
+ 					g.DrawString("I", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 3 / 12);
+ 					g.DrawString("-AVR", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 5 / 12);
+ 					g.DrawString("II", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 7 / 12);
+ 					g.DrawString("AVF", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 9 / 12);
+ 					g.DrawString("III", drawFont, System.Drawing.Brushes.Black,8,Yplaats * 11 / 12);
  				}
  			}
- 			g.DrawString("V1", drawFont, System.Drawing.Brushes.Black,(float)(Xplaats),(float)(Yplaats / 12));
- 			g.DrawString("V2", drawFont, System.Drawing.Brushes.Black,(float)(Xplaats),(float)(Yplaats * 3 / 12));
- 			g.DrawString("V3", drawFont, System.Drawing.Brushes.Black,(float)(Xplaats),(float)(Yplaats * 5 / 12));
- 			g.DrawString("V4", drawFont, System.Drawing.Brushes.Black,(float)(Xplaats),(float)(Yplaats * 7 / 12));
- 			g.DrawString("V5", drawFont, System.Drawing.Brushes.Black,(float)(Xplaats),(float)(Yplaats * 35 / 48));
- 			g.DrawString("V6", drawFont, System.Drawing.Brushes.Black,(float)(Xplaats),(float)(Yplaats * 41 / 48));
+ 			g.DrawString("V1", drawFont, System.Drawing.Brushes.Black,Xplaats,Yplaats / 12);
+ 			g.DrawString("V2", drawFont, System.Drawing.Brushes.Black,Xplaats,Yplaats * 3 / 12);
+ 			g.DrawString("V3", drawFont, System.Drawing.Brushes.Black,Xplaats,Yplaats * 5 / 12);
+ 			g.DrawString("V4", drawFont, System.Drawing.Brushes.Black,Xplaats,Yplaats * 7 / 12);
+ 			g.DrawString("V5", drawFont, System.Drawing.Brushes.Black,Xplaats,Yplaats * 35 / 48);
+ 			g.DrawString("V6", drawFont, System.Drawing.Brushes.Black,Xplaats,Yplaats * 41 / 48);
  			
  			System.Drawing.Pen myPen = new System.Drawing.Pen(System.Drawing.Color.Black);
  			myPen.Width = 1;
