@@ -635,8 +635,8 @@ namespace Ecg
             int i = 0;
             int j = 0;
             int k = 0;
-            int O = VecPanel.Width / 2;
-            int p = VecPanel.Height / 2;
+            int CentreX = VecPanel.Width / 2;
+            int CentreY = VecPanel.Height / 2;
             int[] LaiF = new int[3000];
             int[] LaiH = new int[3000];
             // This is a 6-sample moving average over j = i-3..i+2. Starting at 4 and stopping
@@ -702,10 +702,10 @@ namespace Ecg
             SelectObject(graph, pent);
             // Tekenen
 
-            MoveToEx(graph, O, 0, IntPtr.Zero);
-            LineTo(graph, O, VecPanel.Height);
-            MoveToEx(graph, 0, p, IntPtr.Zero);
-            LineTo(graph, VecPanel.Width, p);
+            MoveToEx(graph, CentreX, 0, IntPtr.Zero);
+            LineTo(graph, CentreX, VecPanel.Height);
+            MoveToEx(graph, 0, CentreY, IntPtr.Zero);
+            LineTo(graph, VecPanel.Width, CentreY);
 
             // The AIP[0]..AIP[1] segment is drawn with the grid pen, together with a line from the
             // centre to its end point, only when AIP[0] is above 10.
@@ -714,11 +714,11 @@ namespace Ecg
                 // The index starts at AIP[0] and reads i - 1, so AIP values must be at least 1.
                 for (i = MyEcgFileIO.AIP[0]; i < MyEcgFileIO.AIP[1]; i++)
                 {
-                    MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i]) * Schaal));
+                    MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i]) * Schaal));
 
-                    MoveToEx(graph, O, p, IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[MyEcgFileIO.AIP[1]]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[MyEcgFileIO.AIP[1]]) * Schaal));
+                    MoveToEx(graph, CentreX, CentreY, IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[MyEcgFileIO.AIP[1]]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[MyEcgFileIO.AIP[1]]) * Schaal));
                 }
             }
             DeleteObject(pent);
@@ -727,18 +727,18 @@ namespace Ecg
             SelectObject(graph, pent);
             for (i = MyEcgFileIO.AIP[2]; i < MyEcgFileIO.AIP[3]; i++)
             {
-                MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
-                LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
+                MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
+                LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
 
                 // Every fifth sample gets two short strokes from 8 pixels above and below the
                 // previous point, marking time along the loop.
                 if ((i % 5) == 0)
                 {
-                    MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) + 8, IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), (int)((p + (LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal)));
+                    MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) + 8, IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), (int)((CentreY + (LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal)));
 
-                    MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) - 8, IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
+                    MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) - 8, IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
                 }
             }
             DeleteObject(pent);
@@ -748,12 +748,12 @@ namespace Ecg
             // centre to its end point.
             for (i = MyEcgFileIO.AIP[4]; i < MyEcgFileIO.AIP[5]; i++)
             {
-                MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
-                LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i]) * Schaal));
+                MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
+                LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i]) * Schaal));
 
 
-                MoveToEx(graph, O, p, IntPtr.Zero);
-                LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[MyEcgFileIO.AIP[5]]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[MyEcgFileIO.AIP[5]]) * Schaal));
+                MoveToEx(graph, CentreX, CentreY, IntPtr.Zero);
+                LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[MyEcgFileIO.AIP[5]]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[MyEcgFileIO.AIP[5]]) * Schaal));
 
             }
             DeleteObject(pent);
