@@ -310,7 +310,7 @@ namespace Ecg
         private void QuitButton_Click(object sender, EventArgs e)
         {
             Previous = 0;
-            GlobalOne = 0;
+            SingleLeadView = 0;
             LeadSelection = 0;
             GlobalImportant = 0;
             RB = 1;
@@ -319,22 +319,22 @@ namespace Ecg
             MainForm.Tabulator = tabControl1.SelectedIndex;
 
 
-            string ST = "";
-            string ST1 = "";
-            string ST2 = "";
-            string ST3 = "";
-            string ST4 = "";
-            string ST5 = "";
+            string Line1 = "";
+            string Line2 = "";
+            string Line3 = "";
+            string Line4 = "";
+            string Line5 = "";
+            string Line6 = "";
 
 
             // The six conclusion lines are read before saving, and the same strings go into both
             // report files.
-            ST = TtextBox1.Text.Trim().ToString();
-            ST1 = TtextBox2.Text.Trim().ToString();
-            ST2 = TtextBox3.Text.Trim().ToString();
-            ST3 = TtextBox4.Text.Trim().ToString();
-            ST4 = TtextBox5.Text.Trim().ToString();
-            ST5 = TtextBox6.Text.Trim().ToString();
+            Line1 = TtextBox1.Text.Trim();
+            Line2 = TtextBox2.Text.Trim();
+            Line3 = TtextBox3.Text.Trim();
+            Line4 = TtextBox4.Text.Trim();
+            Line5 = TtextBox5.Text.Trim();
+            Line6 = TtextBox6.Text.Trim();
 
             SaveTekstView(sender, e);
             SaveView(sender, e);
@@ -360,12 +360,12 @@ namespace Ecg
                 file.WriteLine("QRS " + MainForm.QRStime.ToString());
                 file.WriteLine("QT " + MainForm.QTtime.ToString());
                 file.WriteLine("QTc " + MainForm.QTcTime.ToString());
-                file.WriteLine(ST.ToString());
-                file.WriteLine(ST1.ToString());
-                file.WriteLine(ST2.ToString());
-                file.WriteLine(ST3.ToString());
-                file.WriteLine(ST4.ToString());
-                file.WriteLine(ST5.ToString());
+                file.WriteLine(Line1);
+                file.WriteLine(Line2);
+                file.WriteLine(Line3);
+                file.WriteLine(Line4);
+                file.WriteLine(Line5);
+                file.WriteLine(Line6);
                 file.WriteLine(MyEcgFileIO.SG15.ToString() + " " + MainForm.GlobalRecordDate);
                 file.Close();
             }
@@ -397,12 +397,12 @@ namespace Ecg
                 file.WriteLine("<QRS>" + MainForm.QRStime.ToString() + "</QRS>");
                 file.WriteLine("<QT>" + MainForm.QTtime.ToString() + "</QT>");
                 file.WriteLine("<QTc>" + MainForm.QTcTime.ToString() + "</QTc>");
-                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(ST.ToString()) + "</LINE1>");
-                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(ST1.ToString()) + "</LINE2>");
-                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(ST2.ToString()) + "</LINE3>");
-                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(ST3.ToString()) + "</LINE4>");
-                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(ST4.ToString()) + "</LINE5>");
-                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(ST5.ToString()) + "</LINE6>");
+                file.WriteLine("<LINE1>" + System.Security.SecurityElement.Escape(Line1) + "</LINE1>");
+                file.WriteLine("<LINE2>" + System.Security.SecurityElement.Escape(Line2) + "</LINE2>");
+                file.WriteLine("<LINE3>" + System.Security.SecurityElement.Escape(Line3) + "</LINE3>");
+                file.WriteLine("<LINE4>" + System.Security.SecurityElement.Escape(Line4) + "</LINE4>");
+                file.WriteLine("<LINE5>" + System.Security.SecurityElement.Escape(Line5) + "</LINE5>");
+                file.WriteLine("<LINE6>" + System.Security.SecurityElement.Escape(Line6) + "</LINE6>");
                 // Unlike the text report, the user and record date are joined here without a
                 // space.
                 file.WriteLine("<USER>" + System.Security.SecurityElement.Escape(MyEcgFileIO.SG15.ToString() + MainForm.GlobalRecordDate) + "</USER>");
@@ -458,52 +458,52 @@ namespace Ecg
         {
             if (MainForm.TAAL == 1)
             {
-                MyEcgFileIO.SG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.SG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.SG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.SG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.SG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.SG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.SG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.SG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.SG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.SG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.SG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.SG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 2)
             {
-                MyEcgFileIO.DG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.DG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.DG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.DG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.DG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.DG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.DG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.DG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.DG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.DG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.DG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.DG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 3)
             {
-                MyEcgFileIO.EG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.EG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.EG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.EG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.EG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.EG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.EG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.EG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.EG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.EG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.EG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.EG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 4)
             {
-                MyEcgFileIO.FG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.FG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.FG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.FG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.FG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.FG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.FG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.FG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.FG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.FG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.FG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.FG14 = TtextBox6.Text.Trim();
             }
 
             if (MainForm.TAAL == 5)
             {
-                MyEcgFileIO.ESG9 = TtextBox1.Text.Trim().ToString();
-                MyEcgFileIO.ESG10 = TtextBox2.Text.Trim().ToString();
-                MyEcgFileIO.ESG11 = TtextBox3.Text.Trim().ToString();
-                MyEcgFileIO.ESG12 = TtextBox4.Text.Trim().ToString();
-                MyEcgFileIO.ESG13 = TtextBox5.Text.Trim().ToString();
-                MyEcgFileIO.ESG14 = TtextBox6.Text.Trim().ToString();
+                MyEcgFileIO.ESG9 = TtextBox1.Text.Trim();
+                MyEcgFileIO.ESG10 = TtextBox2.Text.Trim();
+                MyEcgFileIO.ESG11 = TtextBox3.Text.Trim();
+                MyEcgFileIO.ESG12 = TtextBox4.Text.Trim();
+                MyEcgFileIO.ESG13 = TtextBox5.Text.Trim();
+                MyEcgFileIO.ESG14 = TtextBox6.Text.Trim();
             }
 
         }
@@ -515,11 +515,11 @@ namespace Ecg
         private void SaveView(object sender, EventArgs e)
         {
             string AttribuutString = textBox3.Text.Trim();
-            string PatientName = NameBox.Text.Trim().ToString();
-            string PatientFirstName = FirstNameBox.Text.Trim().ToString();
-            string PatientBirthDate = BirthBox.Text.Trim().ToString();
-            string PatientDossier = IdBox.Text.Trim().ToString();
-            string PatientSex = SexBox.Text.Trim().ToString();
+            string PatientName = NameBox.Text.Trim();
+            string PatientFirstName = FirstNameBox.Text.Trim();
+            string PatientBirthDate = BirthBox.Text.Trim();
+            string PatientDossier = IdBox.Text.Trim();
+            string PatientSex = SexBox.Text.Trim();
             MyEcgFileIO.saveViewEcgData(MainForm.EcgFileName, AttribuutString, PatientName, PatientFirstName,
                 PatientBirthDate, PatientDossier, PatientSex);
             Saved = true;
@@ -635,8 +635,8 @@ namespace Ecg
             int i = 0;
             int j = 0;
             int k = 0;
-            int O = VecPanel.Width / 2;
-            int p = VecPanel.Height / 2;
+            int CentreX = VecPanel.Width / 2;
+            int CentreY = VecPanel.Height / 2;
             int[] LaiF = new int[3000];
             int[] LaiH = new int[3000];
             // This is a 6-sample moving average over j = i-3..i+2. Starting at 4 and stopping
@@ -683,7 +683,7 @@ namespace Ecg
             // The scale makes that largest excursion reach half the panel height. For example, a
             // height of 400 and an excursion of 200 give a scale of 1.0. A zero excursion makes a
             // float division by zero, not an exception.
-            float Schaal = (float)VecPanel.Height / (float)(2 * (float)HOOGSTE);
+            float Schaal = (float)VecPanel.Height / (2 * (float)HOOGSTE);
 
             // The averaging and scaling above run on every call. Only the drawing is skipped once
             // VecDrawed is 1.
@@ -702,10 +702,10 @@ namespace Ecg
             SelectObject(graph, pent);
             // Tekenen
 
-            MoveToEx(graph, O, 0, IntPtr.Zero);
-            LineTo(graph, O, VecPanel.Height);
-            MoveToEx(graph, 0, p, IntPtr.Zero);
-            LineTo(graph, VecPanel.Width, p);
+            MoveToEx(graph, CentreX, 0, IntPtr.Zero);
+            LineTo(graph, CentreX, VecPanel.Height);
+            MoveToEx(graph, 0, CentreY, IntPtr.Zero);
+            LineTo(graph, VecPanel.Width, CentreY);
 
             // The AIP[0]..AIP[1] segment is drawn with the grid pen, together with a line from the
             // centre to its end point, only when AIP[0] is above 10.
@@ -714,11 +714,11 @@ namespace Ecg
                 // The index starts at AIP[0] and reads i - 1, so AIP values must be at least 1.
                 for (i = MyEcgFileIO.AIP[0]; i < MyEcgFileIO.AIP[1]; i++)
                 {
-                    MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i]) * Schaal));
+                    MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[i]) * Schaal));
 
-                    MoveToEx(graph, O, p, IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[MyEcgFileIO.AIP[1]]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[MyEcgFileIO.AIP[1]]) * Schaal));
+                    MoveToEx(graph, CentreX, CentreY, IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[0]] - LaiF[MyEcgFileIO.AIP[1]]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[0]] - LaiH[MyEcgFileIO.AIP[1]]) * Schaal));
                 }
             }
             DeleteObject(pent);
@@ -727,18 +727,18 @@ namespace Ecg
             SelectObject(graph, pent);
             for (i = MyEcgFileIO.AIP[2]; i < MyEcgFileIO.AIP[3]; i++)
             {
-                MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
-                LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
+                MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
+                LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
 
                 // Every fifth sample gets two short strokes from 8 pixels above and below the
                 // previous point, marking time along the loop.
                 if ((i % 5) == 0)
                 {
-                    MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) + 8, IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), (int)((p + (LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal)));
+                    MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) + 8, IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), (int)((CentreY + (LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal)));
 
-                    MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) - 8, IntPtr.Zero);
-                    LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
+                    MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i - 1]) * Schaal) - 8, IntPtr.Zero);
+                    LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[2]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[2]] - LaiH[i]) * Schaal));
                 }
             }
             DeleteObject(pent);
@@ -748,12 +748,12 @@ namespace Ecg
             // centre to its end point.
             for (i = MyEcgFileIO.AIP[4]; i < MyEcgFileIO.AIP[5]; i++)
             {
-                MoveToEx(graph, O + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i - 1]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
-                LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i]) * Schaal));
+                MoveToEx(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i - 1]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i - 1]) * Schaal), IntPtr.Zero);
+                LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[i]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[i]) * Schaal));
 
 
-                MoveToEx(graph, O, p, IntPtr.Zero);
-                LineTo(graph, O + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[MyEcgFileIO.AIP[5]]) * Schaal), p + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[MyEcgFileIO.AIP[5]]) * Schaal));
+                MoveToEx(graph, CentreX, CentreY, IntPtr.Zero);
+                LineTo(graph, CentreX + (int)((LaiF[MyEcgFileIO.AIP[4]] - LaiF[MyEcgFileIO.AIP[5]]) * Schaal), CentreY + (int)((LaiH[MyEcgFileIO.AIP[4]] - LaiH[MyEcgFileIO.AIP[5]]) * Schaal));
 
             }
             DeleteObject(pent);
