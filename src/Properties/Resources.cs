@@ -1,4 +1,4 @@
-// Blank placeholder images: the first commit names this menu art but does not hold it.
+// Blank placeholder images for the menu art these names refer to, which the project does not hold.
 namespace Ecg.Properties
 {
 	using System.Drawing;
