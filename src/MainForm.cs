@@ -868,12 +868,12 @@ namespace Ecg
                                     // a reply, and the user then decides whether to quit.
                                     for (int i = 0; i < serialPort1.BytesToRead; i++)
 									    {
-                                            int dummy = serialPort1.ReadByte();
-										    if (dummy == 'o')
+                                            int received = serialPort1.ReadByte();
+										    if (received == 'o')
 											    {
 												    shuttingthemselvesdown = shuttingthemselvesdown + 1;
 											    }
-										    if (dummy == ':')
+										    if (received == ':')
 											    {
                                                     shuttingthemselvesdown = shuttingthemselvesdown + 1;
 											    }
@@ -1637,8 +1637,8 @@ namespace Ecg
 					    }
 				    // Bazett correction: QT is divided by the square root of the RR interval in
 				    // seconds. QT 340 at 72 per minute gives RR 0.833 s and a QTc of about 372.
-				    double QTRate = 60.0 / Frequentie;
-				    QTcTime = QTtime / System.Math.Sqrt(QTRate);
+				    double RRseconds = 60.0 / Frequentie;
+				    QTcTime = QTtime / System.Math.Sqrt(RRseconds);
 				    try
 					    {
 						    // The "###" format gives an empty string for 0, which the padding then
@@ -1677,10 +1677,10 @@ namespace Ecg
 				    int Freq = 72;
 				    int FreqMax = 97;
 				    int FreqMin = 47;
-				    int PQmax = 160;
+				    int PQ = 160;
 				    int PQSMax = 200;
 				    int PQSMin = 120;
-				    int QRSmax = 100;	// Dit zijn de waarden uit de listview1
+				    int QRS = 100;	// Dit zijn de waarden uit de listview1
 				    int QRSSMax = 125;
 				    int QRSSMin = 50;
 				    // Matching windows are rate within 25 and PQ and QRS within 20, all exclusive.
@@ -1693,29 +1693,29 @@ namespace Ecg
 					    {
 						    FreqMin = Freq - 25;
 					    }
-				    int.TryParse(listView1.Items[index].SubItems[6].Text, out PQmax);
-				    PQSMax = PQmax + 20;
-				    if (PQmax > 50)
+				    int.TryParse(listView1.Items[index].SubItems[6].Text, out PQ);
+				    PQSMax = PQ + 20;
+				    if (PQ > 50)
 					    {
-						    PQSMin = PQmax - 20;
+						    PQSMin = PQ - 20;
 					    }
-				    int.TryParse(listView1.Items[index].SubItems[7].Text, out QRSmax);
-				    QRSSMax = QRSmax + 20;
-				    if ((QRSmax > 50))
+				    int.TryParse(listView1.Items[index].SubItems[7].Text, out QRS);
+				    QRSSMax = QRS + 20;
+				    if ((QRS > 50))
 					    {
-						    QRSSMin = QRSmax - 20;
+						    QRSSMin = QRS - 20;
 					    }
 
 				    cnt = 0;
 				    int Freq2;
-				    int PQmax3;
-				    int QRSmax3;
+				    int PQ2;
+				    int QRS2;
 				    for (index = 0; index < listView1.Items.Count; index++)
 					    {
 						    int.TryParse(listView1.Items[index].SubItems[5].Text, out Freq2);
-						    int.TryParse(listView1.Items[index].SubItems[6].Text, out PQmax3);
-						    int.TryParse(listView1.Items[index].SubItems[7].Text, out QRSmax3);
-						    if (Freq2 < FreqMax && Freq2 > FreqMin && PQmax3 < PQSMax && PQmax3 > PQSMin && QRSmax3 < QRSSMax && QRSmax3 > QRSSMin)
+						    int.TryParse(listView1.Items[index].SubItems[6].Text, out PQ2);
+						    int.TryParse(listView1.Items[index].SubItems[7].Text, out QRS2);
+						    if (Freq2 < FreqMax && Freq2 > FreqMin && PQ2 < PQSMax && PQ2 > PQSMin && QRS2 < QRSSMax && QRS2 > QRSSMin)
 							    {
 								    GlobalFileStrings[cnt] = listView1.Items[index].SubItems[4].Text;
 								    cnt = cnt + 1;
@@ -1723,16 +1723,16 @@ namespace Ecg
 					    }
 				    // The filter reads these globals, so they are switched for this one call and
 				    // restored right after it.
-				    int tempg = GlobalFilter;
-				    int tempgd = GlobalDriftFilter;
+				    int savedFilter = GlobalFilter;
+				    int savedDriftFilter = GlobalDriftFilter;
 
 				    GlobalDriftFilter = 1;
 				    GlobalFilter = 2; // Turn off filtering for comparing with the PDD
 
 				    MyEcgFilter.CentralFilterOfAll(1, ref MyEcgFileIO.A1, ref MyEcgFileIO.A2, ref MyEcgFileIO.A3, ref MyEcgFileIO.A4, ref MyEcgFileIO.A5, ref MyEcgFileIO.A6, ref MyEcgFileIO.A7, ref MyEcgFileIO.A8, ref MyEcgFileIO.A9, ref MyEcgFileIO.A10, ref MyEcgFileIO.A11, ref MyEcgFileIO.A12);
 
-				    GlobalFilter = tempg;
-				    GlobalDriftFilter = tempgd;
+				    GlobalFilter = savedFilter;
+				    GlobalDriftFilter = savedDriftFilter;
 				    GlobalMode = 0;
 
 				    CompForm kijken = new CompForm(0);
@@ -1816,16 +1816,16 @@ namespace Ecg
 				    string filenaam = listView1.Items[index].SubItems[4].Text;
 				    EcgFileName = filenaam; // Populate Global Value
 				    MyEcgFileIO.loadEcgData(filenaam, 0); // load aip settings from file
-				    int tempg = GlobalFilter;
-				    int tempgd = GlobalDriftFilter;
+				    int savedFilter = GlobalFilter;
+				    int savedDriftFilter = GlobalDriftFilter;
 
 				    GlobalDriftFilter = 1;
 				    GlobalFilter = 2; // Turn off filtering for comparing with the PDD
 
 				    MyEcgFilter.CentralFilterOfAll(1, ref MyEcgFileIO.A1, ref MyEcgFileIO.A2, ref MyEcgFileIO.A3, ref MyEcgFileIO.A4, ref MyEcgFileIO.A5, ref MyEcgFileIO.A6, ref MyEcgFileIO.A7, ref MyEcgFileIO.A8, ref MyEcgFileIO.A9, ref MyEcgFileIO.A10, ref MyEcgFileIO.A11, ref MyEcgFileIO.A12);
 
-				    GlobalFilter = tempg;
-				    GlobalDriftFilter = tempgd;
+				    GlobalFilter = savedFilter;
+				    GlobalDriftFilter = savedDriftFilter;
 
 				    VectoForm vector = new VectoForm();
 				    VectoButton.Enabled = false;
@@ -1848,20 +1848,20 @@ namespace Ecg
 		    public static int[] AverageFilteren(ref int[] AA)
 			    {
 				    int i;
-				    int b;
+				    int minimum;
 				    int filtertoggle = 1;
 				    i = 0;
 				    int[] A = new int[3000];
-				    b = 65535;
+				    minimum = 65535;
 				    for (i = 0; i < 300; i++)
 					    {
 						    A[i] = AA[i];
 					    }
 				    for (i = 0; i < 300; i++)
 					    {
-						    if (b > A[i])
+						    if (minimum > A[i])
 							    {
-								    b = A[i];
+								    minimum = A[i];
 							    }
 					    }
 				    // From sample 10 on, a step of more than 800 from the previous sample is
@@ -1876,9 +1876,9 @@ namespace Ecg
 				    // Shifts the trace so that its minimum becomes 0.
 				    for (i = 0; i < 300; i++)
 					    {
-						    if ((A[i] - b) >= 0)
+						    if ((A[i] - minimum) >= 0)
 							    {
-								    A[i] = A[i] - b;
+								    A[i] = A[i] - minimum;
 							    }
 						    else
 							    {
@@ -1892,23 +1892,23 @@ namespace Ecg
 				    // minimum is subtracted wherever the result stays above 0, so the lowest
 				    // sample ends at 1. For example, with a minimum of 5, 4 is subtracted and a 5
 				    // becomes 1.
-				    b = 60000;
+				    minimum = 60000;
 				    for (i = 11; i < 290; i++)
 					    {
-						    if (b > A[i])
+						    if (minimum > A[i])
 							    {
-								    b = A[i];
+								    minimum = A[i];
 							    }
 					    }
-				    if (b > 0)
+				    if (minimum > 0)
 					    {
-						    b = b - 1;
+						    minimum = minimum - 1;
 					    }
 				    for (i = 0; i < 300; i++)
 					    {
-						    if ((A[i] - b) > 0)
+						    if ((A[i] - minimum) > 0)
 							    {
-								    A[i] = A[i] - b;
+								    A[i] = A[i] - minimum;
 							    }
 					    }
 				    // Six-point mean of the samples after i, not centred on i: if A[1] to A[6] are
@@ -2372,7 +2372,7 @@ namespace Ecg
 						    MyEcgFileIO.PatientBirthDate = "";
 						    MyEcgFileIO.PatientDossier = "";
 						    string StringFoundFilename = InstallationDir + "\\ident.xml";
-						    bool firstname = false;
+						    bool inPatient = false;
 						    DirectoryInfo d = new DirectoryInfo(InstallationDir);
 						    FileInfo[] Files = d.GetFiles("*.xml");
 						    foreach (FileInfo file in Files)
@@ -2390,22 +2390,22 @@ namespace Ecg
 								    string input = re.ReadLine();
 								    // The file is read line by line, not parsed as XML, so each
 								    // field must open and close on one line without attributes.
-								    // firstname is true from a line containing Patient up to a
+								    // inPatient is true from a line containing Patient up to a
 								    // line containing </Patient>. A line holding </Patient> sets
 								    // the flag and then clears it again.
 								    while (input != null)
 									    {
 										    if (input.Contains("Patient"))
 											    {
-												    firstname = true;
+												    inPatient = true;
 											    }
   										    if (input.Contains("</Patient>"))
   											    {
-  												    firstname = false;
+  												    inPatient = false;
   											    }
 										    if (input.Contains("FirstName"))
 											    {
-												    if (firstname)
+												    if (inPatient)
 													    {
 														    // Strips the 11-character opening tag and the
 														    // 12-character closing tag.
@@ -2419,7 +2419,7 @@ namespace Ecg
 											    }
 										    if (input.Contains("LastName"))
 											    {
-												    if (firstname)
+												    if (inPatient)
 													    {
 														    // Here the tags are 10 and 11 characters long.
 														    // "<LastName>Abc</LastName>" is 24 characters long
@@ -2432,7 +2432,7 @@ namespace Ecg
 											    }
 										    if (input.Contains("DateOfBirth"))
 											    {
-												    if (firstname)
+												    if (inPatient)
 													    {
 														    // Here the tags are 13 and 14 characters long. A
 														    // 37-character line holding a 10-character date
@@ -2445,7 +2445,7 @@ namespace Ecg
 											    }
  										    if (input.Contains("Sex"))
   											    {
-  												    if (firstname)
+  												    if (inPatient)
   													    {
   														    // Any Sex line inside the patient block defaults to
   														    // "V". Only text containing ">M" gives "M".
@@ -2752,13 +2752,13 @@ namespace Ecg
 				{
 									    
 				    int filenr = 0;
-				    string timestring = "";
+				    string line = "";
 				    string StSSS1 = "70";
 				    string StSSS2 = "160";
 				    string StSSS3 = "100";
 				    string StSSS4 = "300";
 				    string StSSS5 = "330";
-				    string tempstring = "";
+				    string path = "";
 				    bool testloop = false;
 				    using (StreamReader sr = new StreamReader("C:\\Ecgbibnew\\BibData.txt"))
 					    {
@@ -2766,24 +2766,24 @@ namespace Ecg
 							    {
 								    try
 									    {
-										    timestring = sr.ReadLine();
+										    line = sr.ReadLine();
 									    }
 								    catch
 									    {
 										    continue;
 									    }
-								    if (timestring == null)
+								    if (line == null)
 									    {
 										    break;
 									    }
-								    if (timestring.Contains("Header"))
+								    if (line.Contains("Header"))
 									    {
 										    MyEcgFileIO.PatientName = sr.ReadLine();
 										    MyEcgFileIO.PatientFirstName = sr.ReadLine();
 										    MyEcgFileIO.PatientBirthDate = sr.ReadLine();
 										    MyEcgFileIO.PatientDossier = sr.ReadLine();
-										    tempstring = sr.ReadLine();
-										    if (tempstring.Contains("C:\\")) // Controle of correcte data is gelezen
+										    path = sr.ReadLine();
+										    if (path.Contains("C:\\")) // Controle of correcte data is gelezen
 											    {
 												    StSSS1 = sr.ReadLine();
 												    StSSS2 = sr.ReadLine();
@@ -2796,7 +2796,7 @@ namespace Ecg
 														    // Tabs 1 to 6 require the tags infarct, hhh, bbb,
 														    // wpw, rrr and varia in the header. Tab 0 shows
 														    // every record.
-														    if ((tabControl1.SelectedIndex == 1 && !timestring.Contains("infarct")) || (tabControl1.SelectedIndex == 2 && !timestring.Contains("hhh")) || (tabControl1.SelectedIndex == 3 && !timestring.Contains("bbb")) || (tabControl1.SelectedIndex == 4 && !timestring.Contains("wpw")) || (tabControl1.SelectedIndex == 5 && !timestring.Contains("rrr")) || (tabControl1.SelectedIndex == 6 && !timestring.Contains("varia")))
+														    if ((tabControl1.SelectedIndex == 1 && !line.Contains("infarct")) || (tabControl1.SelectedIndex == 2 && !line.Contains("hhh")) || (tabControl1.SelectedIndex == 3 && !line.Contains("bbb")) || (tabControl1.SelectedIndex == 4 && !line.Contains("wpw")) || (tabControl1.SelectedIndex == 5 && !line.Contains("rrr")) || (tabControl1.SelectedIndex == 6 && !line.Contains("varia")))
 															    {
 																    continue;
 															    }
@@ -2956,7 +2956,7 @@ namespace Ecg
 												    item.SubItems.Add(MyEcgFileIO.PatientFirstName);
 												    item.SubItems.Add(MyEcgFileIO.PatientBirthDate);
 												    item.SubItems.Add(MyEcgFileIO.PatientDossier);
-												    item.SubItems.Add(tempstring);
+												    item.SubItems.Add(path);
 												    item.SubItems.Add(StSSS1);
 												    item.SubItems.Add(StSSS2);
 												    item.SubItems.Add(StSSS3);
@@ -3127,8 +3127,8 @@ namespace Ecg
 						    // characters short of the end, so a keyword there is not seen.
 						    for (; p < FormuleToSave.Length-3; p++)
 							    {
-								    string dummy = FormuleToSave.Substring(p, 3);
-								    if (dummy.Contains("AND"))
+								    string window = FormuleToSave.Substring(p, 3);
+								    if (window.Contains("AND"))
 									    {
 										    items++;
 										    hyphenlist[items] = p;
@@ -3142,7 +3142,7 @@ namespace Ecg
 												    Selection[items-1] = FormuleToSave.Substring(hyphenlist[items-1]+4, hyphenlist[items]-(hyphenlist[items-1]+4));
 											    }
 									    }
-								    if (dummy.Contains("OR"))
+								    if (window.Contains("OR"))
 									    {
 										    items++;
 										    hyphenlist[items] = p;
@@ -3246,15 +3246,15 @@ namespace Ecg
 								    TheFormuleVal = true;
 							    }
 
-						    int templocal;
-						    templocal = 0;
+						    int pq;
+						    pq = 0;
 
 						    // PQ is taken as 0 when the first two reference points lie at most one
 						    // sample apart.
-						    templocal = PQtime;
+						    pq = PQtime;
 						    if (System.Math.Abs(MyEcgFileIO.AIP[1]-MyEcgFileIO.AIP[0]) <= 1)
 							    {
-								    templocal = 0;
+								    pq = 0;
 							    }
 						    // Limits from the chosen entry: E1/E10 rate, E2/E11 P axis, E3/E12 QRS
 						    // axis, E4/E13 T axis, E5/E14 P duration, E6/E15 PQ, E7/E16 QRS,
@@ -3274,7 +3274,7 @@ namespace Ecg
 															    // RefButton_Click: a gap of 30 gives 100.
 															    if(((MyEcgFileIO.AIP[1]-MyEcgFileIO.AIP[0])*10/3 >= pth[GlobalMotivationIndex].E5) && ((MyEcgFileIO.AIP[1]-MyEcgFileIO.AIP[0])*10/3 < pth[GlobalMotivationIndex].E14))
 																    {
-																	    if((templocal >= pth[GlobalMotivationIndex].E6) && (templocal <= pth[GlobalMotivationIndex].E15))
+																	    if((pq >= pth[GlobalMotivationIndex].E6) && (pq <= pth[GlobalMotivationIndex].E15))
 																		    {
 																			    if ((QRStime > pth[GlobalMotivationIndex].E7) && (QRStime < pth[GlobalMotivationIndex].E16))
 																				    {
