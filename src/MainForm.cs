@@ -535,8 +535,9 @@ namespace Ecg
 			public static int ExtractionDone = 0; // If 1, then Axis and intervals are calculated for this file
 			public static bool StopRecordAllowed = false; // If 1, when bibcount has reached the topmost
 			/// <summary>
-			/// Placeholder values written into the interval columns of rows built from the working
-			/// folder.
+			/// The rate, PQ, QRS, QT and QTc texts of the recording last loaded: loadEcgData reads
+			/// them from the file, where the viewer stores them. Rows built from the working folder
+			/// show them in their interval columns.
 			/// </summary>
 			public static string StSSS1 = "070";
 			public static string StSSS2 = "160";
@@ -2128,7 +2129,7 @@ namespace Ecg
 		    /// <summary>
 		    /// Rebuilds listView1. This also runs when the form is first shown, when the library
 		    /// tab changes, and after setup or the viewer. Unchecked, the list shows every .F12
-		    /// file in WorkDir with placeholder interval values. Checked, it shows the library
+		    /// file in WorkDir with the interval texts stored in it. Checked, it shows the library
 		    /// index in C:\Ecgbibnew, filtered by tab.
 		    /// </summary>
 		    private void BibCheckBox_CheckedChanged(object sender, System.EventArgs e)
@@ -2264,9 +2265,9 @@ namespace Ecg
 								    item.SubItems.Add(MyEcgFileIO.PatientBirthDate);
 								    item.SubItems.Add(MyEcgFileIO.PatientDossier);
 								    item.SubItems.Add(listBox1.Items[i].ToString());
-								    // The interval columns get the StSSS defaults, not
-								    // measurements. Real values enter only through the viewer or
-								    // the reference screen for that row.
+								    // The interval columns get the texts that loadEcgData has
+								    // just read from this file into StSSS1..5, as the viewer
+								    // stored them.
 								    item.SubItems.Add(StSSS1);
 								    item.SubItems.Add(StSSS2);
 								    item.SubItems.Add(StSSS3);
