@@ -215,65 +215,65 @@ namespace Ecg
             // position therefore equals slot number minus one only while no earlier slot is
             // skipped: with WorkDir2 empty, WorkDir3 becomes item 1.
             if (MainForm.WorkDir1.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir1);
+                DirComboBox.Items.Add(MainForm.WorkDir1);
             if (MainForm.WorkDir2.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir2);
+                DirComboBox.Items.Add(MainForm.WorkDir2);
             if (MainForm.WorkDir3.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir3);
+                DirComboBox.Items.Add(MainForm.WorkDir3);
             if (MainForm.WorkDir4.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir4);
+                DirComboBox.Items.Add(MainForm.WorkDir4);
             if (MainForm.WorkDir5.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir5);
+                DirComboBox.Items.Add(MainForm.WorkDir5);
             if (MainForm.WorkDir6.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir6);
+                DirComboBox.Items.Add(MainForm.WorkDir6);
             if (MainForm.WorkDir7.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir7);
+                DirComboBox.Items.Add(MainForm.WorkDir7);
             if (MainForm.WorkDir8.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir8);
+                DirComboBox.Items.Add(MainForm.WorkDir8);
             if (MainForm.WorkDir9.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir9);
+                DirComboBox.Items.Add(MainForm.WorkDir9);
             if (MainForm.WorkDir10.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir10);
+                DirComboBox.Items.Add(MainForm.WorkDir10);
             if (MainForm.WorkDir11.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir11);
+                DirComboBox.Items.Add(MainForm.WorkDir11);
             if (MainForm.WorkDir12.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir12);
+                DirComboBox.Items.Add(MainForm.WorkDir12);
             if (MainForm.WorkDir13.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir13);
+                DirComboBox.Items.Add(MainForm.WorkDir13);
             if (MainForm.WorkDir14.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir14);
+                DirComboBox.Items.Add(MainForm.WorkDir14);
             if (MainForm.WorkDir15.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir15);
+                DirComboBox.Items.Add(MainForm.WorkDir15);
             if (MainForm.WorkDir16.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir16);
+                DirComboBox.Items.Add(MainForm.WorkDir16);
             if (MainForm.WorkDir17.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir17);
+                DirComboBox.Items.Add(MainForm.WorkDir17);
             if (MainForm.WorkDir18.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir18);
+                DirComboBox.Items.Add(MainForm.WorkDir18);
             if (MainForm.WorkDir19.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir19);
+                DirComboBox.Items.Add(MainForm.WorkDir19);
             if (MainForm.WorkDir20.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir20);
+                DirComboBox.Items.Add(MainForm.WorkDir20);
             if (MainForm.WorkDir21.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir21);
+                DirComboBox.Items.Add(MainForm.WorkDir21);
             if (MainForm.WorkDir22.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir22);
+                DirComboBox.Items.Add(MainForm.WorkDir22);
             if (MainForm.WorkDir23.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir23);
+                DirComboBox.Items.Add(MainForm.WorkDir23);
             if (MainForm.WorkDir24.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir24);
+                DirComboBox.Items.Add(MainForm.WorkDir24);
             if (MainForm.WorkDir25.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir25);
+                DirComboBox.Items.Add(MainForm.WorkDir25);
             if (MainForm.WorkDir26.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir26);
+                DirComboBox.Items.Add(MainForm.WorkDir26);
             if (MainForm.WorkDir27.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir27);
+                DirComboBox.Items.Add(MainForm.WorkDir27);
             if (MainForm.WorkDir28.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir28);
+                DirComboBox.Items.Add(MainForm.WorkDir28);
             if (MainForm.WorkDir29.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir29);
+                DirComboBox.Items.Add(MainForm.WorkDir29);
             if (MainForm.WorkDir30.Length > 1)
-                DirComboBox.Items.Add((object)MainForm.WorkDir30);
+                DirComboBox.Items.Add(MainForm.WorkDir30);
             // WorkDirIndex picks a slot by zero-based number, 0 for WorkDir1 up to 29 for
             // WorkDir30. Any other value, including -1, falls back to C:\EcgF12.
             switch (MainForm.WorkDirIndex)
@@ -378,8 +378,8 @@ namespace Ecg
             if (MainForm.WorkDir == "")
                 MainForm.WorkDir = @"C:\EcgF12";
             DirComboBox.Text = MainForm.WorkDir;
-            this.toolTip1.SetToolTip((Control)this.PlusButton, this.MyLanguage.str1820);
-            this.toolTip1.SetToolTip((Control)this.MinButton, this.MyLanguage.str1830);
+            this.toolTip1.SetToolTip(this.PlusButton, this.MyLanguage.str1820);
+            this.toolTip1.SetToolTip(this.MinButton, this.MyLanguage.str1830);
 
             this.groupBoxInterface.Text = MyLanguage.str1908;
         }        
@@ -414,8 +414,8 @@ namespace Ecg
             this.buttonSetupProtocol.Text = this.MyLanguage.str1001;
             this.buttonUsers.Text = this.MyLanguage.str1180;
             this.buttonCancel.Text = this.MyLanguage.str1850;
-            this.toolTip1.SetToolTip((Control)this.PlusButton, this.MyLanguage.str1820);
-            this.toolTip1.SetToolTip((Control)this.MinButton, this.MyLanguage.str1830);
+            this.toolTip1.SetToolTip(this.PlusButton, this.MyLanguage.str1820);
+            this.toolTip1.SetToolTip(this.MinButton, this.MyLanguage.str1830);
 
             this.groupBoxInterface.Text = MyLanguage.str1908;
         }
@@ -456,7 +456,7 @@ namespace Ecg
             // same two-character minimum decides which slots are listed.
             if (this.DirComboBox.Text.Length < 2)
             {
-                int num = (int)MessageBox.Show(this.MyLanguage.str1736);
+                MessageBox.Show(this.MyLanguage.str1736);
             }
             else
             {
@@ -471,7 +471,7 @@ namespace Ecg
                     }
                     catch
                     {
-                        int num = (int)MessageBox.Show("Directory " + this.DirComboBox.Text.ToString() + " could not be created");
+                        MessageBox.Show("Directory " + this.DirComboBox.Text.ToString() + " could not be created");
                     }
                 }
                 // Every successful OK clears MainForm.Bluetooth. Nothing on this form sets it, and
@@ -500,12 +500,12 @@ namespace Ecg
                 if (str.Length > 4)
                 {
                     if (char.IsNumber(str, str.Length - 1))
-                        this.comboBox1.Items.Add((object)str);
+                        this.comboBox1.Items.Add(str);
                     else
-                        this.comboBox1.Items.Add((object)str.Substring(0, str.Length - 1));
+                        this.comboBox1.Items.Add(str.Substring(0, str.Length - 1));
                 }
                 else
-                    this.comboBox1.Items.Add((object)str);
+                    this.comboBox1.Items.Add(str);
             }
             this.buttonOk.Focus();
         }
@@ -517,12 +517,12 @@ namespace Ecg
         private void button2_Click(object sender, EventArgs e)
         {
             string text = "";
-            int num1 = (int)MessageBox.Show(this.MyLanguage.str1407);
+            MessageBox.Show(this.MyLanguage.str1407);
             string[] portNames = SerialPort.GetPortNames();
             // No ports at all shows str1882, and nothing is probed.
             if (SerialPort.GetPortNames().GetLength(0) < 1)
             {
-                int num2 = (int)MessageBox.Show(this.MyLanguage.str1882);
+                MessageBox.Show(this.MyLanguage.str1882);
             }
             else
             {
@@ -646,65 +646,65 @@ namespace Ecg
             // characters are skipped, as in the constructor.
             this.DirComboBox.Items.Clear();
             if (MainForm.WorkDir1.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir1);
+                this.DirComboBox.Items.Add(MainForm.WorkDir1);
             if (MainForm.WorkDir2.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir2);
+                this.DirComboBox.Items.Add(MainForm.WorkDir2);
             if (MainForm.WorkDir3.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir3);
+                this.DirComboBox.Items.Add(MainForm.WorkDir3);
             if (MainForm.WorkDir4.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir4);
+                this.DirComboBox.Items.Add(MainForm.WorkDir4);
             if (MainForm.WorkDir5.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir5);
+                this.DirComboBox.Items.Add(MainForm.WorkDir5);
             if (MainForm.WorkDir6.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir6);
+                this.DirComboBox.Items.Add(MainForm.WorkDir6);
             if (MainForm.WorkDir7.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir7);
+                this.DirComboBox.Items.Add(MainForm.WorkDir7);
             if (MainForm.WorkDir8.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir8);
+                this.DirComboBox.Items.Add(MainForm.WorkDir8);
             if (MainForm.WorkDir9.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir9);
+                this.DirComboBox.Items.Add(MainForm.WorkDir9);
             if (MainForm.WorkDir10.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir10);
+                this.DirComboBox.Items.Add(MainForm.WorkDir10);
             if (MainForm.WorkDir11.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir11);
+                this.DirComboBox.Items.Add(MainForm.WorkDir11);
             if (MainForm.WorkDir12.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir12);
+                this.DirComboBox.Items.Add(MainForm.WorkDir12);
             if (MainForm.WorkDir13.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir13);
+                this.DirComboBox.Items.Add(MainForm.WorkDir13);
             if (MainForm.WorkDir14.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir14);
+                this.DirComboBox.Items.Add(MainForm.WorkDir14);
             if (MainForm.WorkDir15.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir15);
+                this.DirComboBox.Items.Add(MainForm.WorkDir15);
             if (MainForm.WorkDir16.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir16);
+                this.DirComboBox.Items.Add(MainForm.WorkDir16);
             if (MainForm.WorkDir17.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir17);
+                this.DirComboBox.Items.Add(MainForm.WorkDir17);
             if (MainForm.WorkDir18.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir18);
+                this.DirComboBox.Items.Add(MainForm.WorkDir18);
             if (MainForm.WorkDir19.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir19);
+                this.DirComboBox.Items.Add(MainForm.WorkDir19);
             if (MainForm.WorkDir20.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir20);
+                this.DirComboBox.Items.Add(MainForm.WorkDir20);
             if (MainForm.WorkDir21.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir21);
+                this.DirComboBox.Items.Add(MainForm.WorkDir21);
             if (MainForm.WorkDir22.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir22);
+                this.DirComboBox.Items.Add(MainForm.WorkDir22);
             if (MainForm.WorkDir23.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir23);
+                this.DirComboBox.Items.Add(MainForm.WorkDir23);
             if (MainForm.WorkDir24.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir24);
+                this.DirComboBox.Items.Add(MainForm.WorkDir24);
             if (MainForm.WorkDir25.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir25);
+                this.DirComboBox.Items.Add(MainForm.WorkDir25);
             if (MainForm.WorkDir26.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir26);
+                this.DirComboBox.Items.Add(MainForm.WorkDir26);
             if (MainForm.WorkDir27.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir27);
+                this.DirComboBox.Items.Add(MainForm.WorkDir27);
             if (MainForm.WorkDir28.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir28);
+                this.DirComboBox.Items.Add(MainForm.WorkDir28);
             if (MainForm.WorkDir29.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir29);
+                this.DirComboBox.Items.Add(MainForm.WorkDir29);
             if (MainForm.WorkDir30.ToString().Length > 1)
-                this.DirComboBox.Items.Add((object)MainForm.WorkDir30);
+                this.DirComboBox.Items.Add(MainForm.WorkDir30);
             // WorkDirIndex counts from 0 (0 = WorkDir1); one with no matching case falls back to C:\EcgF12.
             switch (MainForm.WorkDirIndex + 1)
             {
@@ -1256,12 +1256,12 @@ namespace Ecg
                 if (str.Length > 4)
                 {
                     if (char.IsNumber(str, str.Length - 1))
-                        this.comboBox1.Items.Add((object)str);
+                        this.comboBox1.Items.Add(str);
                     else
-                        this.comboBox1.Items.Add((object)str.Substring(0, str.Length - 1));
+                        this.comboBox1.Items.Add(str.Substring(0, str.Length - 1));
                 }
                 else
-                    this.comboBox1.Items.Add((object)str);
+                    this.comboBox1.Items.Add(str);
             }
         }
 
@@ -1288,12 +1288,12 @@ namespace Ecg
                 if (str.Length > 4)
                 {
                     if (char.IsNumber(str, str.Length - 1))
-                        comboBox1.Items.Add((object)str);
+                        comboBox1.Items.Add(str);
                     else
-                        comboBox1.Items.Add((object)str.Substring(0, str.Length - 1));
+                        comboBox1.Items.Add(str.Substring(0, str.Length - 1));
                 }
                 else
-                    comboBox1.Items.Add((object)str);
+                    comboBox1.Items.Add(str);
             }
         }
 
