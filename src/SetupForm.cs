@@ -71,81 +71,81 @@ namespace Ecg
             // Colours are read from MainForm every time the window is built; ScreenButton_Click
             // reads them again after ScreenForm closes.
             this.BackColor = Functies.kleur(MainForm.FondColor);            
-            Color color2 = Functies.kleur(MainForm.IconColor);
-            this.PortLabel.BackColor = color2;
-            this.groupBoxLanguage.BackColor = color2;
-            this.label2.BackColor = color2;
-            this.PlusButton.BackColor = color2;
-            this.MinButton.BackColor = color2;
-            this.buttonSetupHints.BackColor = color2;
-            this.buttonSetupProtocol.BackColor = color2;
-            this.buttonSetupComparator.BackColor = color2;
-            this.buttonOk.BackColor = color2;
-            this.buttonCancel.BackColor = color2;
-            this.buttonScreen.BackColor = color2;
-            this.buttonExtra.BackColor = color2;
-            this.buttonUsers.BackColor = color2;
-            this.groupBoxCabrera.BackColor = color2;
-            this.groupBoxInterface.BackColor = color2;
+            Color color = Functies.kleur(MainForm.IconColor);
+            this.PortLabel.BackColor = color;
+            this.groupBoxLanguage.BackColor = color;
+            this.label2.BackColor = color;
+            this.PlusButton.BackColor = color;
+            this.MinButton.BackColor = color;
+            this.buttonSetupHints.BackColor = color;
+            this.buttonSetupProtocol.BackColor = color;
+            this.buttonSetupComparator.BackColor = color;
+            this.buttonOk.BackColor = color;
+            this.buttonCancel.BackColor = color;
+            this.buttonScreen.BackColor = color;
+            this.buttonExtra.BackColor = color;
+            this.buttonUsers.BackColor = color;
+            this.groupBoxCabrera.BackColor = color;
+            this.groupBoxInterface.BackColor = color;
             this.buttonUsers.Text = this.MyLanguage.str1180;
             this.buttonCancel.Text = this.MyLanguage.str1850;
             // The form width is captured once, before any layout change, and is used only to place
             // the language radios.
             int width = this.Width;
-            int num1 = 8;
+            int gap = 8;
             // Lays out six equal setup buttons in one row with an 8-pixel gap. At the designer
             // width of 984, (984 - 40) / 6 = 157. That gives Left values of 8, 173, 338, 503, 668
             // and 833, with the right edge at 990. These are form coordinates, because the buttons
             // sit on the form and not inside groupBoxLanguage.
-            int num2 = (groupBoxLanguage.Width - num1 * 5) / 6;
-            this.buttonSetupHints.Left = num1;
-            this.buttonSetupHints.Width = num2;
-            this.buttonSetupProtocol.Left = num2 + num1 * 2;
+            int buttonWidth = (groupBoxLanguage.Width - gap * 5) / 6;
+            this.buttonSetupHints.Left = gap;
+            this.buttonSetupHints.Width = buttonWidth;
+            this.buttonSetupProtocol.Left = buttonWidth + gap * 2;
             this.buttonSetupProtocol.Top = this.buttonSetupHints.Top;
-            this.buttonSetupProtocol.Width = num2;
-            this.buttonSetupComparator.Left = num2 * 2 + num1 * 3;
+            this.buttonSetupProtocol.Width = buttonWidth;
+            this.buttonSetupComparator.Left = buttonWidth * 2 + gap * 3;
             this.buttonSetupComparator.Top = this.buttonSetupHints.Top;
-            this.buttonSetupComparator.Width = num2;
-            this.buttonUsers.Left = num2 * 3 + num1 * 4;
+            this.buttonSetupComparator.Width = buttonWidth;
+            this.buttonUsers.Left = buttonWidth * 3 + gap * 4;
             this.buttonUsers.Top = this.buttonSetupHints.Top;
-            this.buttonUsers.Width = num2;
-            this.buttonScreen.Left = num2 * 4 + num1 * 5;
+            this.buttonUsers.Width = buttonWidth;
+            this.buttonScreen.Left = buttonWidth * 4 + gap * 5;
             this.buttonScreen.Top = this.buttonSetupHints.Top;
-            this.buttonScreen.Width = num2;
-            this.buttonExtra.Left = num2 * 5 + num1 * 6;
+            this.buttonScreen.Width = buttonWidth;
+            this.buttonExtra.Left = buttonWidth * 5 + gap * 6;
             this.buttonExtra.Top = this.buttonSetupHints.Top;
-            this.buttonExtra.Width = num2;
+            this.buttonExtra.Width = buttonWidth;
             this.groupBoxCabrera.Left = this.groupBoxLanguage.Left;
             this.groupBoxCabrera.Width = this.groupBoxLanguage.Width;
             this.groupBoxInterface.Left = this.groupBoxLanguage.Left;
             this.groupBoxInterface.Width = this.groupBoxLanguage.Width;
 
-            // groupBoxInterface has to be widened above before this line, because num3 is taken
+            // groupBoxInterface has to be widened above before this line, as radioStep is taken
             // from its width. At 984, (984 - 16) / 4 = 242. The interface radios then sit at 8,
             // 250, 492 and 734, and rbCabrera at 492, all inside their group boxes and 24 pixels
             // from the top.
-            int num3 = (groupBoxInterface.Width - num1 * 2) / 4;
+            int radioStep = (groupBoxInterface.Width - gap * 2) / 4;
 
-            this.rbClassic.Top = num1 * 3;
-            this.rbClassic.Left = num1;
+            this.rbClassic.Top = gap * 3;
+            this.rbClassic.Left = gap;
             
-            this.rbCabrera.Top = num1 * 3;
-            this.rbCabrera.Left = num1 + num3 * 2;
+            this.rbCabrera.Top = gap * 3;
+            this.rbCabrera.Left = gap + radioStep * 2;
 
-            this.radioButtonNone.Top = num1 * 3;
-            this.radioButtonNone.Left = num1;
+            this.radioButtonNone.Top = gap * 3;
+            this.radioButtonNone.Left = gap;
 
 
             this.radioButtonArguments.Top = this.radioButtonNone.Top;
-            this.radioButtonArguments.Left = num1 + num3;
+            this.radioButtonArguments.Left = gap + radioStep;
             
             this.radioButtonXML.Top = this.radioButtonNone.Top;
-            this.radioButtonXML.Left = num1 + num3 * 2;
+            this.radioButtonXML.Left = gap + radioStep * 2;
             
             this.radioButtonDataTxt.Top = this.radioButtonNone.Top;
-            this.radioButtonDataTxt.Left = num1 + num3 * 3;
+            this.radioButtonDataTxt.Left = gap + radioStep * 3;
 
-            this.buttonOk.Left = num1;
+            this.buttonOk.Left = gap;
             // Cancel shares its Left with the comparator button and its Top with OK.
             this.buttonCancel.Left = this.buttonSetupComparator.Left;
             this.buttonCancel.Top = this.buttonOk.Top;
@@ -516,7 +516,7 @@ namespace Ecg
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string foundPort = "";
             MessageBox.Show(this.MyLanguage.str1407);
             string[] portNames = SerialPort.GetPortNames();
             // No ports at all shows str1882, and nothing is probed.
@@ -541,11 +541,11 @@ namespace Ecg
                         this.serialPort1.DtrEnable = true;
                         this.serialPort1.RtsEnable = true;
                         if (this.serialPort1.BytesToRead > 0)
-                            text = str;
+                            foundPort = str;
                     }
                     catch
                     {
-                        text = "Com3";
+                        foundPort = "Com3";
                         continue;
                     }
                     this.serialPort1.Close();
@@ -553,9 +553,9 @@ namespace Ecg
                 // FindString matches case-insensitively on the start of each item and returns the
                 // first hit, so "COM1" would select "COM10" if that item is listed first. A result
                 // of -1 leaves the current selection alone.
-                int num3 = comboBox1.FindString(text);
-                if (num3 > -1)
-                    comboBox1.SelectedIndex = num3;
+                int index = comboBox1.FindString(foundPort);
+                if (index > -1)
+                    comboBox1.SelectedIndex = index;
             }
         }
 
