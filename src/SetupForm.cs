@@ -580,7 +580,7 @@ namespace Ecg
             new Users().Show();
         }
 
-        private void CalibrationButton_Click(object sender, EventArgs e)
+        private void HintsButton_Click(object sender, EventArgs e)
         {
             new HintsForm().Show();        
         }
@@ -1641,7 +1641,7 @@ namespace Ecg
             this.buttonSetupHints.TabIndex = 9;
             this.buttonSetupHints.Text = "Hints";
             this.buttonSetupHints.UseVisualStyleBackColor = true;
-            this.buttonSetupHints.Click += new EventHandler(this.CalibrationButton_Click);
+            this.buttonSetupHints.Click += new EventHandler(this.HintsButton_Click);
             // 
             // buttonUsers
             // 
