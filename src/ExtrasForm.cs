@@ -33,8 +33,8 @@ namespace Ecg
 			if (MainForm.Filter5060Hertz == 1) {radioButton50.Checked = true;} else {radioButton60.Checked = true;}
 			
 			this.BackColor = Functies.kleur(MainForm.FondColor);
-			Color IconColor = Functies.kleur(MainForm.IconColor);
-			QuitButton.BackColor = IconColor;
+			Color kleur = Functies.kleur(MainForm.IconColor);
+			QuitButton.BackColor = kleur;
 			
 			this.Text = MyLanguage.str1560;
 			this.Top=-80;
@@ -49,7 +49,7 @@ namespace Ecg
 			BatTensionCheckBox.Text = MyLanguage.str1890;
 			RefCheckBox.Text = MyLanguage.str1900;
 			ViewCheckBox.Text = MyLanguage.str1903;
-			HelpButton.BackColor = IconColor;
+			HelpButton.BackColor = kleur;
 			HelpButton.Text = MyLanguage.str1875;
 			
 			toolTip1.SetToolTip(this.QuitButton, MyLanguage.str1070);
