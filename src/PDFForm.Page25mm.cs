@@ -14,7 +14,7 @@ namespace Ecg
         /// side by side at half length. Cabrera 0 or 1 picks the limb-lead order. AIP holds sample
         /// indices: P at 0 and 1, QRS at 2 and 3, T at 4 and 5.
         /// </summary>
-        private void Printen50(dbAutoTrack.PDFWriter.Document doc, int mode) // 25 mm scale
+        private void Printen25(dbAutoTrack.PDFWriter.Document doc, int mode) // 25 mm scale
         {
             int a, b;
 
@@ -487,6 +487,6 @@ namespace Ecg
             }
 
             doc.Pages.Add(page);
-        } // einde printen 50 (25mm sec)  
+        } // einde printen 25 (25mm sec)  
     }
 }

@@ -8,7 +8,7 @@ namespace Ecg
 {
     public partial class PDFForm : System.Windows.Forms.Form
     {
-        private void Printen27(Document doc, int mode)
+        private void Printen4x3(Document doc, int mode)
         {
             int i;
             int j;

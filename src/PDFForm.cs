@@ -156,9 +156,9 @@ namespace Ecg
             MyDocument.SecurityManager = MySecurityManager;
 
             PDFFileLaden(sender, e);
-            if (radioButton1.Checked) { Printen50(MyDocument, 3); }
-            if (radioButton2.Checked) { Printen27(MyDocument, 1); }
-            if (radioButton3.Checked) { Printen50(MyDocument, 1); Printen50(MyDocument, 2); }
+            if (radioButton1.Checked) { Printen25(MyDocument, 3); }
+            if (radioButton2.Checked) { Printen4x3(MyDocument, 1); }
+            if (radioButton3.Checked) { Printen25(MyDocument, 1); Printen25(MyDocument, 2); }
 
             if (radioButton4.Checked) { PrintPDFAverage(MyDocument, comboBox2.SelectedIndex + 1); }
             if (radioButton5.Checked) { PrintPDFCondens(MyDocument, comboBox1.SelectedIndex + 1); }
