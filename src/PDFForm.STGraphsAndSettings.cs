@@ -17,19 +17,19 @@ namespace Ecg
 			dbAutoTrack.PDFWriter.Graphics.RGBColor myPDFColor1 = new dbAutoTrack.PDFWriter.Graphics.RGBColor(System.Drawing.Color.FromArgb(MainForm.PDFSignalColor));
 			int i, j;
 			int ix = 100;
-			int[] DR3IP = new int[240];
-			int[] DR4IL = new int[240];
-			int[] DR5RA = new int[240];
-			int[] DR6LL = new int[240];
-			int[] DRV1 = new int[240];
-			int[] DRV2 = new int[240];
-			int[] DRV3 = new int[240];
-			int[] DRV4 = new int[240];
-			int[] DRV5 = new int[240];
-			int[] DRV6 = new int[240];
-			int[] DRI = new int[240];
-			int[] DRII = new int[240];
-			int[] DRAA = new int[240];
+			int[] STI = new int[240];
+			int[] STII = new int[240];
+			int[] STIII = new int[240];
+			int[] STAVR = new int[240];
+			int[] STAVL = new int[240];
+			int[] STAVF = new int[240];
+			int[] STV1 = new int[240];
+			int[] STV2 = new int[240];
+			int[] STV3 = new int[240];
+			int[] STV4 = new int[240];
+			int[] STV5 = new int[240];
+			int[] STV6 = new int[240];
+			int[] Freq = new int[240];
 
 			int s, s1, s2, s3, s4, s5, s6, frst;
 			int MAXCHANNELDATA = 2950;
@@ -37,9 +37,9 @@ namespace Ecg
 			// leak into this page.
 			for (i = 0; i < 240; i++)
 			{
-				DR3IP[i] = 0; DR4IL[i] = 0; DR5RA[i] = 0; DR6LL[i] = 0; DRV1[i] = 0;
-				DRV2[i] = 0; DRV3[i] = 0; DRV4[i] = 0; DRV5[i] = 0; DRV6[i] = 0;
-				DRI[i] = 0; DRII[i] = 0; DRAA[i] = 0;
+				STI[i] = 0; STII[i] = 0; STIII[i] = 0; STAVR[i] = 0; STAVL[i] = 0;
+				STAVF[i] = 0; STV1[i] = 0; STV2[i] = 0; STV3[i] = 0; STV4[i] = 0;
+				STV5[i] = 0; STV6[i] = 0; Freq[i] = 0;
 				MainForm.RRSGRAPH[i] = 0;
 				MainForm.RRDGRAPH[i] = 0;
 				MainForm.LOADWGRAPH[i] = 0;
@@ -68,7 +68,7 @@ namespace Ecg
 				}
 
 				//Calc Frequency here
-				DRAA[i] = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+				Freq[i] = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
 
 
 				s = 0;
@@ -87,7 +87,7 @@ namespace Ecg
 				// With no qualifying point the divisor is forced to 1, so the lead value becomes 0
 				// instead of throwing DivideByZeroException.
 				if (s == 0) { s = 1; }
-				DR3IP[i] = (int)(s1 / s);
+				STI[i] = (int)(s1 / s);
 
 				s = 0;
 				s2 = 0;
@@ -100,7 +100,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DR4IL[i] = (int)(s2) / s;
+				STII[i] = (int)(s2) / s;
 
 				s = 0;
 				s3 = 0;
@@ -113,7 +113,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DR5RA[i] = (int)(s3 / s);
+				STIII[i] = (int)(s3 / s);
 
 				s = 0;
 				s4 = 0;
@@ -126,7 +126,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DR6LL[i] = (int)(s4 / s);
+				STAVR[i] = (int)(s4 / s);
 
 				s = 0;
 				s5 = 0;
@@ -139,7 +139,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRV1[i] = (int)(s5 / s);
+				STAVL[i] = (int)(s5 / s);
 
 				s = 0;
 				s6 = 0;
@@ -152,7 +152,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRV2[i] = (int)(s6 / s);
+				STAVF[i] = (int)(s6 / s);
 
 				s = 0;
 				s1 = 0;
@@ -165,7 +165,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRV3[i] = (int)(s1 / s);
+				STV1[i] = (int)(s1 / s);
 
 				s = 0;
 				s2 = 0;
@@ -178,7 +178,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRV4[i] = (int)(s2) / s;
+				STV2[i] = (int)(s2) / s;
 
 				s = 0;
 				s3 = 0;
@@ -191,7 +191,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRV5[i] = (int)(s3 / s);
+				STV3[i] = (int)(s3 / s);
 
 				s = 0;
 				s4 = 0;
@@ -204,7 +204,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRV6[i] = (int)(s4 / s);
+				STV4[i] = (int)(s4 / s);
 
 				s = 0;
 				s5 = 0;
@@ -217,7 +217,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRI[i] = (int)(s5 / s);
+				STV5[i] = (int)(s5 / s);
 
 				s = 0;
 				s6 = 0;
@@ -230,7 +230,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				DRII[i] = (int)(s6 / s);
+				STV6[i] = (int)(s6 / s);
 
 				// The first block has no earlier point to copy from, so out-of-range values there
 				// get fixed defaults instead. Lead averages beyond ±250 become 0, a rate outside
@@ -238,32 +238,32 @@ namespace Ecg
 				// diastolic above 190 becomes 90.
 				if (i == 0)
 				{
-					if (Math.Abs(DR3IP[i]) > 250) { DR3IP[i] = 0; }
-					if (Math.Abs(DR4IL[i]) > 250) { DR4IL[i] = 0; }
-					if (Math.Abs(DR5RA[i]) > 250) { DR5RA[i] = 0; }
-					if (Math.Abs(DR6LL[i]) > 250) { DR6LL[i] = 0; }
-					if (Math.Abs(DRV1[i]) > 250) { DRV1[i] = 0; }
-					if (Math.Abs(DRV2[i]) > 250) { DRV2[i] = 0; }
-					if (Math.Abs(DRV3[i]) > 250) { DRV3[i] = 0; }
-					if (Math.Abs(DRV4[i]) > 250) { DRV4[i] = 0; }
-					if (Math.Abs(DRV5[i]) > 250) { DRV5[i] = 0; }
-					if (Math.Abs(DRV6[i]) > 250) { DRV6[i] = 0; }
-					if (Math.Abs(DRI[i]) > 250) { DRI[i] = 0; }
-					if (Math.Abs(DRII[i]) > 250) { DRII[i] = 0; }
-					if (Math.Abs(DRAA[i]) > 225)
+					if (Math.Abs(STI[i]) > 250) { STI[i] = 0; }
+					if (Math.Abs(STII[i]) > 250) { STII[i] = 0; }
+					if (Math.Abs(STIII[i]) > 250) { STIII[i] = 0; }
+					if (Math.Abs(STAVR[i]) > 250) { STAVR[i] = 0; }
+					if (Math.Abs(STAVL[i]) > 250) { STAVL[i] = 0; }
+					if (Math.Abs(STAVF[i]) > 250) { STAVF[i] = 0; }
+					if (Math.Abs(STV1[i]) > 250) { STV1[i] = 0; }
+					if (Math.Abs(STV2[i]) > 250) { STV2[i] = 0; }
+					if (Math.Abs(STV3[i]) > 250) { STV3[i] = 0; }
+					if (Math.Abs(STV4[i]) > 250) { STV4[i] = 0; }
+					if (Math.Abs(STV5[i]) > 250) { STV5[i] = 0; }
+					if (Math.Abs(STV6[i]) > 250) { STV6[i] = 0; }
+					if (Math.Abs(Freq[i]) > 225)
 					{
-						DRAA[i] = 72;
+						Freq[i] = 72;
 						if (i > 2)
 						{
-							DRAA[i] = DRAA[i - 1];
+							Freq[i] = Freq[i - 1];
 						}
 					}
-					if (Math.Abs(DRAA[i]) < 30)
+					if (Math.Abs(Freq[i]) < 30)
 					{
-						DRAA[i] = 72;
+						Freq[i] = 72;
 						if (i > 1)
 						{
-							DRAA[i] = DRAA[i - 1];
+							Freq[i] = Freq[i - 1];
 						}
 					}
 					if (Math.Abs(MainForm.LOADWGRAPH[i]) > 500)
@@ -283,9 +283,9 @@ namespace Ecg
 				// not 500. Lead averages are not range-checked here at all.
 				if (i > 0)
 				{
-					if (Math.Abs(DRAA[i]) > 225f)
+					if (Math.Abs(Freq[i]) > 225f)
 					{
-						DRAA[i] = 72;
+						Freq[i] = 72;
 					}
 					if (Math.Abs(MainForm.LOADWGRAPH[i]) > 280)
 					{
@@ -303,9 +303,9 @@ namespace Ecg
 					// forced to 1 then falls under the low limit and takes the previous block's
 					// value. For example, a systolic value of 300 becomes 1 and then
 					// RRSGRAPH[i-1]. A rate above 225 becomes 72 and stays 72.
-					if (Math.Abs(DRAA[i]) < 25f)
+					if (Math.Abs(Freq[i]) < 25f)
 					{
-						DRAA[i] = DRAA[i - 1];
+						Freq[i] = Freq[i - 1];
 					}
 					if (Math.Abs(MainForm.LOADWGRAPH[i]) < 20)
 					{
@@ -324,41 +324,41 @@ namespace Ecg
 
 			float Width = pager.Width;
 			float LeftMargin = pager.Width / 36;
-			float TopMargin = pager.Height;
+			float Height = pager.Height;
 
 			// With an 842-point page height, y15 = 105.25 + 40.1 ≈ 145.3. The float division keeps
 			// the fractions.
-			float y15 = TopMargin / 8 + TopMargin / 21;
-			float y45 = TopMargin * 3 / 8 + TopMargin / 42;
-			float y75 = TopMargin * 5 / 8 + TopMargin / 63;
-			float y45A = TopMargin * 7 / 8 + TopMargin / 84;
+			float y15 = Height / 8 + Height / 21;
+			float y45 = Height * 3 / 8 + Height / 42;
+			float y75 = Height * 5 / 8 + Height / 63;
+			float y45A = Height * 7 / 8 + Height / 84;
 			// Each step is Width/1100, so at most 240 points span about 0.22 of the width and stay
 			// inside their quarter-width column. Lead trends are added to the row baselines
 			// y15/y45/y75 at Height/900 per unit, while the rate, load and pressure trends are
 			// subtracted from the bottom baseline at Height/1250 per unit.
 			for (i = 1; i < f / 55000 - 1 && i < 240; i++)
 			{
-				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y15 + DR3IP[i - 1] * TopMargin / 900, LeftMargin + i * Width / 1100, y15 + DR3IP[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y45 + DR4IL[i - 1] * TopMargin / 900, LeftMargin + i * Width / 1100, y45 + DR4IL[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y75 + DR5RA[i - 1] * TopMargin / 900, LeftMargin + i * Width / 1100, y75 + DR5RA[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y15 + DR6LL[i - 1] * TopMargin / 900, LeftMargin + Width / 4 + i * Width / 1100, y15 + DR6LL[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y45 + DRV1[i - 1] * TopMargin / 900, LeftMargin + Width / 4 + i * Width / 1100, y45 + DRV1[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y75 + DRV2[i - 1] * TopMargin / 900, LeftMargin + Width / 4 + i * Width / 1100, y75 + DRV2[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y15 + DRV3[i - 1] * TopMargin / 900, LeftMargin + Width / 2 + i * Width / 1100, y15 + DRV3[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y45 + DRV4[i - 1] * TopMargin / 900, LeftMargin + Width / 2 + i * Width / 1100, y45 + DRV4[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y75 + DRV5[i - 1] * TopMargin / 900, LeftMargin + Width / 2 + i * Width / 1100, y75 + DRV5[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width * 3 / 4 + (i - 1) * Width / 1100, y15 + DRV6[i - 1] * TopMargin / 900, LeftMargin + Width * 3 / 4 + i * Width / 1100, y15 + DRV6[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width * 3 / 4 + (i - 1) * Width / 1100, y45 + DRI[i - 1] * TopMargin / 900, LeftMargin + Width * 3 / 4 + i * Width / 1100, y45 + DRI[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + Width * 3 / 4 + (i - 1) * Width / 1100, y75 + DRII[i - 1] * TopMargin / 900, LeftMargin + Width * 3 / 4 + i * Width / 1100, y75 + DRII[i] * TopMargin / 900, myPDFColor1);
-				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y45A + TopMargin * 5 / 50 - DRAA[i - 1] * TopMargin / 1250, LeftMargin + i * Width / 1100, y45A + TopMargin * 5 / 50 - DRAA[i] * TopMargin / 1250, myPDFColor1);
+				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y15 + STI[i - 1] * Height / 900, LeftMargin + i * Width / 1100, y15 + STI[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y45 + STII[i - 1] * Height / 900, LeftMargin + i * Width / 1100, y45 + STII[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y75 + STIII[i - 1] * Height / 900, LeftMargin + i * Width / 1100, y75 + STIII[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y15 + STAVR[i - 1] * Height / 900, LeftMargin + Width / 4 + i * Width / 1100, y15 + STAVR[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y45 + STAVL[i - 1] * Height / 900, LeftMargin + Width / 4 + i * Width / 1100, y45 + STAVL[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y75 + STAVF[i - 1] * Height / 900, LeftMargin + Width / 4 + i * Width / 1100, y75 + STAVF[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y15 + STV1[i - 1] * Height / 900, LeftMargin + Width / 2 + i * Width / 1100, y15 + STV1[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y45 + STV2[i - 1] * Height / 900, LeftMargin + Width / 2 + i * Width / 1100, y45 + STV2[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y75 + STV3[i - 1] * Height / 900, LeftMargin + Width / 2 + i * Width / 1100, y75 + STV3[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width * 3 / 4 + (i - 1) * Width / 1100, y15 + STV4[i - 1] * Height / 900, LeftMargin + Width * 3 / 4 + i * Width / 1100, y15 + STV4[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width * 3 / 4 + (i - 1) * Width / 1100, y45 + STV5[i - 1] * Height / 900, LeftMargin + Width * 3 / 4 + i * Width / 1100, y45 + STV5[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + Width * 3 / 4 + (i - 1) * Width / 1100, y75 + STV6[i - 1] * Height / 900, LeftMargin + Width * 3 / 4 + i * Width / 1100, y75 + STV6[i] * Height / 900, myPDFColor1);
+				graphics.DrawLine(LeftMargin + (i - 1) * Width / 1100, y45A + Height * 5 / 50 - Freq[i - 1] * Height / 1250, LeftMargin + i * Width / 1100, y45A + Height * 5 / 50 - Freq[i] * Height / 1250, myPDFColor1);
 
 				// Load and pressure are drawn only from i = 4 onward. Systolic and diastolic share
 				// the same half-width column, so the two curves overlay each other.
 				if (i > 3)
 				{
-					graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y45A + TopMargin * 5 / 50 - MainForm.LOADWGRAPH[i - 1] * TopMargin / 1250, LeftMargin + Width / 4 + i * Width / 1100, y45A + TopMargin * 5 / 50 - MainForm.LOADWGRAPH[i] * TopMargin / 1250, myPDFColor1);
-					graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y45A + TopMargin * 5 / 50 - MainForm.RRSGRAPH[i - 1] * TopMargin / 1250, LeftMargin + Width / 2 + i * Width / 1100, y45A + TopMargin * 5 / 50 - MainForm.RRSGRAPH[i] * TopMargin / 1250, myPDFColor1);
-					graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y45A + TopMargin * 5 / 50 - MainForm.RRDGRAPH[i - 1] * TopMargin / 1250, LeftMargin + Width / 2 + i * Width / 1100, y45A + TopMargin * 5 / 50 - MainForm.RRDGRAPH[i] * TopMargin / 1250, myPDFColor1);
+					graphics.DrawLine(LeftMargin + Width / 4 + (i - 1) * Width / 1100, y45A + Height * 5 / 50 - MainForm.LOADWGRAPH[i - 1] * Height / 1250, LeftMargin + Width / 4 + i * Width / 1100, y45A + Height * 5 / 50 - MainForm.LOADWGRAPH[i] * Height / 1250, myPDFColor1);
+					graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y45A + Height * 5 / 50 - MainForm.RRSGRAPH[i - 1] * Height / 1250, LeftMargin + Width / 2 + i * Width / 1100, y45A + Height * 5 / 50 - MainForm.RRSGRAPH[i] * Height / 1250, myPDFColor1);
+					graphics.DrawLine(LeftMargin + Width / 2 + (i - 1) * Width / 1100, y45A + Height * 5 / 50 - MainForm.RRDGRAPH[i - 1] * Height / 1250, LeftMargin + Width / 2 + i * Width / 1100, y45A + Height * 5 / 50 - MainForm.RRDGRAPH[i] * Height / 1250, myPDFColor1);
 				}
 			}
 		}
