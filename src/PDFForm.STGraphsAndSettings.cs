@@ -87,7 +87,7 @@ namespace Ecg
 				// With no qualifying point the divisor is forced to 1, so the lead value becomes 0
 				// instead of throwing DivideByZeroException.
 				if (s == 0) { s = 1; }
-				STI[i] = (int)(s1 / s);
+				STI[i] = s1 / s;
 
 				s = 0;
 				s2 = 0;
@@ -100,7 +100,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STII[i] = (int)(s2) / s;
+				STII[i] = s2 / s;
 
 				s = 0;
 				s3 = 0;
@@ -113,7 +113,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STIII[i] = (int)(s3 / s);
+				STIII[i] = s3 / s;
 
 				s = 0;
 				s4 = 0;
@@ -126,7 +126,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STAVR[i] = (int)(s4 / s);
+				STAVR[i] = s4 / s;
 
 				s = 0;
 				s5 = 0;
@@ -139,7 +139,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STAVL[i] = (int)(s5 / s);
+				STAVL[i] = s5 / s;
 
 				s = 0;
 				s6 = 0;
@@ -152,7 +152,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STAVF[i] = (int)(s6 / s);
+				STAVF[i] = s6 / s;
 
 				s = 0;
 				s1 = 0;
@@ -165,7 +165,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STV1[i] = (int)(s1 / s);
+				STV1[i] = s1 / s;
 
 				s = 0;
 				s2 = 0;
@@ -178,7 +178,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STV2[i] = (int)(s2) / s;
+				STV2[i] = s2 / s;
 
 				s = 0;
 				s3 = 0;
@@ -191,7 +191,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STV3[i] = (int)(s3 / s);
+				STV3[i] = s3 / s;
 
 				s = 0;
 				s4 = 0;
@@ -204,7 +204,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STV4[i] = (int)(s4 / s);
+				STV4[i] = s4 / s;
 
 				s = 0;
 				s5 = 0;
@@ -217,7 +217,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STV5[i] = (int)(s5 / s);
+				STV5[i] = s5 / s;
 
 				s = 0;
 				s6 = 0;
@@ -230,7 +230,7 @@ namespace Ecg
 					}
 				}
 				if (s == 0) { s = 1; }
-				STV6[i] = (int)(s6 / s);
+				STV6[i] = s6 / s;
 
 				// The first block has no earlier point to copy from, so out-of-range values there
 				// get fixed defaults instead. Lead averages beyond ±250 become 0, a rate outside
