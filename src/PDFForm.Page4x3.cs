@@ -351,103 +351,103 @@ namespace Ecg
 
             pg.DrawString(10, hmm * 20F / 34F, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, tf0, 36F);
 
-            int lajsus = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+            int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
 
             // A rate of 0 from FrequentieBepalen is replaced by 72, so the Freq line never shows
             // 0. The 72 is also judged by the 60..100 range below.
-            if (lajsus == 0)
+            if (freq == 0)
             {
-                lajsus = 72;
+                freq = 72;
             }
             // Rates above 100 or below 60 get a " * " mark.
-            if (lajsus > 100 || lajsus < 60)
+            if (freq > 100 || freq < 60)
             {
-                pg.DrawString(10, hmm * 21 / 34, "Freq " + lajsus.ToString() + " * ", tf0, 36F);
+                pg.DrawString(10, hmm * 21 / 34, "Freq " + freq.ToString() + " * ", tf0, 36F);
             }
             else
             {
-                pg.DrawString(10, hmm * 21 / 34, "Freq " + lajsus.ToString(), tf0, 36F);
+                pg.DrawString(10, hmm * 21 / 34, "Freq " + freq.ToString(), tf0, 36F);
             }
 
             str1 = "";
-            double laflot = 0;
+            double axis = 0;
 
-            int lapi;
-            int laqrs;
-            int lat;
-            string nogwat;
-            string nogmeer;
+            int Pvalue;
+            int QRSvalue;
+            int Tvalue;
+            string QRStext;
+            string Ttext;
 
-            int laplus;
+            int duration;
             // The P wave results and the PQ line appear only when AIP[0] is above 10. Otherwise
             // the P axis text stays empty and PQ is skipped entirely.
             if (MyEcgFileIO.AIP[0] > 10)
             {
-                lapi = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2);
+                Pvalue = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2);
                 // Atan2 of the two lead values gives an angle in radians, and * 57 turns it into
                 // roughly degrees. For example, equal values on both leads give 0.785 rad * 57 =
                 // 44.7, which prints as 45°.
-                laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2), lapi) * 57;
-                MainForm.Paxis = laflot;
+                axis = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2), Pvalue) * 57;
+                MainForm.Paxis = axis;
                 // The "###" format prints no digits for an angle that rounds to 0, and a minus
                 // sign for negative angles, such as -12°.
-                str1 = "P " + laflot.ToString("###") + "°";
+                str1 = "P " + axis.ToString("###") + "°";
                 // A " * " mark flags an axis outside -30..90 degrees. The same test is used for P,
                 // QRS and T.
-                if (laflot < -30 || laflot > 90)
+                if (axis < -30 || axis > 90)
                 {
                     str1 = str1 + " * ";
                 }
             }
 
-            laqrs = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2), laqrs) * 57;
-            MainForm.QRSaxis = laflot;
-            nogwat = "  QRS " + laflot.ToString("###") + "°";
-            if (laflot < -30 || laflot > 90)
+            QRSvalue = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
+            axis = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2), QRSvalue) * 57;
+            MainForm.QRSaxis = axis;
+            QRStext = "  QRS " + axis.ToString("###") + "°";
+            if (axis < -30 || axis > 90)
             {
-                nogwat = nogwat + " * ";
+                QRStext = QRStext + " * ";
             }
 
-            lat = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2), lat) * 57;
-            MainForm.Taxis = laflot;
-            nogmeer = "  T " + laflot.ToString("###") + "°";
-            if (laflot < -30 || laflot > 90)
+            Tvalue = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
+            axis = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2), Tvalue) * 57;
+            MainForm.Taxis = axis;
+            Ttext = "  T " + axis.ToString("###") + "°";
+            if (axis < -30 || axis > 90)
             {
-                nogmeer = nogmeer + " * ";
+                Ttext = Ttext + " * ";
             }
-            pg.DrawString(10, hmm * 22 / 34, "Axe " + str1 + nogwat + nogmeer, tf0, 36F);
+            pg.DrawString(10, hmm * 22 / 34, "Axe " + str1 + QRStext + Ttext, tf0, 36F);
 
-            laplus = 0;
+            duration = 0;
             if (MyEcgFileIO.AIP[0] > 10)
             {
                 // Sample indices become milliseconds through * 10 / 3, so 36 samples give 120
                 // msec. Integer division truncates, so 37 samples give 123, not 123.3.
-                laplus = (MyEcgFileIO.AIP[2] - MyEcgFileIO.AIP[0]) * 10 / 3;
-                MainForm.PQtime = laplus;
-                str1 = "PQ " + laplus.ToString() + " msec";
-                if (laplus < 120 || laplus > 200)
+                duration = (MyEcgFileIO.AIP[2] - MyEcgFileIO.AIP[0]) * 10 / 3;
+                MainForm.PQtime = duration;
+                str1 = "PQ " + duration.ToString() + " msec";
+                if (duration < 120 || duration > 200)
                 {
                     str1 = str1 + " *";
                 }
                 pg.DrawString(10, hmm * 23 / 34, str1, tf0, 36F);
             }
 
-            laplus = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3;
-            MainForm.QRStime = laplus;
-            str1 = "QRS " + laplus.ToString() + " msec";
-            if (laplus > 115)
+            duration = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3;
+            MainForm.QRStime = duration;
+            str1 = "QRS " + duration.ToString() + " msec";
+            if (duration > 115)
             {
                 str1 = str1 + " *";
             }
             pg.DrawString(10, hmm * 24 / 34, str1, tf0, 36F);
 
             // QT is measured from AIP[2] to AIP[5], so it starts at the same index as QRS.
-            laplus = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3;
-            MainForm.QTtime = laplus;
-            str1 = "QT " + laplus.ToString() + " msec";
-            if (laplus > 440 || laplus < 320)
+            duration = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3;
+            MainForm.QTtime = duration;
+            str1 = "QT " + duration.ToString() + " msec";
+            if (duration > 440 || duration < 320)
             {
                 str1 = str1 + " *";
             }
@@ -456,17 +456,17 @@ namespace Ecg
             // Bazett-style correction: QT divided by the square root of the RR interval in
             // seconds. At a rate of 75, RR = 0.8 s, so a QT of 400 gives 400 / 0.894 = 447
             // msec.
-            double laflot2 = 60.0 / lajsus;
-            // laplus still holds the QT value from the lines above, so this step must stay after
+            double RR = 60.0 / freq;
+            // duration still holds the QT value from the lines above, so this step must stay after
             // the QT computation.
-            double laflot3 = laplus / Math.Sqrt(laflot2);
+            double QTc = duration / Math.Sqrt(RR);
 
-            str1 = "QTc " + laflot3.ToString("###") + " msec";
-            if (laflot3 > 460)
+            str1 = "QTc " + QTc.ToString("###") + " msec";
+            if (QTc > 460)
             {
                 str1 = str1 + " * ";
             }
-            MainForm.QTcTime = laflot3;
+            MainForm.QTcTime = QTc;
             pg.DrawString(10, hmm * 26 / 34, str1, tf0, 36F);
 
             if (MainForm.TAAL == 1)
