@@ -41,11 +41,11 @@ namespace Ecg
             // The header rows sit at my * 26/34 up to my * 33/34, about 1529 to 1941. That is
             // below the grid, which ends at my * 145/200 = 1450.
             g.DrawString(10, my * 26 / 34, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, headerFont, 36); //Naam Patiënt - Geboortedatum - Doss.NR  
-            int ID2 = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+            int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
             // A rate of 0 is replaced by 72 so that a number is always printed.
-            if (ID2 == 0) { ID2 = 72; } // voorkomt foute printen !!  
+            if (freq == 0) { freq = 72; } // voorkomt foute printen !!  
             // A trailing " * " flags a rate outside 60..100.
-            if (ID2 > 100 || ID2 < 60) g.DrawString(10, my * 27 / 34, "Freq " + ID2.ToString() + " * ", headerFont, 36); else g.DrawString(10, my * 27 / 34, "Freq " + ID2.ToString(), headerFont, 36);
+            if (freq > 100 || freq < 60) g.DrawString(10, my * 27 / 34, "Freq " + freq.ToString() + " * ", headerFont, 36); else g.DrawString(10, my * 27 / 34, "Freq " + freq.ToString(), headerFont, 36);
                                                                                                                                                                                                                // 7b: nu P QRS en T ipv actueel R axis ...  
             double Paxis, QRSaxis, Taxis;
             tekst = "";
@@ -82,40 +82,40 @@ namespace Ecg
             g.DrawString(10, my * 28 / 34, "Axe " + tekst + tekst2 + tekst4, headerFont, 36);
 
             // PQ-duur  
-            int PQdur = 0;
+            int duration = 0;
             if (MyEcgFileIO.AIP[0] > 10) // indien P aanwezig  
             {
                 // Index difference times 10/3 gives ms, that is 300 samples per second. Integer
                 // division truncates: 37 samples gives 370 / 3 = 123 ms.
-                PQdur = (MyEcgFileIO.AIP[2] - MyEcgFileIO.AIP[0]) * 10 / 3; // 100/. verschuiven  
-                MainForm.PQtime = PQdur;
-                tekst = "PQ " + PQdur.ToString() + " msec";
+                duration = (MyEcgFileIO.AIP[2] - MyEcgFileIO.AIP[0]) * 10 / 3; // 100/. verschuiven  
+                MainForm.PQtime = duration;
+                tekst = "PQ " + duration.ToString() + " msec";
                 // PQ is flagged outside 120..200 ms.
-                if (PQdur < 120 || PQdur > 200) tekst = tekst + " *";
+                if (duration < 120 || duration > 200) tekst = tekst + " *";
                 g.DrawString(10, my * 29 / 34, tekst, headerFont, 36);
             }
 
             // QRS-duur  
-            PQdur = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3; // 100/. verschuiven  
-            MainForm.QRStime = PQdur;
-            tekst = "QRS " + PQdur.ToString() + " msec";
+            duration = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3; // 100/. verschuiven  
+            MainForm.QRStime = duration;
+            tekst = "QRS " + duration.ToString() + " msec";
             // QRS is flagged above 115 ms.
-            if (PQdur > 115) tekst = tekst + " *";
+            if (duration > 115) tekst = tekst + " *";
             g.DrawString(10, my * 30 / 34, tekst, headerFont, 36);
 
             // QT 09-okt-2010
-            PQdur = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3; // 100/. verschuiven  
-            MainForm.QTtime = PQdur;
-            tekst = "QT " + PQdur.ToString() + " msec";
+            duration = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3; // 100/. verschuiven  
+            MainForm.QTtime = duration;
+            tekst = "QT " + duration.ToString() + " msec";
             // QT runs from QRS onset AIP[2] to T end AIP[5]. It is flagged outside 320..440 ms.
-            if (PQdur > 440 || PQdur < 320) tekst = tekst + " *";
+            if (duration > 440 || duration < 320) tekst = tekst + " *";
             g.DrawString(10, my * 31 / 34, tekst, headerFont, 36);
 
             // als formule van Bazzet: QTc = QT / SQRT (RR) , QT en RR in seconden!  
-            double RR = 60.0 / ID2;
+            double RR = 60.0 / freq;
             // Bazett correction with QT in ms and RR in seconds. Example: QT 400 at 90/min gives
             // RR 0.667, sqrt 0.816, QTc 490. At 60/min QTc equals QT.
-            double QTc = PQdur / Math.Sqrt(RR);
+            double QTc = duration / Math.Sqrt(RR);
             tekst = "QTc " + QTc.ToString("###") + " msec";
             // QTc is flagged above 460 ms.
             if (QTc > 460) tekst = tekst + " * ";
