@@ -18,25 +18,25 @@ namespace Ecg
 			
             int i;
 			int j;
-			int num = 0;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
-			int num5 = 2778;
-			int num6 = 0;
-			int[] array = new int[300];
-			int[] array2 = new int[300];
-            int[] array3 = new int[300];
-            int[] array4 = new int[300];
-            int[] array5 = new int[300];
-            int[] array6 = new int[300];
-            int[] array7 = new int[300];
-            int[] array8 = new int[300];
-            int[] array9 = new int[300];
-            int[] array10 = new int[300];
-            int[] array11 = new int[300];
-            int[] array12 = new int[300];
-            int num7 = 0;
+			int block = 0;
+			float fromX = 0f;
+			float toX = 0f;
+			float rowY = 0f;
+			int ampl = 2778;
+			int rows = 0;
+			int[] avg1 = new int[300];
+			int[] avg2 = new int[300];
+            int[] avg3 = new int[300];
+            int[] avg4 = new int[300];
+            int[] avg5 = new int[300];
+            int[] avg6 = new int[300];
+            int[] avg7 = new int[300];
+            int[] avg8 = new int[300];
+            int[] avg9 = new int[300];
+            int[] avg10 = new int[300];
+            int[] avg11 = new int[300];
+            int[] avg12 = new int[300];
+            int beats = 0;
 			Page page = new Page(3000f, 2000f);
 			Graphics.PDFGraphics graphics = page.Graphics;
 			PDFFont font = new PDFFont(new Font("Arial", 12f), true);
@@ -83,39 +83,39 @@ namespace Ecg
 			}
 			Graphics.RGBColor signalColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
 			// This value is replaced per block at line 149 before any drawing uses it.
-			int num12 = 210;
+			int window = 210;
 			for (int k = 0; k < 10; k++)
 			{
 				// The first block that fails to load ends the page. Rows already drawn stay, and
 				// the remaining rows stay empty.
-				if (MyEcgFileIO.loadEcgData(MainForm.EcgFileName, num) != 1)
+				if (MyEcgFileIO.loadEcgData(MainForm.EcgFileName, block) != 1)
 				{
 					break;
 				}
 				// Filtering runs before the rate step so that both work on the filtered samples.
 				MyEcgFilter.CentralFilterOfAll(1, ref MyEcgFileIO.A1, ref MyEcgFileIO.A2, ref MyEcgFileIO.A3, ref MyEcgFileIO.A4, ref MyEcgFileIO.A5, ref MyEcgFileIO.A6, ref MyEcgFileIO.A7, ref MyEcgFileIO.A8, ref MyEcgFileIO.A9, ref MyEcgFileIO.A10, ref MyEcgFileIO.A11, ref MyEcgFileIO.A12);
                 // The rate of this block sets the window length below.
-                int num13 = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+                int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
                 // The sums must restart at zero for every block, or beats from earlier rows would
                 // leak into this one.
                 i = 0;
                 while (i < 300)
                 {
-                    array[i] = 0;
-                    array2[i] = 0;
-                    array3[i] = 0;
-                    array4[i] = 0;
-                    array5[i] = 0;
-                    array6[i] = 0;
-                    array7[i] = 0;
-                    array8[i] = 0;
-                    array9[i] = 0;
-                    array10[i] = 0;
-                    array11[i] = 0;
-                    array12[i] = 0;
+                    avg1[i] = 0;
+                    avg2[i] = 0;
+                    avg3[i] = 0;
+                    avg4[i] = 0;
+                    avg5[i] = 0;
+                    avg6[i] = 0;
+                    avg7[i] = 0;
+                    avg8[i] = 0;
+                    avg9[i] = 0;
+                    avg10[i] = 0;
+                    avg11[i] = 0;
+                    avg12[i] = 0;
                     i++;
                 }
-                num7 = 0;
+                beats = 0;
                 for (i = 0; i < 30; i++)
                 {
                     // Each accepted beat marker opens a window from 60 samples before it to 239
@@ -124,138 +124,138 @@ namespace Ecg
                     // Markers equal to 1 are skipped.
                     if (MainForm.GRAPHPOINT[i] != 1 && MainForm.GRAPHPOINT[i] > 80 && MainForm.GRAPHPOINT[i] < 2750)
                     {
-                        num7++;
+                        beats++;
                         j = 0;
                         while (j < 300)
                         {
-                            array[j] += MyEcgFileIO.A1[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array2[j] += MyEcgFileIO.A2[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array3[j] += MyEcgFileIO.A3[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array4[j] += MyEcgFileIO.A4[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array5[j] += MyEcgFileIO.A5[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array6[j] += MyEcgFileIO.A6[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array7[j] += MyEcgFileIO.A7[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array8[j] += MyEcgFileIO.A8[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array9[j] += MyEcgFileIO.A9[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array10[j] += MyEcgFileIO.A10[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array11[j] += MyEcgFileIO.A11[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array12[j] += MyEcgFileIO.A12[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg1[j] += MyEcgFileIO.A1[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg2[j] += MyEcgFileIO.A2[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg3[j] += MyEcgFileIO.A3[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg4[j] += MyEcgFileIO.A4[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg5[j] += MyEcgFileIO.A5[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg6[j] += MyEcgFileIO.A6[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg7[j] += MyEcgFileIO.A7[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg8[j] += MyEcgFileIO.A8[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg9[j] += MyEcgFileIO.A9[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg10[j] += MyEcgFileIO.A10[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg11[j] += MyEcgFileIO.A11[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg12[j] += MyEcgFileIO.A12[MainForm.GRAPHPOINT[i] - 60 + j];
                             j++;
                         }
                     }
                 }
                 // If no marker qualifies, the divisor becomes 1 instead of 0. The all-zero sums
                 // then draw a flat line rather than throwing.
-                if (num7 == 0)
+                if (beats == 0)
                 {
-                    num7 = 1;
+                    beats = 1;
                 }
                 for (i = 0; i < 300; i++)
                 {
                     // Integer division truncates toward zero, so each averaged sample loses its
                     // fraction.
-                    array[i] /= num7;
-                    array2[i] /= num7;
-                    array3[i] /= num7;
-                    array4[i] /= num7;
-                    array5[i] /= num7;
-                    array6[i] /= num7;
-                    array7[i] /= num7;
-                    array8[i] /= num7;
-                    array9[i] /= num7;
-                    array10[i] /= num7;
-                    array11[i] /= num7;
-                    array12[i] /= num7;
+                    avg1[i] /= beats;
+                    avg2[i] /= beats;
+                    avg3[i] /= beats;
+                    avg4[i] /= beats;
+                    avg5[i] /= beats;
+                    avg6[i] /= beats;
+                    avg7[i] /= beats;
+                    avg8[i] /= beats;
+                    avg9[i] /= beats;
+                    avg10[i] /= beats;
+                    avg11[i] /= beats;
+                    avg12[i] /= beats;
                 }
-                num5 = 2778;
-                num12 = 200;
+                ampl = 2778;
+                window = 200;
                 // The checks run in ascending order, so the last one that holds wins. Up to 100
                 // gives 200 samples, above 100 gives 180, above 125 gives 160, and above 150 gives
                 // 145. Faster rates get a shorter window, so the next beat is not drawn into it.
-                if (num13 > 100)
+                if (freq > 100)
                 {
-                    num12 = 180;
+                    window = 180;
                 }
-                if (num13 > 125)
+                if (freq > 125)
                 {
-                    num12 = 160;
+                    window = 160;
                 }
-                if (num13 > 150)
+                if (freq > 150)
                 {
-                    num12 = 145;
+                    window = 145;
                 }
-                // Rows are height/11 apart, about 182 units on the 2000-high page. num6 counts
+                // Rows are height/11 apart, about 182 units on the 2000-high page. rows counts
                 // only drawn rows, so a failed load never leaves a gap.
-                num4 = (int)((float)num6 * height / 11f);
-                num6++;
-                for (i = 1; i < num12; i++)
+                rowY = (int)((float)rows * height / 11f);
+                rows++;
+                for (i = 1; i < window; i++)
                 {
                    
                     // Each sample advances width/2640. One lead column is width/12, which equals
                     // 220 steps, so at most 200 samples plus the offset of 6 stay inside their own
                     // column.
-                    num2 = (float)(i + 5) * width / 2640f;
-                    num3 = (float)(i + 6) * width / 2640f;
+                    fromX = (float)(i + 5) * width / 2640f;
+                    toX = (float)(i + 6) * width / 2640f;
                     // Amplitude scales by height/2778 and is added to the row offset, so larger
                     // sample values plot lower on the page.
-                    graphics.DrawLine(num2, (float)array[i - 1] * height / (float)num5 + num4, num3, (float)array[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width / 12f, (float)array2[i - 1] * height / (float)num5 + num4, num3 + width / 12f, (float)array2[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 2f / 12f, (float)array3[i - 1] * height / (float)num5 + num4, num3 + width * 2f / 12f, (float)array3[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 3f / 12f, (float)array4[i - 1] * height / (float)num5 + num4, num3 + width * 3f / 12f, (float)array4[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 4f / 12f, (float)array5[i - 1] * height / (float)num5 + num4, num3 + width * 4f / 12f, (float)array5[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 5f / 12f, (float)array6[i - 1] * height / (float)num5 + num4, num3 + width * 5f / 12f, (float)array6[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 6f / 12f, (float)array7[i - 1] * height / (float)num5 + num4, num3 + width * 6f / 12f, (float)array7[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 7f / 12f, (float)array8[i - 1] * height / (float)num5 + num4, num3 + width * 7f / 12f, (float)array8[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 8f / 12f, (float)array9[i - 1] * height / (float)num5 + num4, num3 + width * 8f / 12f, (float)array9[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 9f / 12f, (float)array10[i - 1] * height / (float)num5 + num4, num3 + width * 9f / 12f, (float)array10[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 10f / 12f, (float)array11[i - 1] * height / (float)num5 + num4, num3 + width * 10f / 12f, (float)array11[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 11f / 12f, (float)array12[i - 1] * height / (float)num5 + num4, num3 + width * 11f / 12f, (float)array12[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX, (float)avg1[i - 1] * height / (float)ampl + rowY, toX, (float)avg1[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width / 12f, (float)avg2[i - 1] * height / (float)ampl + rowY, toX + width / 12f, (float)avg2[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 2f / 12f, (float)avg3[i - 1] * height / (float)ampl + rowY, toX + width * 2f / 12f, (float)avg3[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 3f / 12f, (float)avg4[i - 1] * height / (float)ampl + rowY, toX + width * 3f / 12f, (float)avg4[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 4f / 12f, (float)avg5[i - 1] * height / (float)ampl + rowY, toX + width * 4f / 12f, (float)avg5[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 5f / 12f, (float)avg6[i - 1] * height / (float)ampl + rowY, toX + width * 5f / 12f, (float)avg6[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 6f / 12f, (float)avg7[i - 1] * height / (float)ampl + rowY, toX + width * 6f / 12f, (float)avg7[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 7f / 12f, (float)avg8[i - 1] * height / (float)ampl + rowY, toX + width * 7f / 12f, (float)avg8[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 8f / 12f, (float)avg9[i - 1] * height / (float)ampl + rowY, toX + width * 8f / 12f, (float)avg9[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 9f / 12f, (float)avg10[i - 1] * height / (float)ampl + rowY, toX + width * 9f / 12f, (float)avg10[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 10f / 12f, (float)avg11[i - 1] * height / (float)ampl + rowY, toX + width * 10f / 12f, (float)avg11[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 11f / 12f, (float)avg12[i - 1] * height / (float)ampl + rowY, toX + width * 11f / 12f, (float)avg12[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
                 }
-                // Each block index is labelled as ten seconds. num*10 is evaluated as an integer
+                // Each block index is labelled as ten seconds. block*10 is evaluated as an integer
                 // before the string is joined. The label uses the index before this row's jump is
                 // added.
-                graphics.DrawString(10f, num4 - 80f, num * 10 + " sec", font, 20f);
+                graphics.DrawString(10f, rowY - 80f, block * 10 + " sec", font, 20f);
                 // Jump settings 1..9 advance the block index by 1, 2, 3, 4, 6, 9, 12, 24 or 48.
                 // Any other value falls back to 1. For example, jumps 8 labels the rows 0, 240,
                 // 480 ... sec.
                 switch (jumps)
                 {
                     case 1:
-                        num++;
+                        block++;
                         break;
                     case 2:
-                        num += 2;
+                        block += 2;
                         break;
                     case 3:
-                        num += 3;
+                        block += 3;
                         break;
                     case 4:
-                        num += 4;
+                        block += 4;
                         break;
                     case 5:
-                        num += 6;
+                        block += 6;
                         break;
                     case 6:
-                        num += 9;
+                        block += 9;
                         break;
                     case 7:
-                        num += 12;
+                        block += 12;
                         break;
                     case 8:
-                        num += 24;
+                        block += 24;
                         break;
                     case 9:
-                        num += 48;
+                        block += 48;
                         break;
                     default:
-                        num++;
+                        block++;
                         break;
                 }
             }
           
             // One more time label sits a row below the last row, showing the index reached after
             // the final jump. It is drawn even when the loop ended early on a failed load.
-            graphics.DrawString(10f, num4 - 80f + height / 11f, num * 10 + " sec", font, 20f);
+            graphics.DrawString(10f, rowY - 80f + height / 11f, block * 10 + " sec", font, 20f);
             graphics.DrawString(width * 2f / 5f, 30f, "Average", font, 42f);
             // Lead names sit at odd twenty-fourths of the width, which centres each one in its
             // twelfth-wide column in the order A1..A12 are drawn.
