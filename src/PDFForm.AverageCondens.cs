@@ -186,7 +186,7 @@ namespace Ecg
                 }
                 // Rows are height/11 apart, about 182 units on the 2000-high page. rows counts
                 // only drawn rows, so a failed load never leaves a gap.
-                rowY = (int)((float)rows * height / 11f);
+                rowY = (int)(rows * height / 11f);
                 rows++;
                 for (i = 1; i < window; i++)
                 {
@@ -194,22 +194,22 @@ namespace Ecg
                     // Each sample advances width/2640. One lead column is width/12, which equals
                     // 220 steps, so at most 200 samples plus the offset of 6 stay inside their own
                     // column.
-                    fromX = (float)(i + 5) * width / 2640f;
-                    toX = (float)(i + 6) * width / 2640f;
+                    fromX = (i + 5) * width / 2640f;
+                    toX = (i + 6) * width / 2640f;
                     // Amplitude scales by height/2778 and is added to the row offset, so larger
                     // sample values plot lower on the page.
-                    graphics.DrawLine(fromX, (float)avg1[i - 1] * height / (float)ampl + rowY, toX, (float)avg1[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width / 12f, (float)avg2[i - 1] * height / (float)ampl + rowY, toX + width / 12f, (float)avg2[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 2f / 12f, (float)avg3[i - 1] * height / (float)ampl + rowY, toX + width * 2f / 12f, (float)avg3[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 3f / 12f, (float)avg4[i - 1] * height / (float)ampl + rowY, toX + width * 3f / 12f, (float)avg4[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 4f / 12f, (float)avg5[i - 1] * height / (float)ampl + rowY, toX + width * 4f / 12f, (float)avg5[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 5f / 12f, (float)avg6[i - 1] * height / (float)ampl + rowY, toX + width * 5f / 12f, (float)avg6[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 6f / 12f, (float)avg7[i - 1] * height / (float)ampl + rowY, toX + width * 6f / 12f, (float)avg7[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 7f / 12f, (float)avg8[i - 1] * height / (float)ampl + rowY, toX + width * 7f / 12f, (float)avg8[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 8f / 12f, (float)avg9[i - 1] * height / (float)ampl + rowY, toX + width * 8f / 12f, (float)avg9[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 9f / 12f, (float)avg10[i - 1] * height / (float)ampl + rowY, toX + width * 9f / 12f, (float)avg10[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 10f / 12f, (float)avg11[i - 1] * height / (float)ampl + rowY, toX + width * 10f / 12f, (float)avg11[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
-                    graphics.DrawLine(fromX + width * 11f / 12f, (float)avg12[i - 1] * height / (float)ampl + rowY, toX + width * 11f / 12f, (float)avg12[i] * height / (float)ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX, avg1[i - 1] * height / ampl + rowY, toX, avg1[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width / 12f, avg2[i - 1] * height / ampl + rowY, toX + width / 12f, avg2[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 2f / 12f, avg3[i - 1] * height / ampl + rowY, toX + width * 2f / 12f, avg3[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 3f / 12f, avg4[i - 1] * height / ampl + rowY, toX + width * 3f / 12f, avg4[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 4f / 12f, avg5[i - 1] * height / ampl + rowY, toX + width * 4f / 12f, avg5[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 5f / 12f, avg6[i - 1] * height / ampl + rowY, toX + width * 5f / 12f, avg6[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 6f / 12f, avg7[i - 1] * height / ampl + rowY, toX + width * 6f / 12f, avg7[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 7f / 12f, avg8[i - 1] * height / ampl + rowY, toX + width * 7f / 12f, avg8[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 8f / 12f, avg9[i - 1] * height / ampl + rowY, toX + width * 8f / 12f, avg9[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 9f / 12f, avg10[i - 1] * height / ampl + rowY, toX + width * 9f / 12f, avg10[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 10f / 12f, avg11[i - 1] * height / ampl + rowY, toX + width * 10f / 12f, avg11[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 11f / 12f, avg12[i - 1] * height / ampl + rowY, toX + width * 11f / 12f, avg12[i] * height / ampl + rowY, LineStyle.None, signalColor);
                 }
                 // Each block index is labelled as ten seconds. block*10 is evaluated as an integer
                 // before the string is joined. The label uses the index before this row's jump is
