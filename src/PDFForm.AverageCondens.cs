@@ -290,18 +290,18 @@ namespace Ecg
 
             int i;
             int j;
-            int[] array = new int[3000];
-            float num;
-            float num2;
-            float num3;
-            float num4;
-            int num5 = 7200;
+            int[] samples = new int[3000];
+            float width;
+            float height;
+            float x0;
+            float rowY;
+            int ampl = 7200;
             Page page = new Page(3000f, 2000f);
             Graphics.PDFGraphics graphics = page.Graphics;
             PDFFont font = new PDFFont(new Font("Arial", 12f), true);
             Application.DoEvents();
-            num = page.Width;
-            num2 = page.Height;
+            width = page.Width;
+            height = page.Height;
            
             Graphics.RGBColor GridColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFGridColor));
             float GridThickness = MainForm.PDFGridThickness;
@@ -326,8 +326,8 @@ namespace Ecg
                         // page free for the footer text.
                         if (j <= 360)
                         {
-                            float X2 = (float)i * num / 1000f;
-                            float Y2 = (float)j * num2 / 400f;
+                            float X2 = (float)i * width / 1000f;
+                            float Y2 = (float)j * height / 400f;
                             if ((i - 1) % 5 == 0 && (j - 1) % 5 == 0)
                             {
                                 graphics.DrawLine(X2, Y2 - 4f, X2, Y2 + 4f, GridThickness, LineStyle.None, GridColor);
@@ -342,12 +342,12 @@ namespace Ecg
                     }
                 }
             }
-            num3 = 0f;
-            float num14, num15;
+            x0 = 0f;
+            float fromX, toX;
             float SignalThickness = MainForm.PDFSignalThickness;
             Graphics.RGBColor signalColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
             // The first strip starts height/28 down, and each following row is height/17 lower.
-            num4 = num2 * 1f / 28f;
+            rowY = height * 1f / 28f;
             for (int k = 0; k < 15; k++)
             {
                 for (int l = 0; l < 6; l++)
@@ -356,7 +356,7 @@ namespace Ecg
                     // the row stays blank.
                     if (MyEcgFileIO.loadEcgData(MainForm.EcgFileName, k * 6 + l) == 1)
                     {
-                        // Only leads 1..12 copy data. Any other value keeps whatever the array
+                        // Only leads 1..12 copy data. Any other value keeps whatever samples
                         // held before, which is zeros on the first block, and no title is drawn.
                         switch (lead)
                         {
@@ -364,7 +364,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A1[i];
+                                    samples[i] = MyEcgFileIO.A1[i];
                                     i++;
                                 }
                                 break;
@@ -372,7 +372,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A2[i];
+                                    samples[i] = MyEcgFileIO.A2[i];
                                     i++;
                                 }
                                 break;
@@ -380,7 +380,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A3[i];
+                                    samples[i] = MyEcgFileIO.A3[i];
                                     i++;
                                 }
                                 break;
@@ -388,7 +388,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A4[i];
+                                    samples[i] = MyEcgFileIO.A4[i];
                                     i++;
                                 }
                                 break;
@@ -396,7 +396,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A5[i];
+                                    samples[i] = MyEcgFileIO.A5[i];
                                     i++;
                                 }
                                 break;
@@ -404,7 +404,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A6[i];
+                                    samples[i] = MyEcgFileIO.A6[i];
                                     i++;
                                 }
                                 break;
@@ -412,7 +412,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A7[i];
+                                    samples[i] = MyEcgFileIO.A7[i];
                                     i++;
                                 }
                                 break;
@@ -420,7 +420,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A8[i];
+                                    samples[i] = MyEcgFileIO.A8[i];
                                     i++;
                                 }
                                 break;
@@ -428,7 +428,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A9[i];
+                                    samples[i] = MyEcgFileIO.A9[i];
                                     i++;
                                 }
                                 break;
@@ -436,7 +436,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A10[i];
+                                    samples[i] = MyEcgFileIO.A10[i];
                                     i++;
                                 }
                                 break;
@@ -444,7 +444,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A11[i];
+                                    samples[i] = MyEcgFileIO.A11[i];
                                     i++;
                                 }
                                 break;
@@ -452,7 +452,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A12[i];
+                                    samples[i] = MyEcgFileIO.A12[i];
                                     i++;
                                 }
                                 break;
@@ -462,30 +462,30 @@ namespace Ecg
                         i = 4 + 3000 * l;
                         while (i < 3000 * (l + 1))
                         {
-                             // num3 stays 0, so x depends only on the position across all six
+                             // x0 stays 0, so x depends only on the position across all six
                              // slots, at width/18000 per sample (six blocks per row).
-                             num14 = (float)num3 + ((float)i - 1) * num / 18000f;
-                             num15 = (float)num3 + (float)i * num / 18000f;
+                             fromX = (float)x0 + ((float)i - 1) * width / 18000f;
+                             toX = (float)x0 + (float)i * width / 18000f;
                             // Amplitude scales by height/7200, a smaller factor than the average
                             // page so that fifteen rows fit.
-                            graphics.DrawLine(num14, num4 + (float)array[i - (1 + l * 3000)] * num2 / (float)num5, num15, num4 + (float)array[i - l * 3000] * num2 / (float)num5, SignalThickness, LineStyle.None, signalColor);
+                            graphics.DrawLine(fromX, rowY + (float)samples[i - (1 + l * 3000)] * height / (float)ampl, toX, rowY + (float)samples[i - l * 3000] * height / (float)ampl, SignalThickness, LineStyle.None, signalColor);
                             i++;
 
                         }
                         
                     }
-                    graphics.DrawString(20f, num4 + num2 / 34f, k.ToString(), font, 18f);
+                    graphics.DrawString(20f, rowY + height / 34f, k.ToString(), font, 18f);
                 }
-                num4 += num2 * 1f / 17f;
+                rowY += height * 1f / 17f;
             }
             // The five separators are black, whatever signal colour is set. They sit at sixths of
             // the width and stop at 89% of the height, above the footer.
             signalColor = new Graphics.RGBColor(Color.FromArgb(0, 0, 0));
-            graphics.DrawLine(num / 6f - 1f, 0f, num / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
-            graphics.DrawLine(num * 2f / 6f - 1f, 0f, num * 2f / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
-            graphics.DrawLine((num * 3f / 6f )- 1f, 0f, (num * 3f / 6f) - 1f, (num2 * 89f )/ 100f, LineStyle.None, signalColor);
-            graphics.DrawLine(num * 4f / 6f - 1f, 0f, num * 4f / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
-            graphics.DrawLine(num * 5f / 6f - 1f, 0f, num * 5f / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width / 6f - 1f, 0f, width / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width * 2f / 6f - 1f, 0f, width * 2f / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine((width * 3f / 6f )- 1f, 0f, (width * 3f / 6f) - 1f, (height * 89f )/ 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width * 4f / 6f - 1f, 0f, width * 4f / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width * 5f / 6f - 1f, 0f, width * 5f / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
             if (progressBar1.Value < 98)
             {
                 progressBar1.Value++;
@@ -493,63 +493,63 @@ namespace Ecg
             switch (lead)
             {
                 case 1:
-                    graphics.DrawString(10f, num2 / 34f, "Condens I", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens I", font, 48f);
                     break;
                 case 2:
-                    graphics.DrawString(10f, num2 / 34f, "Condens II", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens II", font, 48f);
                     break;
                 case 3:
-                    graphics.DrawString(10f, num2 / 34f, "Condens III", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens III", font, 48f);
                     break;
                 case 4:
-                    graphics.DrawString(10f, num2 / 34f, "Condens AVR", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens AVR", font, 48f);
                     break;
                 case 5:
-                    graphics.DrawString(10f, num2 / 34f, "Condens AVL", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens AVL", font, 48f);
                     break;
                 case 6:
-                    graphics.DrawString(10f, num2 / 34f, "Condens AVF", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens AVF", font, 48f);
                     break;
                 case 7:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V1", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V1", font, 48f);
                     break;
                 case 8:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V2", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V2", font, 48f);
                     break;
                 case 9:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V3", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V3", font, 48f);
                     break;
                 case 10:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V4", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V4", font, 48f);
                     break;
                 case 11:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V5", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V5", font, 48f);
                     break;
                 case 12:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V6", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V6", font, 48f);
                     break;
             }
-            graphics.DrawString(10f, num2 * 32f / 34f, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, font, 36f);
+            graphics.DrawString(10f, height * 32f / 34f, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, font, 36f);
             // The rate is computed from whatever the A arrays hold after the loop, which is the
             // last block that loaded.
-            int num13 = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+            int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
             // A rate of 0 is shown as 72 instead.
-            if (num13 == 0)
+            if (freq == 0)
             {
-                num13 = 72;
+                freq = 72;
             }
             // Rates above 100 or below 60 are flagged with a trailing asterisk.
-            if (num13 > 100 || num13 < 60)
+            if (freq > 100 || freq < 60)
             {
-                graphics.DrawString(num * 2f / 5f, num2 * 32f / 34f, "Freq " + num13.ToString() + " * ", font, 36f);
+                graphics.DrawString(width * 2f / 5f, height * 32f / 34f, "Freq " + freq.ToString() + " * ", font, 36f);
             }
             else
             {
-                graphics.DrawString(num * 2f / 5f, num2 * 32f / 34f, "Freq " + num13.ToString(), font, 36f);
+                graphics.DrawString(width * 2f / 5f, height * 32f / 34f, "Freq " + freq.ToString(), font, 36f);
             }
-            graphics.DrawString(10f, num2 * 27f / 30f, "Min", font, 18f);
-            graphics.DrawString(num * 5f / 10f, num2 * 34f / 36f, MyEcgFileIO.SG15 + "  " + MainForm.GlobalRecordDate, font, 32f);
-            graphics.DrawString(num * 42f / 50f, num2 * 33f / 34f, "http://www.sytatix.com", font, 18f);
+            graphics.DrawString(10f, height * 27f / 30f, "Min", font, 18f);
+            graphics.DrawString(width * 5f / 10f, height * 34f / 36f, MyEcgFileIO.SG15 + "  " + MainForm.GlobalRecordDate, font, 32f);
+            graphics.DrawString(width * 42f / 50f, height * 33f / 34f, "http://www.sytatix.com", font, 18f);
             // Unlike the other increments, this one has no upper bound check.
             progressBar1.Value++;
             doc.Pages.Add(page);
