@@ -326,8 +326,8 @@ namespace Ecg
                         // page free for the footer text.
                         if (j <= 360)
                         {
-                            float X2 = (float)i * width / 1000f;
-                            float Y2 = (float)j * height / 400f;
+                            float X2 = i * width / 1000f;
+                            float Y2 = j * height / 400f;
                             if ((i - 1) % 5 == 0 && (j - 1) % 5 == 0)
                             {
                                 graphics.DrawLine(X2, Y2 - 4f, X2, Y2 + 4f, GridThickness, LineStyle.None, GridColor);
@@ -464,11 +464,11 @@ namespace Ecg
                         {
                              // x0 stays 0, so x depends only on the position across all six
                              // slots, at width/18000 per sample (six blocks per row).
-                             fromX = (float)x0 + ((float)i - 1) * width / 18000f;
-                             toX = (float)x0 + (float)i * width / 18000f;
+                             fromX = x0 + (i - 1) * width / 18000f;
+                             toX = x0 + i * width / 18000f;
                             // Amplitude scales by height/7200, a smaller factor than the average
                             // page so that fifteen rows fit.
-                            graphics.DrawLine(fromX, rowY + (float)samples[i - (1 + l * 3000)] * height / (float)ampl, toX, rowY + (float)samples[i - l * 3000] * height / (float)ampl, SignalThickness, LineStyle.None, signalColor);
+                            graphics.DrawLine(fromX, rowY + samples[i - (1 + l * 3000)] * height / ampl, toX, rowY + samples[i - l * 3000] * height / ampl, SignalThickness, LineStyle.None, signalColor);
                             i++;
 
                         }
