@@ -31,7 +31,7 @@ namespace Ecg
             // 34 print lengte
             // 17 print breedte
 
-            RGBColor dartrood = new RGBColor(Color.FromArgb(MainForm.PDFGridColor));
+            RGBColor gridColor = new RGBColor(Color.FromArgb(MainForm.PDFGridColor));
             Single thickness = MainForm.PDFGridThickness;
             int a = 1;
 
@@ -43,22 +43,22 @@ namespace Ecg
                 for (i = 0; i < 140; i++)
                 {
                     px = i * wmm / 280;
-                    pg.DrawLine(px, 0, px, hmm * 19F / 34F, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(px, 0, px, hmm * 19F / 34F, thickness, LineStyle.Solid, gridColor);
                 }
                 for (i = 140; i < 280; i++)
                 {
                     px = i * wmm / 280;
-                    pg.DrawLine(px, 0, px, hmm, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(px, 0, px, hmm, thickness, LineStyle.Solid, gridColor);
                 }
                 for (j = 0; j < 110; j++)
                 {
                     py = j * hmm / 200;
-                    pg.DrawLine(0, py, wmm, py, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(0, py, wmm, py, thickness, LineStyle.Solid, gridColor);
                 }
                 for (j = 110; j < 200; j++)
                 {
                     py = j * hmm / 200;
-                    pg.DrawLine(wmm / 2, py, wmm, py, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(wmm / 2, py, wmm, py, thickness, LineStyle.Solid, gridColor);
                 }
             }
 
@@ -93,31 +93,31 @@ namespace Ecg
                             // using its own split.
                             if (j < 140)
                             {
-                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
                             else
                             {
-                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
 
                             if (j < 105)
                             {
-                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
                             else
                             {
-                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
 
                         }
                         else
                         {
-                            pg.DrawLine(px, py - 1, px, py + 1, thickness, LineStyle.Solid, dartrood);
-                            pg.DrawLine(px - 1, py, px + 1, py, thickness, LineStyle.Solid, dartrood);
+                            pg.DrawLine(px, py - 1, px, py + 1, thickness, LineStyle.Solid, gridColor);
+                            pg.DrawLine(px - 1, py, px + 1, py, thickness, LineStyle.Solid, gridColor);
                         }
 
                     }
@@ -127,7 +127,7 @@ namespace Ecg
             RGBColor wit = new RGBColor(Color.FromArgb(255, 255, 255));
             // This white-filled box covers any grid in the lower-left quadrant before the report
             // text is drawn.
-            pg.DrawRectangle(0, (hmm * 19F / 34F) - 16, wmm / 2 - 4, hmm, dartrood, wit, GraphicsMode.DrawAndFill);
+            pg.DrawRectangle(0, (hmm * 19F / 34F) - 16, wmm / 2 - 4, hmm, gridColor, wit, GraphicsMode.DrawAndFill);
 
             float veldx = 0;
             float veldy = hmm * 3F / 28F;
@@ -135,7 +135,7 @@ namespace Ecg
             //Grafiek schaal -4000 t/m 4000 µV.  3600 = 28 cm / 34
 
             Single signal_thickness = MainForm.PDFSignalThickness;
-            RGBColor turkoois = new RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
+            RGBColor signalColor = new RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
 
             // Ecg_Scaling_H is reused as the upper sample bound for the lead loops, not as a
             // scale. It equals the literal 822 used by some of the loops.
@@ -156,7 +156,7 @@ namespace Ecg
                 // Each segment joins sample i-1 to sample i, which is why the loop starts at 4 and
                 // not 0. The vertical position is veldy plus the offset sample scaled by hmm /
                 // 3600.
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A1[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A1[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A1[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A1[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             // The progress bar rises by one per step but never past 98, so repeated pages stay
             // below its maximum.
@@ -168,7 +168,7 @@ namespace Ecg
             for (i = 4; i < 822; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A2[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A2[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A2[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A2[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
 
@@ -178,7 +178,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A3[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A3[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A3[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A3[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
 
@@ -190,7 +190,7 @@ namespace Ecg
             for (i = 4; i < 822; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A4[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A4[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A4[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A4[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             veldy = hmm * 5F / 28F;
@@ -199,7 +199,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A5[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A5[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A5[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A5[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             veldy = hmm * 10F / 28F;
@@ -209,7 +209,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A6[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A6[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A6[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A6[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldx = wmm / 2F;
@@ -220,7 +220,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A7[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A7[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A7[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A7[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 7F / 28F;
@@ -229,7 +229,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A8[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A8[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A8[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A8[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 13F / 28F;
@@ -238,7 +238,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A9[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A9[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A9[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A9[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
 
@@ -250,7 +250,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A10[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A10[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A10[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A10[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 7F / 28F;
@@ -259,7 +259,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A11[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A11[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A11[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A11[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 13F / 28F;
@@ -268,7 +268,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A12[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A12[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A12[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A12[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             veldx = (wmm / 2);
@@ -279,7 +279,7 @@ namespace Ecg
             for (i = 4; i < 3000; i++)
             {
                 px = veldx + (i * wmm) / 6720F;
-                pg.DrawLine(px - 1, (MyEcgFileIO.A2[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A2[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, (MyEcgFileIO.A2[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A2[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, signalColor);
 
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
@@ -289,7 +289,7 @@ namespace Ecg
             for (i = 8; i < 950; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, (MyEcgFileIO.A14[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A14[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, (MyEcgFileIO.A14[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A14[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             pg.DrawString(wmm / 8, hmm * 1 / 28, "I", tf0, 36F);
