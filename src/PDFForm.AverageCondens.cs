@@ -82,7 +82,7 @@ namespace Ecg
 				}
 			}
 			Graphics.RGBColor signalColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
-			// This value is replaced per block at line 149 before any drawing uses it.
+			// This value is replaced per block below, before any drawing uses it.
 			int window = 210;
 			for (int k = 0; k < 10; k++)
 			{
