@@ -567,8 +567,8 @@ namespace Ecg
                 p0.X = p1.X;
                 p0.Y = p1.Y;
 
-                p1.X = b + (int)((XL[MyEcgFileIO.AIP[2]] - XL[j]) * GainQRS / (float)4);
-                p1.Y = c + (int)((YL[MyEcgFileIO.AIP[2]] - YL[j]) * GainQRS / (float)4);
+                p1.X = b + (int)((XL[MyEcgFileIO.AIP[2]] - XL[j]) * GainQRS / 4f);
+                p1.Y = c + (int)((YL[MyEcgFileIO.AIP[2]] - YL[j]) * GainQRS / 4f);
 
                 g.DrawLine(drawPen1, p0.X, p0.Y, p1.X, p1.Y);
 
