@@ -91,22 +91,22 @@ namespace Ecg
             this.vScrollBar1.Value = 20 - MainForm.PDFSignalThickness;
             this.vScrollBar2.Value = 20 - MainForm.PDFGridThickness;
 
-            string A = "";
+            string MyFileName = "";
             FileInfo MyFileInfo = new FileInfo(MainForm.EcgFileName);
-            A = MyFileInfo.Name;
-            A = A.Replace(".F12", ".pdf");
-            A = A.Replace(".f12", ".pdf");
+            MyFileName = MyFileInfo.Name;
+            MyFileName = MyFileName.Replace(".F12", ".pdf");
+            MyFileName = MyFileName.Replace(".f12", ".pdf");
 
 
             MyEcgFileIO.loadEcgData(MainForm.EcgFileName, 0);
 
-            string B = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + ".pdf";
-            string C = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + A;
-            C = C.Replace("/", "_");
-            this.textBox1.Text = A;
-            if (comboBox3.SelectedIndex == 0) { this.textBox1.Text = A; }
-            if (comboBox3.SelectedIndex == 1) { this.textBox1.Text = B; }
-            if (comboBox3.SelectedIndex == 2) { this.textBox1.Text = C; }
+            string PatientName = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + ".pdf";
+            string MyNameName = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + MyFileName;
+            MyNameName = MyNameName.Replace("/", "_");
+            this.textBox1.Text = MyFileName;
+            if (comboBox3.SelectedIndex == 0) { this.textBox1.Text = MyFileName; }
+            if (comboBox3.SelectedIndex == 1) { this.textBox1.Text = PatientName; }
+            if (comboBox3.SelectedIndex == 2) { this.textBox1.Text = MyNameName; }
 
             this.button1.Text = MyLanguage.str1721 + " PDF";
             this.PDFGridColorButton.Text = MyLanguage.str1722;
