@@ -91,22 +91,22 @@ namespace Ecg
             this.vScrollBar1.Value = 20 - MainForm.PDFSignalThickness;
             this.vScrollBar2.Value = 20 - MainForm.PDFGridThickness;
 
-            string A = "";
+            string MyFileName = "";
             FileInfo MyFileInfo = new FileInfo(MainForm.EcgFileName);
-            A = MyFileInfo.Name;
-            A = A.Replace(".F12", ".pdf");
-            A = A.Replace(".f12", ".pdf");
+            MyFileName = MyFileInfo.Name;
+            MyFileName = MyFileName.Replace(".F12", ".pdf");
+            MyFileName = MyFileName.Replace(".f12", ".pdf");
 
 
             MyEcgFileIO.loadEcgData(MainForm.EcgFileName, 0);
 
-            string B = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + ".pdf";
-            string C = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + A;
-            C = C.Replace("/", "_");
-            this.textBox1.Text = A;
-            if (comboBox3.SelectedIndex == 0) { this.textBox1.Text = A; }
-            if (comboBox3.SelectedIndex == 1) { this.textBox1.Text = B; }
-            if (comboBox3.SelectedIndex == 2) { this.textBox1.Text = C; }
+            string PatientName = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + ".pdf";
+            string MyNameName = MyEcgFileIO.PatientName.Trim() + "_" + MyEcgFileIO.PatientFirstName.Trim() + MyFileName;
+            MyNameName = MyNameName.Replace("/", "_");
+            this.textBox1.Text = MyFileName;
+            if (comboBox3.SelectedIndex == 0) { this.textBox1.Text = MyFileName; }
+            if (comboBox3.SelectedIndex == 1) { this.textBox1.Text = PatientName; }
+            if (comboBox3.SelectedIndex == 2) { this.textBox1.Text = MyNameName; }
 
             this.button1.Text = MyLanguage.str1721 + " PDF";
             this.PDFGridColorButton.Text = MyLanguage.str1722;
@@ -156,9 +156,9 @@ namespace Ecg
             MyDocument.SecurityManager = MySecurityManager;
 
             PDFFileLaden(sender, e);
-            if (radioButton1.Checked) { Printen50(MyDocument, 3); }
-            if (radioButton2.Checked) { Printen27(MyDocument, 1); }
-            if (radioButton3.Checked) { Printen50(MyDocument, 1); Printen50(MyDocument, 2); }
+            if (radioButton1.Checked) { Printen25(MyDocument, 3); }
+            if (radioButton2.Checked) { Printen4x3(MyDocument, 1); }
+            if (radioButton3.Checked) { Printen25(MyDocument, 1); Printen25(MyDocument, 2); }
 
             if (radioButton4.Checked) { PrintPDFAverage(MyDocument, comboBox2.SelectedIndex + 1); }
             if (radioButton5.Checked) { PrintPDFCondens(MyDocument, comboBox1.SelectedIndex + 1); }

@@ -8,7 +8,7 @@ namespace Ecg
 {
     public partial class PDFForm : System.Windows.Forms.Form
     {
-        private void Printen27(Document doc, int mode)
+        private void Printen4x3(Document doc, int mode)
         {
             int i;
             int j;
@@ -31,7 +31,7 @@ namespace Ecg
             // 34 print lengte
             // 17 print breedte
 
-            RGBColor dartrood = new RGBColor(Color.FromArgb(MainForm.PDFGridColor));
+            RGBColor gridColor = new RGBColor(Color.FromArgb(MainForm.PDFGridColor));
             Single thickness = MainForm.PDFGridThickness;
             int a = 1;
 
@@ -43,22 +43,22 @@ namespace Ecg
                 for (i = 0; i < 140; i++)
                 {
                     px = i * wmm / 280;
-                    pg.DrawLine(px, 0, px, hmm * 19F / 34F, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(px, 0, px, hmm * 19F / 34F, thickness, LineStyle.Solid, gridColor);
                 }
                 for (i = 140; i < 280; i++)
                 {
                     px = i * wmm / 280;
-                    pg.DrawLine(px, 0, px, hmm, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(px, 0, px, hmm, thickness, LineStyle.Solid, gridColor);
                 }
                 for (j = 0; j < 110; j++)
                 {
                     py = j * hmm / 200;
-                    pg.DrawLine(0, py, wmm, py, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(0, py, wmm, py, thickness, LineStyle.Solid, gridColor);
                 }
                 for (j = 110; j < 200; j++)
                 {
                     py = j * hmm / 200;
-                    pg.DrawLine(wmm / 2, py, wmm, py, thickness, LineStyle.Solid, dartrood);
+                    pg.DrawLine(wmm / 2, py, wmm, py, thickness, LineStyle.Solid, gridColor);
                 }
             }
 
@@ -93,31 +93,31 @@ namespace Ecg
                             // using its own split.
                             if (j < 140)
                             {
-                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
                             else
                             {
-                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
 
                             if (j < 105)
                             {
-                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 5 * a, px, py + 5 * a, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
                             else
                             {
-                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, dartrood);
-                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, dartrood);
+                                pg.DrawLine(px, py - 10 * a, px, py, thickness, LineStyle.Solid, gridColor);
+                                pg.DrawLine(px - 5 * a, py, px + 5 * a, py, thickness, LineStyle.Solid, gridColor);
                             }
 
                         }
                         else
                         {
-                            pg.DrawLine(px, py - 1, px, py + 1, thickness, LineStyle.Solid, dartrood);
-                            pg.DrawLine(px - 1, py, px + 1, py, thickness, LineStyle.Solid, dartrood);
+                            pg.DrawLine(px, py - 1, px, py + 1, thickness, LineStyle.Solid, gridColor);
+                            pg.DrawLine(px - 1, py, px + 1, py, thickness, LineStyle.Solid, gridColor);
                         }
 
                     }
@@ -127,7 +127,7 @@ namespace Ecg
             RGBColor wit = new RGBColor(Color.FromArgb(255, 255, 255));
             // This white-filled box covers any grid in the lower-left quadrant before the report
             // text is drawn.
-            pg.DrawRectangle(0, (hmm * 19F / 34F) - 16, wmm / 2 - 4, hmm, dartrood, wit, GraphicsMode.DrawAndFill);
+            pg.DrawRectangle(0, (hmm * 19F / 34F) - 16, wmm / 2 - 4, hmm, gridColor, wit, GraphicsMode.DrawAndFill);
 
             float veldx = 0;
             float veldy = hmm * 3F / 28F;
@@ -135,7 +135,7 @@ namespace Ecg
             //Grafiek schaal -4000 t/m 4000 µV.  3600 = 28 cm / 34
 
             Single signal_thickness = MainForm.PDFSignalThickness;
-            RGBColor turkoois = new RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
+            RGBColor signalColor = new RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
 
             // Ecg_Scaling_H is reused as the upper sample bound for the lead loops, not as a
             // scale. It equals the literal 822 used by some of the loops.
@@ -156,7 +156,7 @@ namespace Ecg
                 // Each segment joins sample i-1 to sample i, which is why the loop starts at 4 and
                 // not 0. The vertical position is veldy plus the offset sample scaled by hmm /
                 // 3600.
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A1[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A1[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A1[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A1[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             // The progress bar rises by one per step but never past 98, so repeated pages stay
             // below its maximum.
@@ -168,7 +168,7 @@ namespace Ecg
             for (i = 4; i < 822; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A2[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A2[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A2[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A2[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
 
@@ -178,7 +178,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A3[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A3[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A3[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A3[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
 
@@ -190,7 +190,7 @@ namespace Ecg
             for (i = 4; i < 822; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A4[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A4[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A4[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A4[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             veldy = hmm * 5F / 28F;
@@ -199,7 +199,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A5[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A5[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A5[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A5[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             veldy = hmm * 10F / 28F;
@@ -209,7 +209,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A6[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A6[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A6[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A6[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldx = wmm / 2F;
@@ -220,7 +220,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A7[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A7[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A7[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A7[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 7F / 28F;
@@ -229,7 +229,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A8[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A8[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A8[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A8[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 13F / 28F;
@@ -238,7 +238,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A9[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A9[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A9[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A9[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
 
@@ -250,7 +250,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A10[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A10[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A10[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A10[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 7F / 28F;
@@ -259,7 +259,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A11[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A11[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A11[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A11[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
             veldy = hmm * 13F / 28F;
@@ -268,7 +268,7 @@ namespace Ecg
             for (i = 4; i < Ecg_Scaling_H; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A12[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A12[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, veldy + ((MyEcgFileIO.A12[i - 1] - meanvalue) * hmm) / Ecg_Scaling_V, px, veldy + ((MyEcgFileIO.A12[i] - meanvalue) * hmm) / Ecg_Scaling_V, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             veldx = (wmm / 2);
@@ -279,7 +279,7 @@ namespace Ecg
             for (i = 4; i < 3000; i++)
             {
                 px = veldx + (i * wmm) / 6720F;
-                pg.DrawLine(px - 1, (MyEcgFileIO.A2[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A2[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, (MyEcgFileIO.A2[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A2[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, signalColor);
 
             }
             if (progressBar1.Value < 98) progressBar1.Value += 1;
@@ -289,7 +289,7 @@ namespace Ecg
             for (i = 8; i < 950; i++)
             {
                 px = veldx + (i * wmm) / 3360F;
-                pg.DrawLine(px - 1, (MyEcgFileIO.A14[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A14[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, turkoois);
+                pg.DrawLine(px - 1, (MyEcgFileIO.A14[i - 1] * hmm) / Ecg_Scaling_V + veldy, px, (MyEcgFileIO.A14[i] * hmm) / Ecg_Scaling_V + veldy, signal_thickness, LineStyle.Solid, signalColor);
             }
 
             pg.DrawString(wmm / 8, hmm * 1 / 28, "I", tf0, 36F);
@@ -351,103 +351,103 @@ namespace Ecg
 
             pg.DrawString(10, hmm * 20F / 34F, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, tf0, 36F);
 
-            int lajsus = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+            int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
 
             // A rate of 0 from FrequentieBepalen is replaced by 72, so the Freq line never shows
             // 0. The 72 is also judged by the 60..100 range below.
-            if (lajsus == 0)
+            if (freq == 0)
             {
-                lajsus = 72;
+                freq = 72;
             }
             // Rates above 100 or below 60 get a " * " mark.
-            if (lajsus > 100 || lajsus < 60)
+            if (freq > 100 || freq < 60)
             {
-                pg.DrawString(10, hmm * 21 / 34, "Freq " + lajsus.ToString() + " * ", tf0, 36F);
+                pg.DrawString(10, hmm * 21 / 34, "Freq " + freq.ToString() + " * ", tf0, 36F);
             }
             else
             {
-                pg.DrawString(10, hmm * 21 / 34, "Freq " + lajsus.ToString(), tf0, 36F);
+                pg.DrawString(10, hmm * 21 / 34, "Freq " + freq.ToString(), tf0, 36F);
             }
 
             str1 = "";
-            double laflot = 0;
+            double axis = 0;
 
-            int lapi;
-            int laqrs;
-            int lat;
-            string nogwat;
-            string nogmeer;
+            int Pvalue;
+            int QRSvalue;
+            int Tvalue;
+            string QRStext;
+            string Ttext;
 
-            int laplus;
+            int duration;
             // The P wave results and the PQ line appear only when AIP[0] is above 10. Otherwise
             // the P axis text stays empty and PQ is skipped entirely.
             if (MyEcgFileIO.AIP[0] > 10)
             {
-                lapi = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2);
+                Pvalue = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2);
                 // Atan2 of the two lead values gives an angle in radians, and * 57 turns it into
                 // roughly degrees. For example, equal values on both leads give 0.785 rad * 57 =
                 // 44.7, which prints as 45°.
-                laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2), lapi) * 57;
-                MainForm.Paxis = laflot;
+                axis = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[0], MyEcgFileIO.AIP[1], MyEcgFileIO.A1, MyEcgFileIO.A2), Pvalue) * 57;
+                MainForm.Paxis = axis;
                 // The "###" format prints no digits for an angle that rounds to 0, and a minus
                 // sign for negative angles, such as -12°.
-                str1 = "P " + laflot.ToString("###") + "°";
+                str1 = "P " + axis.ToString("###") + "°";
                 // A " * " mark flags an axis outside -30..90 degrees. The same test is used for P,
                 // QRS and T.
-                if (laflot < -30 || laflot > 90)
+                if (axis < -30 || axis > 90)
                 {
                     str1 = str1 + " * ";
                 }
             }
 
-            laqrs = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2), laqrs) * 57;
-            MainForm.QRSaxis = laflot;
-            nogwat = "  QRS " + laflot.ToString("###") + "°";
-            if (laflot < -30 || laflot > 90)
+            QRSvalue = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2);
+            axis = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[2], MyEcgFileIO.AIP[3], MyEcgFileIO.A1, MyEcgFileIO.A2), QRSvalue) * 57;
+            MainForm.QRSaxis = axis;
+            QRStext = "  QRS " + axis.ToString("###") + "°";
+            if (axis < -30 || axis > 90)
             {
-                nogwat = nogwat + " * ";
+                QRStext = QRStext + " * ";
             }
 
-            lat = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
-            laflot = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2), lat) * 57;
-            MainForm.Taxis = laflot;
-            nogmeer = "  T " + laflot.ToString("###") + "°";
-            if (laflot < -30 || laflot > 90)
+            Tvalue = MyEcgProtocol.WaardeVoorAs(1, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2);
+            axis = Math.Atan2(MyEcgProtocol.WaardeVoorAs(6, MyEcgFileIO.AIP[4], MyEcgFileIO.AIP[5], MyEcgFileIO.A1, MyEcgFileIO.A2), Tvalue) * 57;
+            MainForm.Taxis = axis;
+            Ttext = "  T " + axis.ToString("###") + "°";
+            if (axis < -30 || axis > 90)
             {
-                nogmeer = nogmeer + " * ";
+                Ttext = Ttext + " * ";
             }
-            pg.DrawString(10, hmm * 22 / 34, "Axe " + str1 + nogwat + nogmeer, tf0, 36F);
+            pg.DrawString(10, hmm * 22 / 34, "Axe " + str1 + QRStext + Ttext, tf0, 36F);
 
-            laplus = 0;
+            duration = 0;
             if (MyEcgFileIO.AIP[0] > 10)
             {
                 // Sample indices become milliseconds through * 10 / 3, so 36 samples give 120
                 // msec. Integer division truncates, so 37 samples give 123, not 123.3.
-                laplus = (MyEcgFileIO.AIP[2] - MyEcgFileIO.AIP[0]) * 10 / 3;
-                MainForm.PQtime = laplus;
-                str1 = "PQ " + laplus.ToString() + " msec";
-                if (laplus < 120 || laplus > 200)
+                duration = (MyEcgFileIO.AIP[2] - MyEcgFileIO.AIP[0]) * 10 / 3;
+                MainForm.PQtime = duration;
+                str1 = "PQ " + duration.ToString() + " msec";
+                if (duration < 120 || duration > 200)
                 {
                     str1 = str1 + " *";
                 }
                 pg.DrawString(10, hmm * 23 / 34, str1, tf0, 36F);
             }
 
-            laplus = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3;
-            MainForm.QRStime = laplus;
-            str1 = "QRS " + laplus.ToString() + " msec";
-            if (laplus > 115)
+            duration = (MyEcgFileIO.AIP[3] - MyEcgFileIO.AIP[2]) * 10 / 3;
+            MainForm.QRStime = duration;
+            str1 = "QRS " + duration.ToString() + " msec";
+            if (duration > 115)
             {
                 str1 = str1 + " *";
             }
             pg.DrawString(10, hmm * 24 / 34, str1, tf0, 36F);
 
             // QT is measured from AIP[2] to AIP[5], so it starts at the same index as QRS.
-            laplus = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3;
-            MainForm.QTtime = laplus;
-            str1 = "QT " + laplus.ToString() + " msec";
-            if (laplus > 440 || laplus < 320)
+            duration = (MyEcgFileIO.AIP[5] - MyEcgFileIO.AIP[2]) * 10 / 3;
+            MainForm.QTtime = duration;
+            str1 = "QT " + duration.ToString() + " msec";
+            if (duration > 440 || duration < 320)
             {
                 str1 = str1 + " *";
             }
@@ -456,17 +456,17 @@ namespace Ecg
             // Bazett-style correction: QT divided by the square root of the RR interval in
             // seconds. At a rate of 75, RR = 0.8 s, so a QT of 400 gives 400 / 0.894 = 447
             // msec.
-            double laflot2 = 60.0 / lajsus;
-            // laplus still holds the QT value from the lines above, so this step must stay after
+            double RR = 60.0 / freq;
+            // duration still holds the QT value from the lines above, so this step must stay after
             // the QT computation.
-            double laflot3 = laplus / Math.Sqrt(laflot2);
+            double QTc = duration / Math.Sqrt(RR);
 
-            str1 = "QTc " + laflot3.ToString("###") + " msec";
-            if (laflot3 > 460)
+            str1 = "QTc " + QTc.ToString("###") + " msec";
+            if (QTc > 460)
             {
                 str1 = str1 + " * ";
             }
-            MainForm.QTcTime = laflot3;
+            MainForm.QTcTime = QTc;
             pg.DrawString(10, hmm * 26 / 34, str1, tf0, 36F);
 
             if (MainForm.TAAL == 1)

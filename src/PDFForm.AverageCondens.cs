@@ -18,25 +18,25 @@ namespace Ecg
 			
             int i;
 			int j;
-			int num = 0;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
-			int num5 = 2778;
-			int num6 = 0;
-			int[] array = new int[300];
-			int[] array2 = new int[300];
-            int[] array3 = new int[300];
-            int[] array4 = new int[300];
-            int[] array5 = new int[300];
-            int[] array6 = new int[300];
-            int[] array7 = new int[300];
-            int[] array8 = new int[300];
-            int[] array9 = new int[300];
-            int[] array10 = new int[300];
-            int[] array11 = new int[300];
-            int[] array12 = new int[300];
-            int num7 = 0;
+			int block = 0;
+			float fromX = 0f;
+			float toX = 0f;
+			float rowY = 0f;
+			int ampl = 2778;
+			int rows = 0;
+			int[] avg1 = new int[300];
+			int[] avg2 = new int[300];
+            int[] avg3 = new int[300];
+            int[] avg4 = new int[300];
+            int[] avg5 = new int[300];
+            int[] avg6 = new int[300];
+            int[] avg7 = new int[300];
+            int[] avg8 = new int[300];
+            int[] avg9 = new int[300];
+            int[] avg10 = new int[300];
+            int[] avg11 = new int[300];
+            int[] avg12 = new int[300];
+            int beats = 0;
 			Page page = new Page(3000f, 2000f);
 			Graphics.PDFGraphics graphics = page.Graphics;
 			PDFFont font = new PDFFont(new Font("Arial", 12f), true);
@@ -82,40 +82,40 @@ namespace Ecg
 				}
 			}
 			Graphics.RGBColor signalColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
-			// This value is replaced per block at line 149 before any drawing uses it.
-			int num12 = 210;
+			// This value is replaced per block below, before any drawing uses it.
+			int window = 210;
 			for (int k = 0; k < 10; k++)
 			{
 				// The first block that fails to load ends the page. Rows already drawn stay, and
 				// the remaining rows stay empty.
-				if (MyEcgFileIO.loadEcgData(MainForm.EcgFileName, num) != 1)
+				if (MyEcgFileIO.loadEcgData(MainForm.EcgFileName, block) != 1)
 				{
 					break;
 				}
 				// Filtering runs before the rate step so that both work on the filtered samples.
 				MyEcgFilter.CentralFilterOfAll(1, ref MyEcgFileIO.A1, ref MyEcgFileIO.A2, ref MyEcgFileIO.A3, ref MyEcgFileIO.A4, ref MyEcgFileIO.A5, ref MyEcgFileIO.A6, ref MyEcgFileIO.A7, ref MyEcgFileIO.A8, ref MyEcgFileIO.A9, ref MyEcgFileIO.A10, ref MyEcgFileIO.A11, ref MyEcgFileIO.A12);
                 // The rate of this block sets the window length below.
-                int num13 = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+                int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
                 // The sums must restart at zero for every block, or beats from earlier rows would
                 // leak into this one.
                 i = 0;
                 while (i < 300)
                 {
-                    array[i] = 0;
-                    array2[i] = 0;
-                    array3[i] = 0;
-                    array4[i] = 0;
-                    array5[i] = 0;
-                    array6[i] = 0;
-                    array7[i] = 0;
-                    array8[i] = 0;
-                    array9[i] = 0;
-                    array10[i] = 0;
-                    array11[i] = 0;
-                    array12[i] = 0;
+                    avg1[i] = 0;
+                    avg2[i] = 0;
+                    avg3[i] = 0;
+                    avg4[i] = 0;
+                    avg5[i] = 0;
+                    avg6[i] = 0;
+                    avg7[i] = 0;
+                    avg8[i] = 0;
+                    avg9[i] = 0;
+                    avg10[i] = 0;
+                    avg11[i] = 0;
+                    avg12[i] = 0;
                     i++;
                 }
-                num7 = 0;
+                beats = 0;
                 for (i = 0; i < 30; i++)
                 {
                     // Each accepted beat marker opens a window from 60 samples before it to 239
@@ -124,138 +124,138 @@ namespace Ecg
                     // Markers equal to 1 are skipped.
                     if (MainForm.GRAPHPOINT[i] != 1 && MainForm.GRAPHPOINT[i] > 80 && MainForm.GRAPHPOINT[i] < 2750)
                     {
-                        num7++;
+                        beats++;
                         j = 0;
                         while (j < 300)
                         {
-                            array[j] += MyEcgFileIO.A1[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array2[j] += MyEcgFileIO.A2[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array3[j] += MyEcgFileIO.A3[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array4[j] += MyEcgFileIO.A4[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array5[j] += MyEcgFileIO.A5[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array6[j] += MyEcgFileIO.A6[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array7[j] += MyEcgFileIO.A7[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array8[j] += MyEcgFileIO.A8[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array9[j] += MyEcgFileIO.A9[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array10[j] += MyEcgFileIO.A10[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array11[j] += MyEcgFileIO.A11[MainForm.GRAPHPOINT[i] - 60 + j];
-                            array12[j] += MyEcgFileIO.A12[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg1[j] += MyEcgFileIO.A1[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg2[j] += MyEcgFileIO.A2[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg3[j] += MyEcgFileIO.A3[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg4[j] += MyEcgFileIO.A4[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg5[j] += MyEcgFileIO.A5[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg6[j] += MyEcgFileIO.A6[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg7[j] += MyEcgFileIO.A7[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg8[j] += MyEcgFileIO.A8[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg9[j] += MyEcgFileIO.A9[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg10[j] += MyEcgFileIO.A10[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg11[j] += MyEcgFileIO.A11[MainForm.GRAPHPOINT[i] - 60 + j];
+                            avg12[j] += MyEcgFileIO.A12[MainForm.GRAPHPOINT[i] - 60 + j];
                             j++;
                         }
                     }
                 }
                 // If no marker qualifies, the divisor becomes 1 instead of 0. The all-zero sums
                 // then draw a flat line rather than throwing.
-                if (num7 == 0)
+                if (beats == 0)
                 {
-                    num7 = 1;
+                    beats = 1;
                 }
                 for (i = 0; i < 300; i++)
                 {
                     // Integer division truncates toward zero, so each averaged sample loses its
                     // fraction.
-                    array[i] /= num7;
-                    array2[i] /= num7;
-                    array3[i] /= num7;
-                    array4[i] /= num7;
-                    array5[i] /= num7;
-                    array6[i] /= num7;
-                    array7[i] /= num7;
-                    array8[i] /= num7;
-                    array9[i] /= num7;
-                    array10[i] /= num7;
-                    array11[i] /= num7;
-                    array12[i] /= num7;
+                    avg1[i] /= beats;
+                    avg2[i] /= beats;
+                    avg3[i] /= beats;
+                    avg4[i] /= beats;
+                    avg5[i] /= beats;
+                    avg6[i] /= beats;
+                    avg7[i] /= beats;
+                    avg8[i] /= beats;
+                    avg9[i] /= beats;
+                    avg10[i] /= beats;
+                    avg11[i] /= beats;
+                    avg12[i] /= beats;
                 }
-                num5 = 2778;
-                num12 = 200;
+                ampl = 2778;
+                window = 200;
                 // The checks run in ascending order, so the last one that holds wins. Up to 100
                 // gives 200 samples, above 100 gives 180, above 125 gives 160, and above 150 gives
                 // 145. Faster rates get a shorter window, so the next beat is not drawn into it.
-                if (num13 > 100)
+                if (freq > 100)
                 {
-                    num12 = 180;
+                    window = 180;
                 }
-                if (num13 > 125)
+                if (freq > 125)
                 {
-                    num12 = 160;
+                    window = 160;
                 }
-                if (num13 > 150)
+                if (freq > 150)
                 {
-                    num12 = 145;
+                    window = 145;
                 }
-                // Rows are height/11 apart, about 182 units on the 2000-high page. num6 counts
+                // Rows are height/11 apart, about 182 units on the 2000-high page. rows counts
                 // only drawn rows, so a failed load never leaves a gap.
-                num4 = (int)((float)num6 * height / 11f);
-                num6++;
-                for (i = 1; i < num12; i++)
+                rowY = (int)(rows * height / 11f);
+                rows++;
+                for (i = 1; i < window; i++)
                 {
                    
                     // Each sample advances width/2640. One lead column is width/12, which equals
                     // 220 steps, so at most 200 samples plus the offset of 6 stay inside their own
                     // column.
-                    num2 = (float)(i + 5) * width / 2640f;
-                    num3 = (float)(i + 6) * width / 2640f;
+                    fromX = (i + 5) * width / 2640f;
+                    toX = (i + 6) * width / 2640f;
                     // Amplitude scales by height/2778 and is added to the row offset, so larger
                     // sample values plot lower on the page.
-                    graphics.DrawLine(num2, (float)array[i - 1] * height / (float)num5 + num4, num3, (float)array[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width / 12f, (float)array2[i - 1] * height / (float)num5 + num4, num3 + width / 12f, (float)array2[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 2f / 12f, (float)array3[i - 1] * height / (float)num5 + num4, num3 + width * 2f / 12f, (float)array3[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 3f / 12f, (float)array4[i - 1] * height / (float)num5 + num4, num3 + width * 3f / 12f, (float)array4[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 4f / 12f, (float)array5[i - 1] * height / (float)num5 + num4, num3 + width * 4f / 12f, (float)array5[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 5f / 12f, (float)array6[i - 1] * height / (float)num5 + num4, num3 + width * 5f / 12f, (float)array6[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 6f / 12f, (float)array7[i - 1] * height / (float)num5 + num4, num3 + width * 6f / 12f, (float)array7[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 7f / 12f, (float)array8[i - 1] * height / (float)num5 + num4, num3 + width * 7f / 12f, (float)array8[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 8f / 12f, (float)array9[i - 1] * height / (float)num5 + num4, num3 + width * 8f / 12f, (float)array9[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 9f / 12f, (float)array10[i - 1] * height / (float)num5 + num4, num3 + width * 9f / 12f, (float)array10[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 10f / 12f, (float)array11[i - 1] * height / (float)num5 + num4, num3 + width * 10f / 12f, (float)array11[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
-                    graphics.DrawLine(num2 + width * 11f / 12f, (float)array12[i - 1] * height / (float)num5 + num4, num3 + width * 11f / 12f, (float)array12[i] * height / (float)num5 + num4, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX, avg1[i - 1] * height / ampl + rowY, toX, avg1[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width / 12f, avg2[i - 1] * height / ampl + rowY, toX + width / 12f, avg2[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 2f / 12f, avg3[i - 1] * height / ampl + rowY, toX + width * 2f / 12f, avg3[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 3f / 12f, avg4[i - 1] * height / ampl + rowY, toX + width * 3f / 12f, avg4[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 4f / 12f, avg5[i - 1] * height / ampl + rowY, toX + width * 4f / 12f, avg5[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 5f / 12f, avg6[i - 1] * height / ampl + rowY, toX + width * 5f / 12f, avg6[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 6f / 12f, avg7[i - 1] * height / ampl + rowY, toX + width * 6f / 12f, avg7[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 7f / 12f, avg8[i - 1] * height / ampl + rowY, toX + width * 7f / 12f, avg8[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 8f / 12f, avg9[i - 1] * height / ampl + rowY, toX + width * 8f / 12f, avg9[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 9f / 12f, avg10[i - 1] * height / ampl + rowY, toX + width * 9f / 12f, avg10[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 10f / 12f, avg11[i - 1] * height / ampl + rowY, toX + width * 10f / 12f, avg11[i] * height / ampl + rowY, LineStyle.None, signalColor);
+                    graphics.DrawLine(fromX + width * 11f / 12f, avg12[i - 1] * height / ampl + rowY, toX + width * 11f / 12f, avg12[i] * height / ampl + rowY, LineStyle.None, signalColor);
                 }
-                // Each block index is labelled as ten seconds. num*10 is evaluated as an integer
+                // Each block index is labelled as ten seconds. block*10 is evaluated as an integer
                 // before the string is joined. The label uses the index before this row's jump is
                 // added.
-                graphics.DrawString(10f, num4 - 80f, num * 10 + " sec", font, 20f);
+                graphics.DrawString(10f, rowY - 80f, block * 10 + " sec", font, 20f);
                 // Jump settings 1..9 advance the block index by 1, 2, 3, 4, 6, 9, 12, 24 or 48.
                 // Any other value falls back to 1. For example, jumps 8 labels the rows 0, 240,
                 // 480 ... sec.
                 switch (jumps)
                 {
                     case 1:
-                        num++;
+                        block++;
                         break;
                     case 2:
-                        num += 2;
+                        block += 2;
                         break;
                     case 3:
-                        num += 3;
+                        block += 3;
                         break;
                     case 4:
-                        num += 4;
+                        block += 4;
                         break;
                     case 5:
-                        num += 6;
+                        block += 6;
                         break;
                     case 6:
-                        num += 9;
+                        block += 9;
                         break;
                     case 7:
-                        num += 12;
+                        block += 12;
                         break;
                     case 8:
-                        num += 24;
+                        block += 24;
                         break;
                     case 9:
-                        num += 48;
+                        block += 48;
                         break;
                     default:
-                        num++;
+                        block++;
                         break;
                 }
             }
           
             // One more time label sits a row below the last row, showing the index reached after
             // the final jump. It is drawn even when the loop ended early on a failed load.
-            graphics.DrawString(10f, num4 - 80f + height / 11f, num * 10 + " sec", font, 20f);
+            graphics.DrawString(10f, rowY - 80f + height / 11f, block * 10 + " sec", font, 20f);
             graphics.DrawString(width * 2f / 5f, 30f, "Average", font, 42f);
             // Lead names sit at odd twenty-fourths of the width, which centres each one in its
             // twelfth-wide column in the order A1..A12 are drawn.
@@ -290,18 +290,18 @@ namespace Ecg
 
             int i;
             int j;
-            int[] array = new int[3000];
-            float num;
-            float num2;
-            float num3;
-            float num4;
-            int num5 = 7200;
+            int[] samples = new int[3000];
+            float width;
+            float height;
+            float x0;
+            float rowY;
+            int ampl = 7200;
             Page page = new Page(3000f, 2000f);
             Graphics.PDFGraphics graphics = page.Graphics;
             PDFFont font = new PDFFont(new Font("Arial", 12f), true);
             Application.DoEvents();
-            num = page.Width;
-            num2 = page.Height;
+            width = page.Width;
+            height = page.Height;
            
             Graphics.RGBColor GridColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFGridColor));
             float GridThickness = MainForm.PDFGridThickness;
@@ -326,8 +326,8 @@ namespace Ecg
                         // page free for the footer text.
                         if (j <= 360)
                         {
-                            float X2 = (float)i * num / 1000f;
-                            float Y2 = (float)j * num2 / 400f;
+                            float X2 = i * width / 1000f;
+                            float Y2 = j * height / 400f;
                             if ((i - 1) % 5 == 0 && (j - 1) % 5 == 0)
                             {
                                 graphics.DrawLine(X2, Y2 - 4f, X2, Y2 + 4f, GridThickness, LineStyle.None, GridColor);
@@ -342,12 +342,12 @@ namespace Ecg
                     }
                 }
             }
-            num3 = 0f;
-            float num14, num15;
+            x0 = 0f;
+            float fromX, toX;
             float SignalThickness = MainForm.PDFSignalThickness;
             Graphics.RGBColor signalColor = new Graphics.RGBColor(Color.FromArgb(MainForm.PDFSignalColor));
             // The first strip starts height/28 down, and each following row is height/17 lower.
-            num4 = num2 * 1f / 28f;
+            rowY = height * 1f / 28f;
             for (int k = 0; k < 15; k++)
             {
                 for (int l = 0; l < 6; l++)
@@ -356,7 +356,7 @@ namespace Ecg
                     // the row stays blank.
                     if (MyEcgFileIO.loadEcgData(MainForm.EcgFileName, k * 6 + l) == 1)
                     {
-                        // Only leads 1..12 copy data. Any other value keeps whatever the array
+                        // Only leads 1..12 copy data. Any other value keeps whatever samples
                         // held before, which is zeros on the first block, and no title is drawn.
                         switch (lead)
                         {
@@ -364,7 +364,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A1[i];
+                                    samples[i] = MyEcgFileIO.A1[i];
                                     i++;
                                 }
                                 break;
@@ -372,7 +372,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A2[i];
+                                    samples[i] = MyEcgFileIO.A2[i];
                                     i++;
                                 }
                                 break;
@@ -380,7 +380,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A3[i];
+                                    samples[i] = MyEcgFileIO.A3[i];
                                     i++;
                                 }
                                 break;
@@ -388,7 +388,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A4[i];
+                                    samples[i] = MyEcgFileIO.A4[i];
                                     i++;
                                 }
                                 break;
@@ -396,7 +396,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A5[i];
+                                    samples[i] = MyEcgFileIO.A5[i];
                                     i++;
                                 }
                                 break;
@@ -404,7 +404,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A6[i];
+                                    samples[i] = MyEcgFileIO.A6[i];
                                     i++;
                                 }
                                 break;
@@ -412,7 +412,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A7[i];
+                                    samples[i] = MyEcgFileIO.A7[i];
                                     i++;
                                 }
                                 break;
@@ -420,7 +420,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A8[i];
+                                    samples[i] = MyEcgFileIO.A8[i];
                                     i++;
                                 }
                                 break;
@@ -428,7 +428,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A9[i];
+                                    samples[i] = MyEcgFileIO.A9[i];
                                     i++;
                                 }
                                 break;
@@ -436,7 +436,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A10[i];
+                                    samples[i] = MyEcgFileIO.A10[i];
                                     i++;
                                 }
                                 break;
@@ -444,7 +444,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A11[i];
+                                    samples[i] = MyEcgFileIO.A11[i];
                                     i++;
                                 }
                                 break;
@@ -452,7 +452,7 @@ namespace Ecg
                                 i = 0;
                                 while (i < 3000)
                                 {
-                                    array[i] = MyEcgFileIO.A12[i];
+                                    samples[i] = MyEcgFileIO.A12[i];
                                     i++;
                                 }
                                 break;
@@ -462,30 +462,30 @@ namespace Ecg
                         i = 4 + 3000 * l;
                         while (i < 3000 * (l + 1))
                         {
-                             // num3 stays 0, so x depends only on the position across all six
+                             // x0 stays 0, so x depends only on the position across all six
                              // slots, at width/18000 per sample (six blocks per row).
-                             num14 = (float)num3 + ((float)i - 1) * num / 18000f;
-                             num15 = (float)num3 + (float)i * num / 18000f;
+                             fromX = x0 + (i - 1) * width / 18000f;
+                             toX = x0 + i * width / 18000f;
                             // Amplitude scales by height/7200, a smaller factor than the average
                             // page so that fifteen rows fit.
-                            graphics.DrawLine(num14, num4 + (float)array[i - (1 + l * 3000)] * num2 / (float)num5, num15, num4 + (float)array[i - l * 3000] * num2 / (float)num5, SignalThickness, LineStyle.None, signalColor);
+                            graphics.DrawLine(fromX, rowY + samples[i - (1 + l * 3000)] * height / ampl, toX, rowY + samples[i - l * 3000] * height / ampl, SignalThickness, LineStyle.None, signalColor);
                             i++;
 
                         }
                         
                     }
-                    graphics.DrawString(20f, num4 + num2 / 34f, k.ToString(), font, 18f);
+                    graphics.DrawString(20f, rowY + height / 34f, k.ToString(), font, 18f);
                 }
-                num4 += num2 * 1f / 17f;
+                rowY += height * 1f / 17f;
             }
             // The five separators are black, whatever signal colour is set. They sit at sixths of
             // the width and stop at 89% of the height, above the footer.
             signalColor = new Graphics.RGBColor(Color.FromArgb(0, 0, 0));
-            graphics.DrawLine(num / 6f - 1f, 0f, num / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
-            graphics.DrawLine(num * 2f / 6f - 1f, 0f, num * 2f / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
-            graphics.DrawLine((num * 3f / 6f )- 1f, 0f, (num * 3f / 6f) - 1f, (num2 * 89f )/ 100f, LineStyle.None, signalColor);
-            graphics.DrawLine(num * 4f / 6f - 1f, 0f, num * 4f / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
-            graphics.DrawLine(num * 5f / 6f - 1f, 0f, num * 5f / 6f - 1f, num2 * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width / 6f - 1f, 0f, width / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width * 2f / 6f - 1f, 0f, width * 2f / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine((width * 3f / 6f )- 1f, 0f, (width * 3f / 6f) - 1f, (height * 89f )/ 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width * 4f / 6f - 1f, 0f, width * 4f / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
+            graphics.DrawLine(width * 5f / 6f - 1f, 0f, width * 5f / 6f - 1f, height * 89f / 100f, LineStyle.None, signalColor);
             if (progressBar1.Value < 98)
             {
                 progressBar1.Value++;
@@ -493,63 +493,63 @@ namespace Ecg
             switch (lead)
             {
                 case 1:
-                    graphics.DrawString(10f, num2 / 34f, "Condens I", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens I", font, 48f);
                     break;
                 case 2:
-                    graphics.DrawString(10f, num2 / 34f, "Condens II", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens II", font, 48f);
                     break;
                 case 3:
-                    graphics.DrawString(10f, num2 / 34f, "Condens III", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens III", font, 48f);
                     break;
                 case 4:
-                    graphics.DrawString(10f, num2 / 34f, "Condens AVR", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens AVR", font, 48f);
                     break;
                 case 5:
-                    graphics.DrawString(10f, num2 / 34f, "Condens AVL", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens AVL", font, 48f);
                     break;
                 case 6:
-                    graphics.DrawString(10f, num2 / 34f, "Condens AVF", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens AVF", font, 48f);
                     break;
                 case 7:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V1", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V1", font, 48f);
                     break;
                 case 8:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V2", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V2", font, 48f);
                     break;
                 case 9:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V3", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V3", font, 48f);
                     break;
                 case 10:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V4", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V4", font, 48f);
                     break;
                 case 11:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V5", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V5", font, 48f);
                     break;
                 case 12:
-                    graphics.DrawString(10f, num2 / 34f, "Condens V6", font, 48f);
+                    graphics.DrawString(10f, height / 34f, "Condens V6", font, 48f);
                     break;
             }
-            graphics.DrawString(10f, num2 * 32f / 34f, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, font, 36f);
+            graphics.DrawString(10f, height * 32f / 34f, MyEcgFileIO.PatientName.Trim() + " " + MyEcgFileIO.PatientFirstName.Trim() + "  " + MyEcgFileIO.PatientBirthDate + "  " + MyEcgFileIO.PatientDossier, font, 36f);
             // The rate is computed from whatever the A arrays hold after the loop, which is the
             // last block that loaded.
-            int num13 = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
+            int freq = Functies.FrequentieBepalen(MyEcgFileIO.A1, MyEcgFileIO.A2, MyEcgFileIO.A7, MyEcgFileIO.A8, MyEcgFileIO.A9, MyEcgFileIO.A10, MyEcgFileIO.A11, MyEcgFileIO.A12);
             // A rate of 0 is shown as 72 instead.
-            if (num13 == 0)
+            if (freq == 0)
             {
-                num13 = 72;
+                freq = 72;
             }
             // Rates above 100 or below 60 are flagged with a trailing asterisk.
-            if (num13 > 100 || num13 < 60)
+            if (freq > 100 || freq < 60)
             {
-                graphics.DrawString(num * 2f / 5f, num2 * 32f / 34f, "Freq " + num13.ToString() + " * ", font, 36f);
+                graphics.DrawString(width * 2f / 5f, height * 32f / 34f, "Freq " + freq.ToString() + " * ", font, 36f);
             }
             else
             {
-                graphics.DrawString(num * 2f / 5f, num2 * 32f / 34f, "Freq " + num13.ToString(), font, 36f);
+                graphics.DrawString(width * 2f / 5f, height * 32f / 34f, "Freq " + freq.ToString(), font, 36f);
             }
-            graphics.DrawString(10f, num2 * 27f / 30f, "Min", font, 18f);
-            graphics.DrawString(num * 5f / 10f, num2 * 34f / 36f, MyEcgFileIO.SG15 + "  " + MainForm.GlobalRecordDate, font, 32f);
-            graphics.DrawString(num * 42f / 50f, num2 * 33f / 34f, "http://www.sytatix.com", font, 18f);
+            graphics.DrawString(10f, height * 27f / 30f, "Min", font, 18f);
+            graphics.DrawString(width * 5f / 10f, height * 34f / 36f, MyEcgFileIO.SG15 + "  " + MainForm.GlobalRecordDate, font, 32f);
+            graphics.DrawString(width * 42f / 50f, height * 33f / 34f, "http://www.sytatix.com", font, 18f);
             // Unlike the other increments, this one has no upper bound check.
             progressBar1.Value++;
             doc.Pages.Add(page);
