@@ -98,8 +98,8 @@ namespace Ecg
             int i = 0;  int j = 0; long j1;
             // The window always holds 400 samples. With AIP[2] = 500 it spans 400..799. With
             // AIP[2] = 50 both clamps apply and it spans 10..409.
-            int left = MyEcgFileIO.AIP[2] - 100; if (left < 10) left = 10; // start 100 msec before T-wave
-            int right = MyEcgFileIO.AIP[2] + 300; if (right < 410) right = 410;  // ready 300 msec after T-wave
+            int left = MyEcgFileIO.AIP[2] - 100; if (left < 10) left = 10; // start 100 samples before the QRS onset
+            int right = MyEcgFileIO.AIP[2] + 300; if (right < 410) right = 410;  // ready 300 samples after the QRS onset
             // Only indices 0..511 are cleared here. Samples 400..511 stay zero, and this method
             // never writes dx above 511, so the rest of the 1024-point input reads as zero
             // padding.
